@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GEAP.FileChecking;
+
+namespace GEAP.IO
+{
+    // Representa um arquivo original, que está em conformidade com os formatos aceitos da GEO ou Bioconductor
+    [Serializable]
+    public class InputFile : IDisposable
+    {
+        #region Propriedades e variáveis locais
+
+        // Alterações nas dependências e nos valores no Dicionário podem ser feitos por outros threads.
+        // Para esta classe não é necessário lock, pois o atributo não é alterado depois de criado
+        protected Dictionary<string, string> _attachedInfo;
+
+        protected ValidationStatus _checkStatus;
+        protected List<FileDependency> _dependencies;
+
+        protected FileExtension _extension;
+
+        protected string _filePath;
+        protected string _groupName;
+
+        protected FileCheck.InfoType _infoType;
+
+        protected HashSet<string> _probeIdListIds;
+        protected HashSet<string> _probeIdListNames;
+
+        protected FileCheck.DataSource _source;
+        protected FileCheck _sourceCheck;
+
+        protected string _typeID;
+        protected string _typeName;
+
+        protected bool _validated;
+        protected Func<InputFile, ValidationStatus> _validationMethod;
+        protected List<string> _warnings;
+
+        // _attachedInfo, _probeIdListIds e _probeIdListNames podem começar a ser alterados em outros threads quando Dispose ocorrer
+        // Use a propriedade IsDisposed para estas verificações, pois após o dispose todos estes atributos assumirão o valor null
+
+        [NonSerialized]
+        private bool _isDisposed = false;
+
+        #endregion Propriedades e variáveis locais
+
+        #region Construtores e Destrutores
+
+        public InputFile(string filePath, string typeID, string typeName, FileCheck fileCheck) 
+            : this(fileCheck.GeoInfoType, fileCheck.Source)
+        {
+            _filePath = Directories.AdjustPath(filePath, false);
+
+            _typeID = typeID;
+            _typeName = typeName;
+
+            _sourceCheck = fileCheck;
+        }
+
+        [field: NonSerialized]
+        public event EventHandler Disposed = delegate { };
+
+        #endregion Construtores e Destrutores
+
+        #region Métodos de classe
+
+        // Indica se toda a informação do arquivo original foi carregada
+        public bool HasFullContent { get; set; } = true;
+
+        // Tenta identificar um código GEO provável por conta do nome do arquivo
+        public static bool TryGetProbableGEOCode(string fileName, out string code)
+        {
+            code = "";
+
+            if (string.IsNullOrEmpty(fileName))
+                return false;
+
+            System.Text.RegularExpressions.Match codeExp = System.Text.RegularExpressions.Regex.Match(Path.GetFileNameWithoutExtension(fileName), "(?<geo>(?:GSE|GSM|GPL)[0-9]+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+            if (!codeExp.Success)
+                return false;
+
+            code = codeExp.Groups["geo"].Value;
+            return true;
+        }
+
+        public static bool CheckGEOPlatformSupport(string platformFile, string code)
+        {
+            string key;
+            if (code.StartsWith("GSE"))
+                key = "!Platform_series_id = ";
+            else if (code.StartsWith("GSM"))
+                key = "!Platform_sample_id = ";
+            else
+                return false;
+
+            // Encontra a chave corrente e varre todos os valores atrelados a ela até a próxima chave
+            return File.ReadLines(platformFile).SkipWhile(l => !l.StartsWith(key, StringComparison.Ordinal)).TakeWhile(currLine => currLine.StartsWith(key, StringComparison.Ordinal)).Any(l => l.EndsWith(code, StringComparison.Ordinal));
+        }
+
+        // Verifica se a dependência GEO passada para o método é correspondente ao que já existe no arquivo atual
+        // O valor none indica que não há dependência do tipo
+        public bool IsGEOAssociated(string code)
+        {
+            if (code.Length < 4)
+                return false;
+
+            string keySpec;
+            switch (_infoType)
+            {
+                case FileCheck.InfoType.Plataforma:
+                    keySpec = "Platform";
+                    break;
+                case FileCheck.InfoType.Série:
+                    keySpec = "Series";
+                    break;
+                case FileCheck.InfoType.Amostra:
+                    keySpec = "Sample";
+                    break;
+                default:
+                    return false;
+            }
+
+            string id;
+            switch (code.Substring(0, 3))
+            {
+                case "GSE":
+                    id = "series_id";
+                    break;
+                case "GPL":
+                    id = "platform_id";
+                    break;
+                case "GSM":
+                    id = "sample_id";
+                    break;
+                default:
+                    return false;
+            }
+
+            string currKey = '!' + keySpec + '_' + id;
+            return AttachedInfo.ContainsKey(currKey) && AttachedInfo[currKey].Split('\n').Contains(code);
+        }
+
+        // Método de entrada para execução dos métodos de validação
+        public virtual bool Validate()
+        {
+            _validated = false;     // Início do processo
+            if (!File.Exists(_filePath) || !Directories.IsFileAvailable(_filePath, FileAccess.Read))
+            {
+                if (!Directory.Exists(_filePath))
+                {
+                    _checkStatus = ValidationStatus.Unhandled;
+                    _warnings.Add(LanguageManaging.Eng($"Arquivo {Path.GetFileName(_filePath)} indisponível ou não encontrado!", $"File {Path.GetFileName(_filePath)} was not found or is not accessible!"));
+                    return false;
+                }
+            }
+
+            if (_validationMethod != null)
+                try
+                {
+                    _checkStatus = _validationMethod(this);
+                    _validated = _checkStatus == ValidationStatus.Validated;
+                }
+                catch (FileFormatException)
+                {
+                    _checkStatus = ValidationStatus.Misformatted;
+                }
+                catch (Exception e)
+                {
+                    _checkStatus = ValidationStatus.Unhandled;
+                    _warnings.Add(e.Message);
+                    throw e;
+                }
+
+            return _validated;
+        }
+
+        #endregion Métodos de classe
+
+        #region Métodos internos
+
+        protected InputFile(FileCheck.InfoType type, FileCheck.DataSource source)
+        {
+            _filePath = "";
+
+            _typeID = "";
+            _typeName = "";
+            _groupName = "";
+
+            _sourceCheck = null;
+            _source = source;
+            _infoType = type;
+
+            _probeIdListNames = new HashSet<string>();
+            _probeIdListIds = new HashSet<string>();
+
+            _extension = null;
+            _attachedInfo = new Dictionary<string, string>();
+            _warnings = new List<string>();
+
+            _dependencies = new List<FileDependency>();
+            _checkStatus = ValidationStatus.None;
+            _validationMethod = null;
+        }
+
+        #endregion Métodos internos
+
+        #region De interface
+
+        public Dictionary<string, string> AttachedInfo => _attachedInfo ?? throw new ObjectDisposedException(ObjName);
+
+        public ValidationStatus CheckStatus => _checkStatus;
+
+        public List<FileDependency> Dependencies => _dependencies ?? throw new ObjectDisposedException(ObjName);
+
+        public bool DependenciesSolved => Dependencies.Any() ? Dependencies.All(d => d.Solved) : true;
+
+        public FileExtension Extension
+        {
+            get => _extension;
+            set => _extension = value;
+        }
+
+        public string FilePath => _filePath;
+
+        public string GroupName
+        {
+            get => _groupName;
+            set => _groupName = value.ToUpperInvariant();
+        }
+
+        public bool HasAnySolvedDependency => _dependencies.Any(d => d.Solved);
+
+        public FileCheck.InfoType InfoType
+        {
+            get => _infoType;
+            set => _infoType = value;
+        }
+
+        public HashSet<string> ProbeIdListIds { get => _probeIdListIds ?? throw new ObjectDisposedException(ObjName); set => _probeIdListIds = value; }
+        public HashSet<string> ProbeIdListNames { get => _probeIdListNames ?? throw new ObjectDisposedException(ObjName); set => _probeIdListNames = value; }
+
+        public bool RequiredDependenciesSolved => Dependencies.Any(d => d.Required) ? Dependencies.Where(d => d.Required).All(d => d.Solved) : true;
+
+        public IEnumerable<FileDependency> SolvedDependencies => Dependencies.Where(d => d.Solved);
+
+        public FileCheck.DataSource Source
+        {
+            get => _source;
+            set => _source = value;
+        }
+
+        public FileCheck SourceCheck => _sourceCheck;
+
+        public string TypeID => _typeID;
+
+        public string TypeName => _typeName;
+
+        public bool Validated
+        {
+            get => _validated;
+            set => _validated = value;
+        }
+
+        public Func<InputFile, ValidationStatus> ValidationMethod { set => _validationMethod = value; }
+
+        public List<string> Warnings => _warnings;
+
+        #region IDisposable com suporte
+
+        public virtual void Dispose()
+        {
+            _isDisposed = true;
+
+            // Atributos genéricos
+            _attachedInfo = null;
+            _probeIdListIds = null;
+            _probeIdListNames = null;
+            _dependencies = null;
+
+            Disposed(this, null);
+        }
+
+        public bool IsDisposed => _isDisposed;
+
+        private string ObjName => $"{_infoType}_{Path.GetFileName(_filePath)}";
+
+        #endregion IDisposable com suporte
+        #endregion De interface
+    }
+}

@@ -1,0 +1,9 @@
+namespace GEAP.Classes.Base.IO.DependencySystem
+{
+    public enum ProbeDependencyType
+    {
+        ProbeName,
+
+        ProbeArrayID,
+    }
+}

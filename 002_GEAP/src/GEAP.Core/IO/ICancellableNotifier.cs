@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace GEAP.IO
+{
+    public interface ICancellableNotifier
+    {
+        CancellationToken CancelToken { get; }
+    }
+}

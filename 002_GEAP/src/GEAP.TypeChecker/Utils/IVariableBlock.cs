@@ -1,0 +1,9 @@
+namespace GEAP.TypeChecker {
+    public interface IVariableBlock {
+        IVariableBlock CopyFor(CheckedFile checkedFile);
+    }
+
+    public interface IVariableBlock<T> : IVariableBlock {
+        T GetValue();
+    }
+}

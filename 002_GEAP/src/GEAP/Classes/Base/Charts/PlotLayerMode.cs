@@ -1,0 +1,8 @@
+namespace GEAP.Classes.Base.Charts
+{
+	enum PlotLayerMode
+	{
+		Static,
+		Dynamic
+	}
+}

@@ -1,0 +1,9 @@
+namespace GEAP.Classes.Base.Charts
+{
+	enum PlotType
+	{
+		Scatter,
+		Volcano,
+		HeatMap
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Aga.Controls.Tree
+{
+	enum TreeSelectionMode
+	{
+		Single,
+		Multi,
+		MultiSameParent
+	}
+}

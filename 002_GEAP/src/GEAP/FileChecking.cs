@@ -1,0 +1,6 @@
+using RalvoNor.Extensions.IO;
+
+namespace GEAP.FileChecking
+{
+    public delegate void FileCheckingHandler(FileCheckingArgs args);
+}

@@ -1,0 +1,9 @@
+namespace GEAP.IO
+{
+    public enum RenameGroupOnSolve
+    {
+        DoNothing,
+        TargetToSelf,
+        SelfToTarget
+    }
+}

@@ -1,0 +1,7 @@
+namespace GEAP.StaticMethods.Locals.Biobase {
+    public enum BiocPackageType {
+        Annotation,
+        Software,
+        Auto
+    }
+}
