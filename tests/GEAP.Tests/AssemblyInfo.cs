@@ -1,0 +1,2 @@
+// Mono's WinForms crashes when forms are made by tests running in parallel.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
