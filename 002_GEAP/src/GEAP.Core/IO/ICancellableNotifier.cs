@@ -1,6 +1,6 @@
 using System.Threading;
 
-namespace GEAP.IO
+namespace GeapSDK.Runtime
 {
     public interface ICancellableNotifier
     {

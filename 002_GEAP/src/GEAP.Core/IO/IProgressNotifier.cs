@@ -1,7 +1,5 @@
-namespace GEAP.IO
+namespace GeapSDK.Runtime
 {
-    public delegate void FileLoadProgressHandler(double percent, string message);
-
     public interface IProgressNotifier : ICancellableNotifier
     {
         void ReportWorkProgress(double Progress);
