@@ -1,5 +1,6 @@
 using System;
-using MitezoCore;
+using GeapCommon.Conversion;
+using GeapSDK.Language;
 using System.ComponentModel;
 using System.Linq;
 using System.Drawing;
@@ -12,7 +13,7 @@ using Graphics = System.Drawing.Graphics;
 using Image = System.Drawing.Image;
 using Size = System.Drawing.Size;
 
-namespace MITEZO {
+namespace GEAP.Controls.Improved {
 	/// <summary>
 	/// Represents an enhanced button featuring textured borders and page navigation.
 	/// </summary>
@@ -537,5 +538,20 @@ namespace MITEZO {
 		public enum BlendType {
 			Darken,Lighten
 		}
+	}
+
+	public enum PageDisplayResult
+	{
+		None,
+		OK,
+		SendToBack,
+		Other
+	}
+
+	public enum PageChangeOptions
+	{
+		Add,
+		Return,
+		Replace
 	}
 }

@@ -4,8 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using TrAnSys.Extensions.Text;
+using GEAP.Forms.Dialog;
+using GEAP.StaticMethods.Locals;
+using GeapSDK.Language;
 
-namespace GEAP
+namespace GEAP.RMachinery
 {
     public static class RCommands
     {
@@ -207,7 +210,7 @@ namespace GEAP
             RConsole.LongRunCommands($"saveRDS({objectName}, file = '{EscapeRString(fileName)}', compress = 'bzip2')");
         }
 
-        public static byte[] RObjectToBytes(string objectName, GEAP.Transcriptome.AnalysisSession session)
+        public static byte[] RObjectToBytes(string objectName, GEAP.Classes.Base.Transcriptome.AnalysisSession session)
         {
             using (var tempFile = new TempFile(session.TempFolder + "/tmpObj"))
             {
@@ -216,7 +219,7 @@ namespace GEAP
             }
         }
 
-        public static void BytesToRObject(byte[] data, string objectName, GEAP.Transcriptome.AnalysisSession session)
+        public static void BytesToRObject(byte[] data, string objectName, GEAP.Classes.Base.Transcriptome.AnalysisSession session)
         {
             using (var tempFile = new TempFile(session.TempFolder + "/tmpObj"))
             {

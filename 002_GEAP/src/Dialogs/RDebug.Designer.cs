@@ -1,4 +1,4 @@
-namespace MITEZO.RMachinery.Dialogs
+namespace GEAP.RMachinery.Dialogs
 {
     partial class RDebug
     {

@@ -1,17 +1,15 @@
-using MitezoCommon.Extensions;
-using MitezoSDK;
-using MitezoSDK.DAL;
-using MitezoSDK.Language;
+using GeapCommon.Extensions;
+using GeapSDK.Language;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using static MITEZO.Forms.Dialog.WaitWindow;
+using static GEAP.Forms.Dialog.WaitWindow;
 
-namespace MITEZO.RMachinery.Dialogs
+namespace GEAP.RMachinery.Dialogs
 {
-    public partial class RDebug : MITEZO.Forms.DialogFormBase
+    public partial class RDebug : GEAP.Forms.DialogFormBase
     {
         private const int COMMANDCAPACITY = 200;
         private static List<string> _lastCommands = new List<string>(COMMANDCAPACITY);

@@ -6,9 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using TrAnSys.Extensions.Math;
 
-namespace MITEZO
+namespace GeapUI.Controls
 {
-	public class ListBoxWithBinding : ListBox
+	public class BindingListBox : ListBox
 	{
 		private const int LB_GETSELCOUNT = 0x190;
 		private const int WM_ERASEBKGND = 0x0014;
@@ -16,8 +16,8 @@ namespace MITEZO
 		private const int WM_LBUTTONDBLCLK = 0x203;
 		private const int TRANSFCURSOROFFSET = 10;
 		private BindingSource _bSource;
-		private ListBoxWithBinding _leftListBox;
-		private ListBoxWithBinding _rightListBox;
+		private BindingListBox _leftListBox;
+		private BindingListBox _rightListBox;
 		private ButtonForListBox _leftTransferButton;
 		private ButtonForListBox _rightTransferButton;
 		private ButtonForListBox _leftFullTransferButton;
@@ -59,7 +59,7 @@ namespace MITEZO
 		}
 
 		[Browsable(true), Description("Listbox da esquerda, para onde os itens poderão ser transferidos."), Category("Data Transfer"), DefaultValue(null)]
-		public ListBoxWithBinding LeftListBox
+		public BindingListBox LeftListBox
 		{
 			get
 			{
@@ -71,7 +71,7 @@ namespace MITEZO
 			}
 		}
 		[Browsable(true), Description("Listbox da direita, para onde os itens poderão ser transferidos."), Category("Data Transfer"), DefaultValue(null)]
-		public ListBoxWithBinding RightListBox
+		public BindingListBox RightListBox
 		{
 			get
 			{
@@ -180,7 +180,7 @@ namespace MITEZO
 		[Browsable(true), Description("Ocorre após todos os itens terem sido transferidos"), Category("Data")]
 		public event EventHandler<TransferEventArgs> ItemsTransferred = (c, d) => { };
 
-		public ListBoxWithBinding()
+		public BindingListBox()
 		{
 			_interleavedRowsColor = Control.DefaultBackColor;
 			this.DrawMode = DrawMode.OwnerDrawFixed;

@@ -11,6 +11,8 @@ namespace GEAP
         private System.Windows.Forms.ComboBox cmbTabSep;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox txbTabSep;
+        private System.Windows.Forms.CheckBox chbIgnoredPrefixes;
+        private System.Windows.Forms.TextBox txbIgnoredPrefixes;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -39,6 +41,8 @@ namespace GEAP
             this.cmbTabSep = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
             this.txbTabSep = new System.Windows.Forms.TextBox();
+            this.chbIgnoredPrefixes = new System.Windows.Forms.CheckBox();
+            this.txbIgnoredPrefixes = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
             // bClose
@@ -86,9 +90,27 @@ namespace GEAP
             resources.ApplyResources(this.txbTabSep, "txbTabSep");
             this.txbTabSep.Name = "txbTabSep";
             // 
+            // chbIgnoredPrefixes
+            // 
+            this.chbIgnoredPrefixes.AutoSize = true;
+            this.chbIgnoredPrefixes.Location = new System.Drawing.Point(12, 96);
+            this.chbIgnoredPrefixes.Name = "chbIgnoredPrefixes";
+            this.chbIgnoredPrefixes.CheckedChanged += new System.EventHandler(this.ChbIgnoredPrefixes_CheckedChanged);
+            // 
+            // txbIgnoredPrefixes
+            // 
+            this.txbIgnoredPrefixes.Enabled = false;
+            this.txbIgnoredPrefixes.Location = new System.Drawing.Point(12, 120);
+            this.txbIgnoredPrefixes.Multiline = true;
+            this.txbIgnoredPrefixes.Name = "txbIgnoredPrefixes";
+            this.txbIgnoredPrefixes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txbIgnoredPrefixes.Size = new System.Drawing.Size(260, 60);
+            // 
             // CustomTableOptions
             // 
             resources.ApplyResources(this, "$this");
+            this.Controls.Add(this.txbIgnoredPrefixes);
+            this.Controls.Add(this.chbIgnoredPrefixes);
             this.Controls.Add(this.txbTabSep);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.cmbTabSep);

@@ -1,4 +1,6 @@
 using System;
+using GEAP.Forms.Dialog.BaseDialogs;
+using GeapSDK.Language;
 
 namespace GEAP
 {
@@ -39,6 +41,21 @@ namespace GEAP
             }
         }
 
+        public bool UseIgnoredPrefixes
+        {
+            get => chbIgnoredPrefixes.Checked;
+            set => chbIgnoredPrefixes.Checked = value;
+        }
+
+        /// <summary>
+        /// Prefixes, one a line, of the lines that are skipped when reading a table.
+        /// </summary>
+        public string IgnoredPrefixes
+        {
+            get => txbIgnoredPrefixes.Text;
+            set => txbIgnoredPrefixes.Text = value;
+        }
+
         private int _prevDecSep;
 
         public CustomTableOptions()
@@ -46,6 +63,12 @@ namespace GEAP
             InitializeComponent();
             cmbDecSep.SelectedIndex = 0;
             cmbTabSep.SelectedIndex = 0;
+            chbIgnoredPrefixes.Text = LanguageManaging.Eng("Ignorar linhas que começam com:", "Ignore lines starting with:");
+        }
+
+        private void ChbIgnoredPrefixes_CheckedChanged(object sender, EventArgs e)
+        {
+            txbIgnoredPrefixes.Enabled = chbIgnoredPrefixes.Checked;
         }
 
         private void CmbTabSep_SelectedIndexChanged(object sender, EventArgs e)

@@ -7,11 +7,12 @@ using GEAP;
 using System.Runtime.InteropServices;
 using ZenlaTra;
 using TrAnSys.Extensions.Data;
-using GEAP.Data.DB.LibEntries;
-using GEAP.Data.DB;
-using GEAP.Data;
+using GEAP.Classes.Base.Data.DB.Entries.Library;
+using GEAP.Classes.Base.Data.DB;
+using GEAP.Classes.Base.Data;
+using GeapSDK.Language;
 
-namespace GEAP
+namespace GEAP.Controls.Improved
 {
     /// <summary>
     /// TreeView subclass used to show a library GEO entry structure in a tree. GEAP only, combines multiple GEO files.

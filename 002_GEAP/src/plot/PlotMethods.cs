@@ -1,14 +1,15 @@
-namespace GEAP.Charts
+namespace GEAP.Classes.Base.Charts
 {
     using System;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using DataTables.Charts;
-    using DataTables.DataFrames;
+    using GEAP.Classes.Base.Charts;
+    using GEAP.Classes.Base.DataFrames;
     using GEAP.Properties;
     using ZenlaTra;
     using TrAnSys.Extensions.Drawing;
+    using GeapSDK.Language;
 
     internal static class PlotMethods
     {

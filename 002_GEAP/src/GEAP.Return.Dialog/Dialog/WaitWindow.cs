@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading.Tasks;
-using GeapUI.Drawing.DrawingForms;
+using static GeapUI.Drawing.DrawingForms;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using GEAP.StaticMethods.Locals;

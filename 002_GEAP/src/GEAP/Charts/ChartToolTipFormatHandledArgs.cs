@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace GEAP.Charts
+namespace GEAP.Classes.Base.Charts
 {
     class ChartToolTipFormatHandledArgs : EventArgs
     {

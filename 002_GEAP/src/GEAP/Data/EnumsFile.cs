@@ -38,21 +38,6 @@ namespace GEAP
         Outlier
     }
 
-    public enum PageDisplayResult
-    {
-        None,
-        OK,
-        SendToBack,
-        Other
-    }
-
-    public enum PageChangeOptions
-    {
-        Add,
-        Return,
-        Replace
-    }
-
 
     public enum GeoFileFormat
     {

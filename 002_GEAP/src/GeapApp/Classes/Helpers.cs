@@ -1,16 +1,16 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace GEAP
+namespace GeapUI.Controls
 {
-    public class ButtonForListBox : Button
+    public class BindingListBoxButton : Button
     {
-        private ListBoxWithBinding notifyingListBox;
+        private BindingListBox notifyingListBox;
         private LeftRightAlignment transferDirection;
         private bool fullTransfer;
 
         [Category("Data Transfer"), Description("ListBox a ser sinalizada para os itens serem enviados."), DefaultValue(default(string)), Browsable(true)]
-        public ListBoxWithBinding NotifyingListBox
+        public BindingListBox NotifyingListBox
         {
             get { return notifyingListBox; }
             set { notifyingListBox = value; }
@@ -30,7 +30,7 @@ namespace GEAP
             set { transferDirection = value; }
         }
 
-        public ButtonForListBox()
+        public BindingListBoxButton()
         {
             notifyingListBox = null;
             transferDirection = LeftRightAlignment.Left;

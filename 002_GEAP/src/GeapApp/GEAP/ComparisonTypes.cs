@@ -1,22 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GeapCore;
-using System.Data.SQLite;
-using TypeChecker; 
-using MessageBoxExLib;
-using System.Net.Mail;
-using System.Net.Http;
-using ZenlaTra;
-using SE = System.Environment;
+using GEAP.Classes.Base.Data;
+using GEAP.Controls.Improved;
 
-
-
-namespace GEAP
+namespace GEAP.Pages.Comparisons
 {
     public sealed partial class ComparisonTypes : Page
     {
-        private GeoData _currentGeoData;
+        private ExperimentData _currentGeoData;
+        private Image _imgSingle, _imgMulti, _imgTemp, _currentImage;
 
         public ComparisonTypes(string Title, string ShortTitle, PageControl ParentControl) : base(Title, ShortTitle, ParentControl)
         {

@@ -2,25 +2,16 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GeapCore;
-using System.Data.SQLite;
-using TypeChecker;
-using MessageBoxExLib;
-using Aga.Controls.Tree;
-using System.Net.Http;
-using ZenlaTra;
-using SE = System.Environment;
+using GEAP.Controls.Improved;
 
-
-
-namespace GEAP
+namespace GEAP.Pages.Comparisons
 {
     public sealed partial class ComparisonTypes : Page
     {
         private System.ComponentModel.IContainer components;
-        private GEAP.ButtonForPages bTemp;
-        private GEAP.ButtonForPages bMulti;
-        private GEAP.ButtonForPages bSingle;
+        private GEAP.Controls.Improved.ButtonForPages bTemp;
+        private GEAP.Controls.Improved.ButtonForPages bMulti;
+        private GEAP.Controls.Improved.ButtonForPages bSingle;
         private System.Windows.Forms.PictureBox pbComparisonType;
 
         protected override void Dispose(bool disposing)
@@ -42,9 +33,9 @@ namespace GEAP
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ComparisonTypes));
             this.pbComparisonType = new System.Windows.Forms.PictureBox();
-            this.bTemp = new GEAP.ButtonForPages();
-            this.bMulti = new GEAP.ButtonForPages();
-            this.bSingle = new GEAP.ButtonForPages();
+            this.bTemp = new GEAP.Controls.Improved.ButtonForPages();
+            this.bMulti = new GEAP.Controls.Improved.ButtonForPages();
+            this.bSingle = new GEAP.Controls.Improved.ButtonForPages();
             ((System.ComponentModel.ISupportInitialize)(this.pbComparisonType)).BeginInit();
             this.SuspendLayout();
             // 
@@ -60,7 +51,7 @@ namespace GEAP
             // bTemp
             // 
             resources.ApplyResources(this.bTemp, "bTemp");
-            this.bTemp.BorderColorBlendType = GEAP.ButtonForPages.BlendType.Darken;
+            this.bTemp.BorderColorBlendType = GEAP.Controls.Improved.ButtonForPages.BlendType.Darken;
             this.bTemp.BorderColorChecked = System.Drawing.Color.CornflowerBlue;
             this.bTemp.BorderColorInactive = System.Drawing.Color.LightGray;
             this.bTemp.BorderColorMouseOver = System.Drawing.Color.DarkGray;
@@ -76,7 +67,7 @@ namespace GEAP
             this.bTemp.NewPageTitle.English = "Differential Expression Analysis";
             this.bTemp.NewPageTitle.Portuguese = "Análise de Expressão Diferencial";
             this.bTemp.PageChangeActive = true;
-            this.bTemp.PageChangeType = typeof(GEAP.ComparisonTemporal);
+            this.bTemp.PageChangeType = typeof(ComparisonTemporal);
             this.bTemp.PagesBefore = 1;
             this.bTemp.ShowBordersIfFocused = true;
             this.bTemp.Transparency = 0;
@@ -86,7 +77,7 @@ namespace GEAP
             // bMulti
             // 
             resources.ApplyResources(this.bMulti, "bMulti");
-            this.bMulti.BorderColorBlendType = GEAP.ButtonForPages.BlendType.Darken;
+            this.bMulti.BorderColorBlendType = GEAP.Controls.Improved.ButtonForPages.BlendType.Darken;
             this.bMulti.BorderColorChecked = System.Drawing.Color.CornflowerBlue;
             this.bMulti.BorderColorInactive = System.Drawing.Color.LightGray;
             this.bMulti.BorderColorMouseOver = System.Drawing.Color.DarkGray;
@@ -102,7 +93,7 @@ namespace GEAP
             this.bMulti.NewPageTitle.English = "Differential Expression Analysis";
             this.bMulti.NewPageTitle.Portuguese = "Análise de Expressão Diferencial";
             this.bMulti.PageChangeActive = true;
-            this.bMulti.PageChangeType = typeof(GEAP.ComparisonMultiple);
+            this.bMulti.PageChangeType = typeof(ComparisonMultiple);
             this.bMulti.PagesBefore = 1;
             this.bMulti.ShowBordersIfFocused = true;
             this.bMulti.Tag = "";
@@ -113,7 +104,7 @@ namespace GEAP
             // bSingle
             // 
             resources.ApplyResources(this.bSingle, "bSingle");
-            this.bSingle.BorderColorBlendType = GEAP.ButtonForPages.BlendType.Darken;
+            this.bSingle.BorderColorBlendType = GEAP.Controls.Improved.ButtonForPages.BlendType.Darken;
             this.bSingle.BorderColorChecked = System.Drawing.Color.CornflowerBlue;
             this.bSingle.BorderColorInactive = System.Drawing.Color.LightGray;
             this.bSingle.BorderColorMouseOver = System.Drawing.Color.DarkGray;
@@ -129,7 +120,7 @@ namespace GEAP
             this.bSingle.NewPageTitle.English = "Differential Expression Analysis";
             this.bSingle.NewPageTitle.Portuguese = "Análise de Expressão Diferencial";
             this.bSingle.PageChangeActive = true;
-            this.bSingle.PageChangeType = typeof(GEAP.ComparisonSingle);
+            this.bSingle.PageChangeType = typeof(ComparisonSingle);
             this.bSingle.PagesBefore = 1;
             this.bSingle.ShowBordersIfFocused = true;
             this.bSingle.Tag = "";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GEAP.Classes.Base.Data;
+using GEAP.Classes.Base.Data.DB.Entries.Library;
 using GEAP.Classes.Base.IO.DependencySystem;
 using GEAP.StaticMethods.Extensions;
 using GeapCommon.Extensions;
@@ -13,7 +14,7 @@ namespace GEAP.Classes.Base.IO {
         private List<KeyValuePair<int, GEAP.StaticMethods.Locals.FileChecking.FileCheck>> _dirChecks;
         private Dictionary<FileExtension, List<KeyValuePair<int, GEAP.StaticMethods.Locals.FileChecking.FileCheck>>> _fileChecks;
         private List<GEAP.StaticMethods.Locals.FileChecking.FileCheck> _totalChecks;
-        private Dictionary<string, TypeChecker.TypeCheck> _typeChecks;
+        private Dictionary<string, GEAP.TypeChecker.TypeCheck> _typeChecks;
         public FileTypeManager(string directory, Controls.Improved.PageControl pageControl) {
             _directory = directory;
             PageControl = pageControl;
@@ -25,11 +26,11 @@ namespace GEAP.Classes.Base.IO {
         }
         public IEnumerable<GEAP.StaticMethods.Locals.FileChecking.FileCheck> NonTypeCheckTypes {
             get {
-                return _totalChecks.Where(fc => !(fc is TypeChecker.TypeCheck));
+                return _totalChecks.Where(fc => !(fc is GEAP.TypeChecker.TypeCheck));
             }
         }
         public Controls.Improved.PageControl PageControl { get; }
-        public IReadOnlyDictionary<string, TypeChecker.TypeCheck> TypeChecks {
+        public IReadOnlyDictionary<string, GEAP.TypeChecker.TypeCheck> TypeChecks {
             get {
                 return _typeChecks;
             }
@@ -48,7 +49,7 @@ namespace GEAP.Classes.Base.IO {
             }
             return false;
         }
-        public HashTree<string, InputFile> CheckFiles(IEnumerable<string> filePaths, IEnumerable<Data.DB.LibFile> libFiles, FileCheckPars pars) {
+        public HashTree<string, InputFile> CheckFiles(IEnumerable<string> filePaths, IEnumerable<LibFile> libFiles, FileCheckPars pars) {
             var groups = checkCurrentFiles(filePaths, pars);
             if (libFiles != null && libFiles.Any()) {
                 var loadPars = new FileLoadPars(pars.Session, PageControl);
@@ -113,7 +114,7 @@ namespace GEAP.Classes.Base.IO {
             return true;
         }
         public void UpdateFileTypes() {
-            _typeChecks = new Dictionary<string, TypeChecker.TypeCheck>();
+            _typeChecks = new Dictionary<string, GEAP.TypeChecker.TypeCheck>();
             _fileChecks = new Dictionary<FileExtension, List<KeyValuePair<int, GEAP.StaticMethods.Locals.FileChecking.FileCheck>>>();
             _dirChecks = new List<KeyValuePair<int, GEAP.StaticMethods.Locals.FileChecking.FileCheck>>();
             _totalChecks = new List<GEAP.StaticMethods.Locals.FileChecking.FileCheck>();
@@ -130,7 +131,7 @@ namespace GEAP.Classes.Base.IO {
             }
             foreach (string path in gtcheckPaths) {
                 try {
-                    TypeChecker.TypeCheck typeCheck = TypeChecker.TypeCheck.CreateFromFile(path);
+                    GEAP.TypeChecker.TypeCheck typeCheck = GEAP.TypeChecker.TypeCheck.CreateFromFile(path);
                     if (!_typeChecks.ContainsKey(typeCheck.ID)) {
                         _totalChecks.Add(typeCheck);
                         _typeChecks[typeCheck.ID] = typeCheck;
@@ -362,7 +363,7 @@ namespace GEAP.Classes.Base.IO {
                     var fcheck = kvpair.Value;
                     double progRatio = (double)i / dirs.Count;
                     InputFile nuInputFile = fcheck.CreateInputFile(dirs[i], pars);
-                    if (nuInputFile is TypeChecker.CheckedFile chFile) {
+                    if (nuInputFile is GEAP.TypeChecker.CheckedFile chFile) {
                         chFile.Owner = pars.Owner;
                     }
                     pars.CheckStart(nuInputFile, progRatio);
@@ -379,7 +380,7 @@ namespace GEAP.Classes.Base.IO {
                 string path = files[i];
                 double progRatio = (double)i / files.Count;
                 bool processInputFile(InputFile inputFile, GEAP.StaticMethods.Locals.FileChecking.FileCheck check) {
-                    if (inputFile is TypeChecker.CheckedFile cInputFile) {
+                    if (inputFile is GEAP.TypeChecker.CheckedFile cInputFile) {
                         if (pars.Owner is Forms.Dialog.LoadingWindow loadingWindow) {
                             void cancelChecking(object s, System.ComponentModel.HandledEventArgs e) {
                                 cInputFile.DoCancellation();
@@ -405,7 +406,7 @@ namespace GEAP.Classes.Base.IO {
                 }
                 var extension = new FileExtension("f", Path.GetExtension(path), 1);
                 if (pars.TypeCheckerOnly) {
-                    var nuInputFile = (TypeChecker.CheckedFile)pars.TestingTypeCheck.CreateInputFile(path, pars);
+                    var nuInputFile = (GEAP.TypeChecker.CheckedFile)pars.TestingTypeCheck.CreateInputFile(path, pars);
                     nuInputFile.Owner = pars.Owner;
                     var check = pars.TestingTypeCheck;
                     processInputFile(nuInputFile, check);

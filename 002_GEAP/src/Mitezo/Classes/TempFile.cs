@@ -1,10 +1,10 @@
 #region using
-using MITEZO.StaticMethods.Locals;
+using GEAP.StaticMethods.Locals;
 using System;
 using System.IO;
 #endregion
 
-namespace MITEZO
+namespace GEAP
 	#region internal class TempFile
 {
 	internal class TempFile : IDisposable

@@ -1,5 +1,4 @@
-using MITEZO.Classes.Base.DataFrames;
-using MitezoCommon.Functions;
+using GEAP.Classes.Base.DataFrames;
 using REnvironment;
 using REnvironment.Delegates;
 using REnvironment.Objects;
@@ -10,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
-namespace MITEZO.RMachinery.RObjects
+namespace GEAP.RMachinery.RObjects
 {
     public class RMultiFactor : RVector
     {

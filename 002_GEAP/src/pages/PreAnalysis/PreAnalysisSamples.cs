@@ -6,7 +6,7 @@ using GEAP.Classes.Base.Transcriptome;
 using GEAP.Controls.Improved;
 using GEAP.Enums;
 using GEAP.Forms.Dialog;
-using GEAP.Forms.Dialog.LoadingWindow;
+using static GEAP.Forms.Dialog.LoadingWindow;
 using GEAP.Forms.Dialog.Options;
 using GEAP.Pages.Analyses;
 using GEAP.Properties;
@@ -845,7 +845,7 @@ namespace GEAP.Pages.PreAnalysis
             (tabControlSamples.TabPages[e.TabPageIndex].ImageIndex) = e.TabPageIndex + 3;
             if (!_itemsLoaded && tabControlSamples.SelectedTab == tpgLib && ParentPageControl.LoadLibraryIfNotExists(true))
             {
-                Library library = ParentPageControl.CurrentLibrary;
+                Classes.Base.Data.DB.Library library = ParentPageControl.CurrentLibrary;
                 libGeoTreeView.SetLibEntries(library, false, true, true, false, false, false, true);
                 _itemsLoaded = true;
             }

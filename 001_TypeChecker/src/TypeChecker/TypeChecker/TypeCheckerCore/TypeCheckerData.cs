@@ -1,5 +1,6 @@
 using GeapCommon.Text;
 using GeapCommon.Data;
+using GEAP.StaticMethods.Extensions;
 
 using System;
 using System.Collections.Generic;

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using GEAP.FileChecking;
+using GEAP.StaticMethods.Locals.FileChecking;
+using GEAP.Classes.Base.IO.DependencySystem;
+using GEAP.Enums;
+using GEAP.StaticMethods.Locals;
 
-namespace GEAP.IO
+namespace GEAP.Classes.Base.IO
 {
     // Representa um arquivo original, que está em conformidade com os formatos aceitos da GEO ou Bioconductor
     [Serializable]
@@ -111,13 +114,13 @@ namespace GEAP.IO
             string keySpec;
             switch (_infoType)
             {
-                case FileCheck.InfoType.Plataforma:
+                case FileCheck.InfoType.Platform:
                     keySpec = "Platform";
                     break;
-                case FileCheck.InfoType.Série:
+                case FileCheck.InfoType.Series:
                     keySpec = "Series";
                     break;
-                case FileCheck.InfoType.Amostra:
+                case FileCheck.InfoType.Sample:
                     keySpec = "Sample";
                     break;
                 default:

@@ -1,4 +1,4 @@
-namespace GEAP.Classes.Base.IO
+namespace GEAP.Classes.Base.IO.SpecialChecks
 {
     using System.Collections.Generic;
     using GEAP.EventDats;

@@ -39,7 +39,7 @@ using GEAP.Classes.Base.Exceptions;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
 using RGeapAPI.RMachinery;
-using GEAP.Classes.Base.Data.DB.Entries.Libraries;
+using GEAP.Classes.Base.Data.DB.Entries.Library;
 using GEAP.Classes.Base.ComparisonFamilies;
 using GEAP.RMachinery;
 using GeapUI.Controls;

@@ -7,7 +7,7 @@ using GeapCommon.Text;
 using GeapUI.Paging;
 using GEAP.RMachinery;
 using GEAP.Pages.Library;
-using GEAP.RMachinery.RCommands;
+using static GEAP.RMachinery.RCommands;
 
 namespace GEAP.Pages.MainMenu
 {

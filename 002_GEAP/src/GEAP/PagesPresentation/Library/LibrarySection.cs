@@ -19,6 +19,7 @@ using GEAP.Classes.Base.Data.DB;
 using GEAP.Classes.Base.Data.DB.Entries.Library;
 
 using GEAP.StaticMethods.Locals;
+using FileChecking = GEAP.StaticMethods.Locals.FileChecking;
 using GEAP.StaticMethods.Extensions;
 
 #pragma warning disable IDE1006 // Naming Styles

@@ -1,4 +1,4 @@
-namespace MITEZO.Forms.Dialog.RawTreatment
+namespace GEAP.Forms.Dialog.RawTreatment
 {
     partial class MultiTreatmentDialog
     {

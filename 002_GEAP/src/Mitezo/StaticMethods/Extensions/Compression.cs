@@ -1,10 +1,10 @@
-using MITEZO.StaticMethods.Locals;
-using MitezoSDK.Language;
+using GEAP.StaticMethods.Locals;
+using GeapSDK.Language;
 using System;
 using System.IO;
 using System.IO.Compression;
 
-namespace MITEZO.StaticMethods.Extensions
+namespace GEAP.StaticMethods.Extensions
 {
     /// <summary>
     /// Class that handles compression methods.

@@ -1,4 +1,4 @@
-using MITEZO.StaticMethods.Extensions;
+using GEAP.StaticMethods.Extensions;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace MITEZO.StaticMethods.Helpers
+namespace GEAP.StaticMethods.Helpers
 {
     /// <summary>
     /// A class that provides an easy and customizable method for binding an UI control's property to an object property.

@@ -1,6 +1,7 @@
 namespace GEAP.Classes.Base.IO.DependencySystem
 {
     using GEAP.Classes.Base.Data.DB;
+    using GEAP.Classes.Base.Data.DB.Entries.Library;
 
     /// <summary>
     /// Indica que a entrada é capaz de solver sua dependência a partir de um arquivo da biblioteca.

@@ -628,6 +628,20 @@ namespace GEAP.Classes.Base.Transcriptome {
         /// <summary>
         ///     Copies all loaded input files to the sessions pertinent directory.
         /// </summary>
+        public HashTree<string, InputFile> CheckInputFiles(LoadingWindow.ProcessArgs args, System.Windows.Forms.Form owner) {
+            FileTypeManager manager = MainWindow.FileTypeManager;
+            FileCheckPars pars = new FileCheckPars(owner, this);
+            pars.SolvingDependencies += (sd, checkPars) => {
+                args.ReportWorkProgress(90d, Eng("Resolvendo dependências...", "Solving dependencies..."));
+            };
+            pars.Checking += (checkArgs) => {
+                string f = Path.GetFileName(checkArgs.InputFile.FilePath);
+                args.ReportWorkProgress(checkArgs.ProgressPercentage, Eng("Verificando arquivo: " + f, "Checking file: " + f));
+            };
+            pars.ProgressNotifier = args;
+            return manager.CheckFiles(InputFiles, InputLibFiles, pars);
+        }
+
         public void CopyFilesToInputDir() {
             var files = new Stack<string>(InputFiles);
             var resultF = new HashSet<string>();

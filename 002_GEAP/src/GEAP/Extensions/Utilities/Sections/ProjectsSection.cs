@@ -1,18 +1,21 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GEAP.Controls;
-using static GEAP.Global;
+using GEAP.Classes.Base.Data.DB;
+using GEAP.Classes.Base.Data.DB.Entries.Projects;
+using GEAP.Controls.Improved;
+using GEAP.Forms.Dialog;
+using GeapSDK.Language;
 
-namespace GEAP
+namespace GEAP.Pages.Projects
 {
   /// <summary>
   /// A <see cref="Page"/> with all elements to manage projects.
   /// </summary>
   public sealed class ProjectsSection : Page
   {
-    private Data.ProjectManager _currentProjects;
-    private Data.DB.Projects.Project _selectedProject;
+    private ProjectManager _currentProjects;
+    private Project _selectedProject;
 
     private System.ComponentModel.IContainer components;
     private ListFlowPanel flpProjectList;
@@ -22,7 +25,7 @@ namespace GEAP
     /// <summary>
     /// All saved projects found
     /// </summary>
-    internal Data.ProjectManager CurrentProjects
+    internal ProjectManager CurrentProjects
     {
       get => _currentProjects;
       set
@@ -55,14 +58,14 @@ namespace GEAP
     {
       base.OnLoad(e);
 
-      CurrentProjects = PageControl.CurrentProjects;
+      CurrentProjects = ParentPageControl.CurrentProjects;
     }
 
     /// <summary>
     /// This method make a copy of a project in an element of a list
     /// </summary>
     /// <param name="proj">The project to duplicate in the list</param>
-    private void addProjectItemInContainer(Data.DB.Projects.Project proj)
+    private void addProjectItemInContainer(Project proj)
     {
       var itb = new Pages.Projects.ProjectEntry(proj);
       itb.ProjectEntryClicked += projSelected;
@@ -80,7 +83,7 @@ namespace GEAP
       using (var dlg = new Pages.Projects.NewProjectDialog(Pages.Projects.ProjectDialogMode.NewProject, true))
         if (dlg.ShowDialog() == DialogResult.OK)
         {
-          var proj = new Data.DB.Projects.Project(CurrentProjects)
+          var proj = new Project(CurrentProjects)
           {
             Title = dlg.ProjectName,
             Author = dlg.Authors
@@ -117,7 +120,7 @@ namespace GEAP
     /// <summary>
     /// Selects the project when clicking on
     /// </summary>
-    private void projSelected(object sender, Data.DB.Projects.Project e)
+    private void projSelected(object sender, Project e)
     {
       _selectedProject = e;
       if (!(_selectedProject is null))
@@ -148,7 +151,7 @@ namespace GEAP
     /// </summary>
     public override bool OnPageChangeByStack()
     {
-      CurrentProjects = PageControl.CurrentProjects;
+      CurrentProjects = ParentPageControl.CurrentProjects;
       return base.OnPageChangeByStack();
     }
 

@@ -9,6 +9,7 @@ using GEAP.Classes.Base.Data;
 using GEAP.Classes.Base.Documentation;
 using GEAP.Classes.Base.IO;
 using GEAP.Classes.Base.IO.DependencySystem;
+using GEAP.Classes.Base.IO.SpecialChecks;
 using GEAP.Classes.Helpers;
 using GEAP.Forms.Dialog.RawTreatment;
 using GEAP.Forms.Help;

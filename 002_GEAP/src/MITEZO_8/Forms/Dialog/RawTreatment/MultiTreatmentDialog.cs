@@ -6,7 +6,7 @@ using System.Drawing;
 
 using TypeCheckerCore;
 
-namespace MITEZO.Forms.Dialog.RawTreatment
+namespace GEAP.Forms.Dialog.RawTreatment
 {
     public partial class MultiTreatmentDialog : Form
     {
@@ -110,7 +110,7 @@ namespace MITEZO.Forms.Dialog.RawTreatment
                     ((byte) (0)));
                 lbTreatmentParameters.Location = new Point(48, 8);
                 lbTreatmentParameters.Size = new Size(336, 22);
-                lbTreatmentParameters.Text = MitezoSDK.Language.LanguageManaging.Eng(
+                lbTreatmentParameters.Text = GeapSDK.Language.LanguageManaging.Eng(
                     "Parâmetros de Tratamento Estatístico:", "Statistical Treatment Parameters");
                 lbTreatmentParameters.TextAlign = ContentAlignment.MiddleCenter;
                 panel.Controls.Add(lbTreatmentParameters);

@@ -8,9 +8,9 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 
-using MitezoCommon.Extensions;
+using GeapCommon.Extensions;
 
-namespace MITEZO.Classes.Base.IO
+namespace GEAP.Classes.Base.IO
 {
     /// <summary>
     /// Защищённый метод считывания строк из определённого текстового файла.

@@ -1,4 +1,4 @@
-namespace MITEZO.Forms.Dialog.Library {
+namespace GEAP.Forms.Dialog.Library {
     partial class LibSelectSeriesDialog {
         /// <summary>
         /// Erforderliche Designervariable.
@@ -28,12 +28,12 @@ namespace MITEZO.Forms.Dialog.Library {
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LibSelectSeriesDialog));
-            MITEZO.Classes.Base.Documentation.DocLegend docLegend1 = new MITEZO.Classes.Base.Documentation.DocLegend();
-            MITEZO.Classes.Base.Documentation.DocLegend docLegend2 = new MITEZO.Classes.Base.Documentation.DocLegend();
-            this.libGeoTreeView = new MITEZO.Controls.Improved.LibGeoTreeView();
+            GEAP.Classes.Base.Documentation.DocLegend docLegend1 = new GEAP.Classes.Base.Documentation.DocLegend();
+            GEAP.Classes.Base.Documentation.DocLegend docLegend2 = new GEAP.Classes.Base.Documentation.DocLegend();
+            this.libGeoTreeView = new GEAP.Controls.Improved.LibGeoTreeView();
             this.bCancel = new System.Windows.Forms.Button();
             this.bSelect = new System.Windows.Forms.Button();
-            this.docControlSeriesLib = new MITEZO.Classes.Base.Documentation.DocControl(this.components);
+            this.docControlSeriesLib = new GEAP.Classes.Base.Documentation.DocControl(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.docControlSeriesLib)).BeginInit();
             this.SuspendLayout();
             // 
@@ -43,7 +43,7 @@ namespace MITEZO.Forms.Dialog.Library {
             this.libGeoTreeView.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
             this.libGeoTreeView.HideSelection = false;
             this.libGeoTreeView.Name = "libGeoTreeView";
-            this.libGeoTreeView.LibNodeSelected += new System.EventHandler<MITEZO.Controls.Improved.LibGeoTreeViewNode>(this.libGeoTreeView_LibNodeSelected);
+            this.libGeoTreeView.LibNodeSelected += new System.EventHandler<GEAP.Controls.Improved.LibGeoTreeViewNode>(this.libGeoTreeView_LibNodeSelected);
             // 
             // bCancel
             // 

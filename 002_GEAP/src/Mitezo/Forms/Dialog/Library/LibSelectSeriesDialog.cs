@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using MITEZO.Classes.Base.Documentation;
-using MITEZO.Classes.Base.Data.DB;
-using MITEZO.Classes.Base.Data.DB.Entries.Library;
-using MITEZO.Controls.Improved;
+using GEAP.Classes.Base.Documentation;
+using GEAP.Classes.Base.Data.DB;
+using GEAP.Classes.Base.Data.DB.Entries.Library;
+using GEAP.Controls.Improved;
 
-namespace MITEZO.Forms.Dialog.Library {
+namespace GEAP.Forms.Dialog.Library {
     // Klasse für Datenreihenauswahldialoge
     public partial class LibSelectSeriesDialog : DialogFormBase, IDocProvider {
         // Datenfelder

@@ -15,11 +15,11 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
         public abstract string EntryName { get; }
         public override string DisplayName => EntryName.OrIfEmpty(base.DisplayName);
         internal LibCheck LibCheck { get; }
-        internal Library Library { get; }
+        internal DB.Library Library { get; }
         public virtual string RObjectName { get; set; } = string.Empty;
         protected abstract string IDColumnName { get; }
 
-        protected LibFile(long entryID, Library library, LibCheck libCheck) : base(libCheck)
+        protected LibFile(long entryID, DB.Library library, LibCheck libCheck) : base(libCheck)
         {
             this.Library = library;
             EntryID = entryID;

@@ -1,4 +1,4 @@
-namespace MITEZO.Forms.Dialog
+namespace GEAP.Forms.Dialog
 {
     partial class MultiSaveDialog
     {

@@ -1,10 +1,10 @@
-using MitezoCommon.Extensions;
+using GeapCommon.Extensions;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-namespace MITEZO.Forms.Dialog
+namespace GEAP.Forms.Dialog
 {
     partial class MultiSaveDialog
     {
@@ -139,7 +139,7 @@ namespace MITEZO.Forms.Dialog
             protected SaveEntry(string name)
             {
                 Name = name;
-                BaseName = MitezoCommon.Text.NameIDComparer.GetDefaultID(name);
+                BaseName = GeapCommon.Text.NameIDComparer.GetDefaultID(name);
             }
 
             #endregion Constructors

@@ -4,15 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using MitezoSDK.Classes;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Windows.Forms;
-using MitezoCommon.Extensions;
-using MitezoSDK.Language;
-using MITEZO.Classes.Base.IO;
-using MitezoCommon.Text;
+using GeapCommon.Extensions;
+using GeapSDK.Language;
+using GEAP.Classes.Base.IO;
+using GeapCommon.Text;
 
-namespace MITEZO.Forms.Dialog
+namespace GEAP.Forms.Dialog
 {
 	public partial class MultiSaveDialog : DialogFormBase
     {

@@ -38,7 +38,7 @@ namespace GEAP.Classes.Base.IO.SpecialChecks
         private readonly List<SoftDescriptor> _descriptors;
         private const char INFOSEP = '\n';
 
-        public GeoInputFile(string filePath, GeoFileCheck fileCheck, GEAP.StaticMethods.Locals.FileChecking.FileCheckPars checkPars)
+        public GeoInputFile(string filePath, GeoFileCheck fileCheck, FileCheckPars checkPars)
             : base(filePath, fileCheck, checkPars)
         {
             GeoRelationships = new HashSet<string>(StringComparer.OrdinalIgnoreCase);

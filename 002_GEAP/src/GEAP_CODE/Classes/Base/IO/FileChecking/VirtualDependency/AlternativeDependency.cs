@@ -6,7 +6,7 @@ using static GEAP.StaticMethods.Locals.FileChecking.FileCheck;
 
 namespace GEAP.Classes.Base.IO.DependencySystem
 {
-    public sealed class AlternativeDependency : FileDependency, InfoDataChecks.IMultiInfoMetaData
+    public sealed class AlternativeDependency : FileDependency, SpecialChecks.IMultiInfoMetaData
     {
         public AlternativeDependency(FileDependency main, params FileDependency[] alternatives) :
             base(main.Required, main.InfoType)

@@ -10,7 +10,6 @@ using GEAP.Enums;
 using REnvironment.Objects;
 using System.Collections;
 using GEAP.Classes.Base.Data;
-using GEAP.Classes.Base.Data.DB.BasicItem.Library;
 using GEAP.Classes.Base.Data.DB.Entries.Library;
 using GEAP.Classes.Base.IO.Transfer;
 using GEAP.RMachinery;

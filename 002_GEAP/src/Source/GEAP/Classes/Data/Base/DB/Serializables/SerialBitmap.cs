@@ -10,7 +10,7 @@ using GeapUI.Drawing;
 using GeapUI.Imaging;
 
 namespace GEAP.Classes.Base.Data.DB.Serializables {
-    [DataContract(Name = "SerialBmp", Namespace = GEAP.Version.Serial.NAMESPACE)]
+    [DataContract(Name = "SerialBmp", Namespace = "http://geap/serial/v03")]
     class SerialBitmap : SerialImage {
         private SerialBitmap() : this((Bitmap)null) {
         }

@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 namespace GEAP.Classes.Base.Data.DB.Serializables {
-    [DataContract(Name = "SerialMetafile", Namespace = GEAP.Version.Serial.NAMESPACE)]
+    [DataContract(Name = "SerialMetafile", Namespace = "http://geap/serial/v03")]
     class SerialMetafile : SerialImage {
         private SerialMetafile() : this((Metafile)null) {
         }

@@ -14,7 +14,7 @@ using HtmlAgilityPack;
 using Svg;
 
 namespace GEAP.Classes.Base.Data.DB.Serializables {
-    [DataContract(Name = "SerialSvg", Namespace = GEAP.Version.Serial.NAMESPACE)]
+    [DataContract(Name = "SerialSvg", Namespace = "http://geap/serial/v03")]
     class SerialSVG : SerialImage {
         private SerialSVG() : this((SvgDocument)null) {
         }
