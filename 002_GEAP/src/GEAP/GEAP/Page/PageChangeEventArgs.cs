@@ -1,10 +1,10 @@
 using System;
 
-namespace GEAP
+namespace GeapUI.Paging
 {
     public class PageChangeEventArgs : EventArgs
     {
-        public Page TargetPage => _targetPage;
+        public PageBase TargetPage => _targetPage;
         public bool Cancel
         {
             get
@@ -17,10 +17,10 @@ namespace GEAP
             }
         }
 
-        Page _targetPage;
+        PageBase _targetPage;
         bool _cancel; 
 
-        public PageChangeEventArgs(Page targetPage, bool cancel)
+        public PageChangeEventArgs(PageBase targetPage, bool cancel)
         {
             _targetPage = targetPage;
             _cancel = cancel;
