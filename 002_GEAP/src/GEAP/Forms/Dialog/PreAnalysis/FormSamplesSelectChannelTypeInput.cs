@@ -3,7 +3,7 @@ namespace GEAP.Forms.Dialog.PreAnalysis;
 using GEAP.Classes.Base.Documentation;
 
 using GeapCommon.Extensions;
-using GeapCommon.Extensions.Collections;
+using static GeapCommon.Extensions.Collections;
 using GeapCommon.Extensions.Math;
 
 using GeapSDK.Arffing;
