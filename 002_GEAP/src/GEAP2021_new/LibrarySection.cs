@@ -5,7 +5,7 @@ namespace GEAP
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using TrAnSys.Extensions.Drawing;
+    using GeapUI.Drawing;
     using GEAP.Analysis.LibLoadingController;
     using GEAP.Data.DB;
     using GEAP.Data.DB.LibEntries;

@@ -12,7 +12,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using GEAP.Data;
 using GEAP.Data.DB;
 using GEAP.Transcriptome;
-using TrAnSys.Extensions.Drawing;
+using GeapUI.Drawing;
 using TrAnSys.Extensions.Web;
 using SysIO = System.IO;
 

@@ -8,7 +8,7 @@ namespace GEAP.Classes.Base.Charts
     using GEAP.Classes.Base.DataFrames;
     using GEAP.Properties;
     using ZenlaTra;
-    using TrAnSys.Extensions.Drawing;
+    using GeapUI.Drawing;
     using GeapSDK.Language;
 
     internal static class PlotMethods

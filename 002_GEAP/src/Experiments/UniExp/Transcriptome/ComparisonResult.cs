@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using static TrAnSys.Extensions.Drawing.DrawingForms;
+using static GeapUI.Drawing.DrawingForms;
 using static TrAnSys.Extensions.Math.MathHelper;
 
 namespace GEAP.Transcriptome

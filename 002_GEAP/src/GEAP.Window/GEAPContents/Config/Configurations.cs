@@ -14,7 +14,7 @@ using System.Drawing.Text;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using TrAnSys.Extensions.Drawing;
+using GeapUI.Drawing;
 
 namespace GEAP {
 	public sealed partial class AdvancedConfigurations : Page {

@@ -6,8 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using GeapSDK.Runtime;
 
-namespace TrAnSys.Extensions.Drawing
+namespace GeapUI.Drawing
 {
     /// <summary>
     /// Geometry helpers for <see cref="Rectangle"/>, <see cref="Point"/> and <see cref="Size"/>, and drawing helpers
@@ -23,11 +24,12 @@ namespace TrAnSys.Extensions.Drawing
         #region Controls
 
         /// <summary>
-        /// Stops the control from repainting itself until <see cref="ResumeDrawing"/> is called.
+        /// Stops the control from repainting itself until <see cref="ResumeDrawing"/> is called (on Windows; elsewhere
+        /// there is no window message for it and the control keeps painting).
         /// </summary>
         public static void SuspendDrawing(this Control control)
         {
-            if (control.IsHandleCreated)
+            if (control.IsHandleCreated && GeapRuntime.IsWindows)
             {
                 SendMessage(control.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
             }
@@ -38,7 +40,7 @@ namespace TrAnSys.Extensions.Drawing
         /// </summary>
         public static void ResumeDrawing(this Control control, bool redraw = true)
         {
-            if (control.IsHandleCreated)
+            if (control.IsHandleCreated && GeapRuntime.IsWindows)
             {
                 SendMessage(control.Handle, WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);
             }
