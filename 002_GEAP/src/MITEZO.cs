@@ -6,6 +6,7 @@ using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
+using GeapUI.Paging;
 
 using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
@@ -18,7 +19,7 @@ namespace GEAP.Controls.Improved {
 	/// Represents an enhanced button featuring textured borders and page navigation.
 	/// </summary>
 	[DefaultEvent("SettingPage"),ToolboxBitmap(typeof(Button),"ButtonWithDesign.bmp"),ToolboxItem(true)]
-	public partial class ButtonForPages : Button {
+	public partial class ButtonForPages : GeapUI.Controls.ButtonForPagesBase {
 		#region Fields
 		private Size _borderTileSize;
 		private Size _parentSize;
@@ -145,6 +146,7 @@ namespace GEAP.Controls.Improved {
 		[Browsable(false)]
 		public bool MousePressed {
 			get { return _mousePressed; }
+			set { _mousePressed = value; }
 		}
 		[Browsable(true),Category("Borders Texture"),Description("Se verdadeiro, preenche o botão com a textura padrão.")]
 		public bool FillWithBorderTemplate {
@@ -419,7 +421,7 @@ namespace GEAP.Controls.Improved {
 		/// </summary>
 		private void onPageSet() {
 			PageControl parent = ParentPage.ParentPageControl;
-			Page page = parent.GetPageByType(_pageChangeType) ?? (Page)(Activator.CreateInstance(_pageChangeType,NewPageTitle.GetDefault,NewPageShortTitle.GetDefault,parent));
+			PageBase page = (ForceCreateNewPage ? null : parent.GetPageByType(_pageChangeType)) ?? (Page)(Activator.CreateInstance(_pageChangeType,NewPageTitle.GetDefault,NewPageShortTitle.GetDefault,parent));
 			PageChangeEventArgs args = new PageChangeEventArgs(page,false);
 			SettingPage(this,args);
 			if (!args.Cancel)
@@ -534,9 +536,6 @@ namespace GEAP.Controls.Improved {
 				ResumeLayout();
 			} else
 				base.OnPaint(pevent);
-		}
-		public enum BlendType {
-			Darken,Lighten
 		}
 	}
 
