@@ -8,7 +8,7 @@ using TrAnSys.Extensions.Math;
 
 namespace GeapUI.Controls
 {
-	public class BindingListBox : ListBox
+	public class BindingListBox : DrawableListBox
 	{
 		private const int LB_GETSELCOUNT = 0x190;
 		private const int WM_ERASEBKGND = 0x0014;
@@ -18,32 +18,15 @@ namespace GeapUI.Controls
 		private BindingSource _bSource;
 		private BindingListBox _leftListBox;
 		private BindingListBox _rightListBox;
-		private ButtonForListBox _leftTransferButton;
-		private ButtonForListBox _rightTransferButton;
-		private ButtonForListBox _leftFullTransferButton;
-		private ButtonForListBox _rightFullTransferButton;
-		private int _indexFromMousePos;
-		private Color _interleavedRowsColor;
+		private BindingListBoxButton _leftTransferButton;
+		private BindingListBoxButton _rightTransferButton;
+		private BindingListBoxButton _leftFullTransferButton;
+		private BindingListBoxButton _rightFullTransferButton;
 		private bool _mousePressed;
 		private bool _hasSelected;
 		private bool _pointingToLeft;
 		private bool _pointingToRight;
 		private bool _copyTransferredItems;
-
-		[Browsable(true), Category("Appearance")]
-		[Description("Cor de fundo entre itens intercalados (de dois em dois).")]
-		public Color InterleavedRowsColor
-		{
-			get
-			{
-				return _interleavedRowsColor;
-			}
-			set
-			{
-				_interleavedRowsColor = value;
-				this.Invalidate();
-			}
-		}
 
 		[Browsable(true), Description("Transfere cópias dos itens em vez de movê-los"), Category("Data Transfer"), DefaultValue(false)]
 		public bool CopyTransferredItems
@@ -83,7 +66,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da esquerda, para onde os itens poderão ser transferidos.\nTransfere os itens selecionados"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox LeftTransferButton
+		public BindingListBoxButton LeftTransferButton
 		{
 			get
 			{
@@ -106,7 +89,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da direita, para onde os itens poderão ser transferidos.\nTransfere os itens selecionados"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox RightTransferButton
+		public BindingListBoxButton RightTransferButton
 		{
 			get
 			{
@@ -129,7 +112,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da esquerda, para onde os itens poderão ser transferidos.\nTransfere todos os itens da lista"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox LeftFullTransferButton
+		public BindingListBoxButton LeftFullTransferButton
 		{
 			get
 			{
@@ -152,7 +135,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da direita, para onde os itens poderão ser transferidos.\nTransfere todos os itens da lista"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox RightFullTransferButton
+		public BindingListBoxButton RightFullTransferButton
 		{
 			get
 			{
@@ -178,14 +161,13 @@ namespace GeapUI.Controls
 		private string _valueMember = String.Empty;
 
 		[Browsable(true), Description("Ocorre após todos os itens terem sido transferidos"), Category("Data")]
-		public event EventHandler<TransferEventArgs> ItemsTransferred = (c, d) => { };
+		public event EventHandler<TransferredEventArgs> ItemsTransferred = (c, d) => { };
+
+		[Browsable(true), Description("Ocorre antes da transferência, com os índices dos itens a transferir, que podem ser removidos"), Category("Data")]
+		public event EventHandler<TransferringEventArgs> FilterTransferringIndexes;
 
 		public BindingListBox()
 		{
-			_interleavedRowsColor = Control.DefaultBackColor;
-			this.DrawMode = DrawMode.OwnerDrawFixed;
-			_indexFromMousePos = -1;
-			this.DoubleBuffered = true;
 			SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
 			SetStyle(ControlStyles.EnableNotifyMessage, true);
 			_leftListBox = null;
@@ -199,106 +181,142 @@ namespace GeapUI.Controls
 
 		public void TransferSelectedItems(LeftRightAlignment aligment)
 		{
-			BeginUpdate();
-			bool canDoLeft = aligment == LeftRightAlignment.Left && _leftListBox != null;
-			bool canDoRight = aligment == LeftRightAlignment.Right && _rightListBox != null;
-			if ((canDoLeft || canDoRight) && (this.Items.Count > 0 && this.SelectedIndices.Count > 0))
-			{
-				int lastIndex = this.SelectedIndices[0];
-				int[] itemsSelected = (from int i in SelectedIndices select i).ToArray();
-				if (canDoLeft)
-				{
-					foreach (int selInd in itemsSelected)
-					{
-						if (!_leftListBox.Items.Contains(ItemAt(selInd)))
-						{
-							_leftListBox.AddItem(ItemAt(selInd));
-						}
-					}
-					if (!_copyTransferredItems)
-					{
-						RemoveAt(itemsSelected);
-					}
-					_leftListBox.refreshButtons();
-				}
-				else
-				{
-					foreach (int selInd in itemsSelected)
-					{
-						if (!_rightListBox.Items.Contains(ItemAt(selInd)))
-						{
-							_rightListBox.AddItem(ItemAt(selInd));
-						}
-					}
-					if (!_copyTransferredItems)
-					{
-						RemoveAt(itemsSelected);
-					}
-					_rightListBox.refreshButtons();
-				}
+			TransferSelectedItems(aligment, true);
+		}
 
-				if (!_copyTransferredItems)
-				{
-					ClearSelected();
-				}
-				if (this.Items.Count > 0)
-				{
-					this.SelectedIndex = MathHelper.Clamp(lastIndex, 0, this.Items.Count - 1);
-				}
-				refreshButtons();
-				ItemsTransferred(this, new TransferEventArgs((canDoLeft ? LeftRightAlignment.Left : LeftRightAlignment.Right)));
-			}
-			EndUpdate();
+		/// <summary>
+		/// Transfers the selected items to the list box on the side of <paramref name="aligment"/>.
+		/// </summary>
+		/// <param name="raiseEvents">Whether <see cref="FilterTransferringIndexes"/> and <see cref="ItemsTransferred"/> are raised.</param>
+		public void TransferSelectedItems(LeftRightAlignment aligment, bool raiseEvents)
+		{
+			TransferItemsByIndexes(SelectedIndices.Cast<int>().ToList(), aligment, raiseEvents);
 		}
 
 		public void TransferAllItems(LeftRightAlignment aligment)
 		{
-			BeginUpdate();
-			bool canDoLeft = aligment == LeftRightAlignment.Left && _leftListBox != null;
-			bool canDoRight = aligment == LeftRightAlignment.Right && _rightListBox != null;
-			if ((canDoLeft || canDoRight) && this.Items.Count > 0)
-			{
-				if (canDoLeft)
-				{
-					foreach (object cn in this.Items)
-					{
-						if (!_leftListBox.Items.Contains(cn))
-						{
-							_leftListBox.AddItem(cn);
-						}
-					}
-					while (!_copyTransferredItems && this.Items.Count > 0)
-					{
-						RemoveAt(0);
-					}
-					_leftListBox.refreshButtons();
-				}
-				else
-				{
-					foreach (object cn in this.Items)
-					{
-						if (!_rightListBox.Items.Contains(cn))
-						{
-							_rightListBox.AddItem(cn);
-						}
-					}
-					while (!_copyTransferredItems && this.Items.Count > 0)
-					{
-						RemoveAt(0);
-					}
-					_rightListBox.refreshButtons();
-				}
-				ClearSelected();
+			TransferItemsByIndexes(Enumerable.Range(0, Items.Count).ToList(), aligment, true);
+		}
 
-				refreshButtons();
-				ItemsTransferred(this, new TransferEventArgs(!canDoLeft ? LeftRightAlignment.Right : LeftRightAlignment.Left));
+		/// <summary>
+		/// Transfers the items at <paramref name="indexes"/> to the list box on the side of <paramref name="aligment"/>
+		/// (<see cref="LeftListBox"/> or <see cref="RightListBox"/>): items the target already holds are not added again,
+		/// and the items leave this list box unless <see cref="CopyTransferredItems"/>.
+		/// </summary>
+		/// <param name="raiseEvents">Whether <see cref="FilterTransferringIndexes"/> (which may remove indexes) and
+		/// <see cref="ItemsTransferred"/> are raised.</param>
+		public void TransferItemsByIndexes(IEnumerable<int> indexes, LeftRightAlignment aligment, bool raiseEvents)
+		{
+			BindingListBox target = aligment == LeftRightAlignment.Left ? _leftListBox : _rightListBox;
+			List<int> transferring = indexes.Where(IndexExists).Distinct().ToList();
+			if (target == null || transferring.Count == 0)
+			{
+				return;
+			}
+
+			if (raiseEvents)
+			{
+				var filterArgs = new TransferringEventArgs(this, transferring, aligment);
+				FilterTransferringIndexes?.Invoke(this, filterArgs);
+				transferring = filterArgs.TransferringIndexes.Where(IndexExists).Distinct().ToList();
+				if (transferring.Count == 0)
+				{
+					return;
+				}
+			}
+
+			BeginUpdate();
+			int lastIndex = this.SelectedIndices.Count > 0 ? this.SelectedIndices[0] : transferring.Min();
+			List<object> items = transferring.Select(i => ItemAt(i)).ToList();
+			foreach (object item in items)
+			{
+				if (!target.Items.Contains(item))
+				{
+					target.AddItem(item);
+				}
+			}
+			if (!_copyTransferredItems)
+			{
+				RemoveAt(transferring);
+				ClearSelected();
+				if (this.Items.Count > 0)
+				{
+					this.SelectedIndex = MathHelper.Clamp(lastIndex, 0, this.Items.Count - 1);
+				}
+			}
+			target.refreshButtons();
+			refreshButtons();
+			EndUpdate();
+
+			if (raiseEvents)
+			{
+				ItemsTransferred(this, new TransferredEventArgs(aligment, items));
+			}
+		}
+
+		/// <summary>
+		/// Selects exactly the items at <paramref name="indexes"/>.
+		/// </summary>
+		public void SelectItemsByIndex(IEnumerable<int> indexes)
+		{
+			BeginUpdate();
+			ClearSelected();
+			foreach (int index in indexes.Where(IndexExists))
+			{
+				SetSelected(index, true);
 			}
 			EndUpdate();
 		}
 
-		public void BindToSource<T>(BindingList<T> src, string displayMember, string valueMember)
+		/// <summary>
+		/// The indexes of <paramref name="items"/> in this list box (among the selected ones only, if <paramref name="onlySelected"/>).
+		/// </summary>
+		public List<int> GetIndexes<T>(IEnumerable<T> items, bool onlySelected)
 		{
-			_bSource.DataSource = src;
+			var wanted = new HashSet<object>(items.Cast<object>());
+			IEnumerable<int> candidates = onlySelected ? SelectedIndices.Cast<int>() : Enumerable.Range(0, Items.Count);
+			return candidates.Where(i => wanted.Contains(ItemAt(i))).ToList();
+		}
+
+		/// <summary>
+		/// Sorts the items (of type <typeparamref name="T"/>) by the key <paramref name="keySelector"/> gives them; the
+		/// selected items stay selected.
+		/// </summary>
+		public void SortItems<T, TKey>(Func<T, TKey> keySelector, bool descending)
+		{
+			List<object> all = Enumerable.Range(0, Items.Count).Select(i => ItemAt(i)).ToList();
+			List<object> selected = SelectedIndices.Cast<int>().Select(i => ItemAt(i)).ToList();
+			List<object> sorted = (descending ? all.OrderByDescending(i => keySelector((T)i)) : all.OrderBy(i => keySelector((T)i))).ToList();
+
+			BeginUpdate();
+			if (_bSource.DataSource != null)
+			{
+				_bSource.RaiseListChangedEvents = false;
+				_bSource.Clear();
+				sorted.ForEach(i => _bSource.Add(i));
+				_bSource.RaiseListChangedEvents = true;
+				_bSource.ResetBindings(false);
+			}
+			else
+			{
+				Items.Clear();
+				Items.AddRange(sorted.ToArray());
+			}
+			SelectItemsByIndex(selected.Select(item => sorted.IndexOf(item)));
+			EndUpdate();
+		}
+
+		/// <summary>
+		/// Sorts the items, which are texts, by the key <paramref name="keySelector"/> gives them.
+		/// </summary>
+		public void SortItems<TKey>(Func<string, TKey> keySelector, bool descending)
+		{
+			SortItems<string, TKey>(keySelector, descending);
+		}
+
+		public void BindToSource<T>(BindingList<T> source, string displayMember = "", string valueMember = "")
+		{
+			_bSource.DataSource = source;
 			_displayMember = displayMember;
 			_valueMember = valueMember;
 			refreshSource();
@@ -351,11 +369,6 @@ namespace GeapUI.Controls
 			}
 		}
 
-		internal bool IndexExists(int index)
-		{
-			return index > -1 && index < this.Items.Count;
-		}
-
 		[Browsable(false)]
 		public override DrawMode DrawMode
 		{
@@ -375,32 +388,10 @@ namespace GeapUI.Controls
 			refreshButtons();
 		}
 
-		protected override void OnDrawItem(DrawItemEventArgs e)
-		{
-			bool is_selected = (e.State & DrawItemState.Selected) == DrawItemState.Selected;
-			bool is_hovered = !DesignMode && e.Bounds.Contains(PointToClient(Control.MousePosition));
-			if (IndexExists(e.Index))
-			{
-				using (SolidBrush back_brush = new SolidBrush(is_selected ? SystemColors.Highlight : (is_hovered ? Color.FromArgb(50, SystemColors.Highlight.R, SystemColors.Highlight.G, SystemColors.Highlight.B) : (e.Index % 2 == 0 ? _interleavedRowsColor : this.BackColor))))
-				{
-					using (SolidBrush text_brush = new SolidBrush(e.ForeColor))
-					{
-						e.Graphics.FillRectangle(back_brush, e.Bounds);
-						e.Graphics.DrawString(GetItemText(Items[e.Index]), e.Font, text_brush, e.Bounds, StringFormat.GenericDefault);
-					}
-				}
-				if (is_selected)
-				{
-					e.DrawFocusRectangle();
-				}
-			}
-		}
-
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
 			_mousePressed = true;
-			invItemFromPoint(e.Location);
 			_hasSelected = IndexFromPoint(e.Location) != -1;
 		}
 
@@ -423,10 +414,6 @@ namespace GeapUI.Controls
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			base.OnMouseLeave(e);
-			if (this.Items.Count > 0 && IndexExists(_indexFromMousePos))
-			{
-				this.Invalidate(GetItemRectangle(_indexFromMousePos));
-			}
 			this.Cursor = this.DefaultCursor;
 		}
 
@@ -435,7 +422,6 @@ namespace GeapUI.Controls
 			base.OnMouseMove(e);
 			if (this.Items.Count > 0)
 			{
-				invItemFromPoint(e.Location);
 				if (this.SelectedIndices.Count > 0 && !_mousePressed)
 				{
 					if (_leftListBox != null)
@@ -542,39 +528,6 @@ namespace GeapUI.Controls
 				_rightTransferButton.Enabled = SelectedIndices.Count > 0;
 		}
 
-		private void invItemFromPoint(Point p)
-		{
-			int index = this.IndexFromPoint(p);
-			if (index > -1)
-			{
-				if (index != _indexFromMousePos)
-				{
-					if (!this.SelectedIndices.Contains(index))
-					{
-						this.Invalidate(GetItemRectangle(index), false);
-					}
-					if (_indexFromMousePos > -1 && _indexFromMousePos < this.Items.Count)
-					{
-						if (!this.SelectedIndices.Contains(_indexFromMousePos))
-						{
-							this.Invalidate(GetItemRectangle(_indexFromMousePos), false);
-						}
-					}
-				}
-			}
-			else
-			{
-				if (IndexExists(_indexFromMousePos))
-				{
-					if (!this.SelectedIndices.Contains(_indexFromMousePos))
-					{
-						this.Invalidate(GetItemRectangle(_indexFromMousePos), false);
-					}
-				}
-			}
-			_indexFromMousePos = index;
-		}
-
 		private void mouseDown(int x, int y)
 		{
 			transferItems(x, y);
@@ -607,12 +560,40 @@ namespace GeapUI.Controls
 			}
 		}
 
-		public class TransferEventArgs : EventArgs
+		public class TransferredEventArgs : EventArgs
 		{
 			public LeftRightAlignment Direction { get; private set; }
 
-			public TransferEventArgs(LeftRightAlignment direction)
+			/// <summary>
+			/// The items that were transferred (including those the target list box already held).
+			/// </summary>
+			public IReadOnlyList<object> TransferredItems { get; private set; }
+
+			public TransferredEventArgs(LeftRightAlignment direction, IReadOnlyList<object> transferredItems)
 			{
+				Direction = direction;
+				TransferredItems = transferredItems;
+			}
+		}
+
+		public class TransferringEventArgs : EventArgs
+		{
+			/// <summary>
+			/// The list box the items leave.
+			/// </summary>
+			public BindingListBox ListBox { get; private set; }
+
+			public LeftRightAlignment Direction { get; private set; }
+
+			/// <summary>
+			/// The indexes of the items about to be transferred; handlers may remove some.
+			/// </summary>
+			public List<int> TransferringIndexes { get; private set; }
+
+			public TransferringEventArgs(BindingListBox listBox, List<int> transferringIndexes, LeftRightAlignment direction)
+			{
+				ListBox = listBox;
+				TransferringIndexes = transferringIndexes;
 				Direction = direction;
 			}
 		}
