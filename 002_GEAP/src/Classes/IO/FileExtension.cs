@@ -307,7 +307,7 @@ namespace GEAP.Classes.Base.IO
     {
       using(this.CodeBuilder.LockAutoAppendState(false))
         if(!RCommands.RVarExists(rObjName))
-          throw new RMachinery.RException(Eng($"Variável '{rObjName}' não encontrada", $"Variable '{rObjName}' not found"));
+          throw new REnvironment.RException(Eng($"Variável '{rObjName}' não encontrada", $"Variable '{rObjName}' not found"));
         else return this._esetLoaded && RCommands.RVarExists(esetVarName);
     }
   }

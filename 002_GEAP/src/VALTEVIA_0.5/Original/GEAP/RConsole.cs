@@ -1,20 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Windows.Forms;
-using GEAP;
-using MessageBoxExLib;
-using TrAnSys.Extensions.Text;
+using System.Xml.Linq;
+using REnvironment.Delegates;
+using REnvironment.Objects;
 
-namespace GEAP
+namespace REnvironment
 {
-    public class RConsole
+    /// <summary>
+    /// An R process driven over its standard input and output (<c>R --vanilla --slave</c>; <c>Rterm.exe</c> on
+    /// Windows). Every command is evaluated inside <c>tryCatch</c> and followed by an end tag on stdout and on
+    /// stderr, so an R error never ends the process and each call gets exactly its own output. Calls from any
+    /// thread are serialised.
+    /// </summary>
+    public class RConsole : IDisposable
     {
         public const string ERRORTAG = "!!!ERROR!!!";
 
@@ -28,35 +33,114 @@ namespace GEAP
 
         private const string STATUSTAG = "@@@";
 
-        private bool _exiting;
+        // Helpers defined once in an attached environment ("tools:rconsole"), so that rm(list = ls()) in the
+        // user's workspace does not remove them. Commands are evaluated in `current` (the global environment,
+        // or the environment locked by LockEnv).
+        private const string BOOTSTRAP = @"local({
+    ENDTAG <- '***~~~***'
+    ERRORTAG <- '!!!ERROR!!!'
+    envs <- new.env()
+    current <- globalenv()
+    ran <- FALSE
+    printResult <- function(x) {
+        if (is.null(x) || length(x) == 0) return(writeLines('null'))
+        if (is.matrix(x)) x <- as.data.frame(x, stringsAsFactors = FALSE)
+        if (is.data.frame(x)) return(writeLines(do.call(paste, c(unname(lapply(x, as.character)), sep = '\t'))))
+        writeLines(paste(as.character(unlist(x)), collapse = '\t'))
+    }
+    .rc.run <- function(code, mode) {
+        tryCatch({
+            r <- list(value = NULL)
+            for (e in parse(text = code)) {
+                r <- withVisible(eval(e, envir = current))
+                if (mode == 'lines' && r$visible) print(r$value)
+            }
+            switch(mode,
+                print = printResult(r$value),
+                single = if (length(r$value) > 0) {
+                    v <- as.character(r$value)[1]
+                    if (!is.na(v)) writeLines(v)
+                })
+        }, error = function(e) cat('\n', ERRORTAG, gsub('[\r\n]+', ' ', conditionMessage(e)), '\n', sep = ''))
+        ran <<- TRUE
+        invisible()
+    }
+    .rc.end <- function() {
+        if (!ran) cat('\n', ERRORTAG, '\n', sep = '')
+        ran <<- FALSE
+        cat(ENDTAG, '\n', sep = '')
+        flush(stdout())
+        cat(ENDTAG, '\n', sep = '', file = stderr())
+        flush(stderr())
+    }
+    .rc.setenv <- function(id) {
+        current <<- if (is.null(id)) globalenv() else {
+            if (!exists(id, envir = envs, inherits = FALSE)) assign(id, new.env(parent = globalenv()), envir = envs)
+            get(id, envir = envs, inherits = FALSE)
+        }
+        invisible()
+    }
+    .rc.dropenv <- function(id) {
+        if (exists(id, envir = envs, inherits = FALSE)) {
+            if (identical(current, get(id, envir = envs, inherits = FALSE))) current <<- globalenv()
+            rm(list = id, envir = envs)
+        }
+        invisible()
+    }
+    .rc.scan <- function(file, what) scan(file, what = what, quiet = TRUE, na.strings = 'NA')
+    .rc.source <- function(file) eval(parse(file, encoding = 'UTF-8', keep.source = FALSE)[[1]], baseenv())
+    esc <- function(s) {
+        s <- gsub('[\001-\010\013\014\016-\037]', '', enc2utf8(s), perl = TRUE)
+        s <- gsub('&', '&amp;', s, fixed = TRUE)
+        s <- gsub('<', '&lt;', s, fixed = TRUE)
+        s <- gsub('>', '&gt;', s, fixed = TRUE)
+        s <- gsub('\r', '&#13;', s, fixed = TRUE)
+        gsub('""', '&quot;', s, fixed = TRUE)
+    }
+    strs <- function(tag, s) paste0('<', tag, '>',
+        paste0(ifelse(is.na(s), '<na/>', paste0('<v>', esc(s), '</v>')), collapse = ''), '</', tag, '>')
+    node <- function(x, tag, name) {
+        head <- paste0('<', tag, if (!is.null(name)) paste0(' name=""', esc(name), '""'),
+            ' type=""', typeof(x), '"" class=""', esc(class(x)[1]), '""')
+        body <- NULL
+        if (is.data.frame(x)) {
+            body <- c(strs('rownames', rownames(x)),
+                unlist(Map(function(col, nm) node(col, 'elem', nm), x, names(x)), use.names = FALSE))
+        } else if (is.list(x)) {
+            nms <- names(x)
+            if (is.null(nms)) nms <- rep('', length(x))
+            body <- unlist(Map(function(el, nm) node(el, 'elem', nm), x, nms), use.names = FALSE)
+        } else if (is.atomic(x)) {
+            d <- dim(x)
+            if (length(d) == 2) {
+                head <- paste0(head, ' dim=""', d[1], ' ', d[2], '""')
+                body <- c(if (!is.null(rownames(x))) strs('rownames', rownames(x)),
+                    if (!is.null(colnames(x))) strs('colnames', colnames(x)))
+            }
+            if (is.factor(x)) body <- c(body, strs('levels', levels(x)))
+            v <- unclass(x)
+            attributes(v) <- NULL
+            body <- c(body, if (is.character(v)) strs('values', v) else paste0('<values>',
+                paste(if (is.double(v)) sprintf('%.17g', v) else as.character(v), collapse = ' '), '</values>'))
+        }
+        c(paste0(head, '>'), body, paste0('</', tag, '>'))
+    }
+    .rc.writexml <- function(x, name, file) {
+        con <- file(file, open = 'w', encoding = 'UTF-8')
+        on.exit(close(con))
+        writeLines(node(x, 'robject', name), con)
+    }
+}, envir = attach(NULL, name = 'tools:rconsole'))";
 
-        private string _functionsDirectory;
+        private readonly object _sync = new object();
 
-        private string _inputText;
+        private readonly List<string> _errorLines = new List<string>();
 
-        private string _lastErrorOutput = string.Empty;
+        private readonly ManualResetEvent _errorEnd = new ManualResetEvent(false);
 
-        private bool _outputChanged;
+        private readonly RObjectParser _parser = new RObjectParser();
 
-        private string _outputText;
-
-        private IProgress<string> _progressStatusToken;
-
-        private IProgress<double> _progressValueToken;
-
-        private List<string> _responseLines;
-
-        private bool _waitingCommand;
-
-        private bool _waitingOutput;
-
-        private bool _waitingResponseLines;
-
-        private bool _waitingScript;
-
-        private HashSet<string> argumentsList;
-
-        private ManualResetEvent eventBranch;
+        private string _lockedEnv;
 
         private Process rConsole;
 
@@ -68,185 +152,111 @@ namespace GEAP
 
         public RConsole()
         {
-            _outputChanged = false;
-            _exiting = false;
-            _outputText = string.Empty;
-            _functionsDirectory = Directories.AdjustPath(Path.GetFullPath(Directories.FunctionsDir), true);
             _pathPattern = new Regex(@"(?<root>[A-Z]\:)(?<local>(?:[\\]+?[^\\\""\'\r\n\t]+)+)",
                 RegexOptions.Compiled);
             _backSlashPattern = new Regex(@"\\+", RegexOptions.Compiled);
-            argumentsList = new HashSet<string>();
-            startRSession();
         }
 
-        public event EndScriptHandler EndScript;
+        /// <summary>
+        /// The folder R starts in (its working directory); set it before <see cref="Start"/>.
+        /// </summary>
+        public string WorkingDirectory { get; set; }
 
-        public event ErrorHandler ErrorResult;
-
-        public event PercentageChangedHandler PercentageChanged = c => { };
-
-        public event ReceiveDataHandler ReceiveData;
-
-        public event StatusChangedHandler StatusChanged = c => { };
-
-        public bool DefaultErrorWindowEnabled { get; set; } = true;
-
-        public bool ErrorTriggered { get; private set; }
-
-        public string FunctionsDirectory
+        /// <summary>
+        /// Starts the R process found at <paramref name="rExePath"/> (<c>{RDir}bin/R</c>, or <c>Rterm.exe</c> on
+        /// Windows) and defines the console's helpers in it.
+        /// </summary>
+        public void Start(string rExePath)
         {
-            get { return _functionsDirectory; }
-        }
-
-        public string InputText
-        {
-            set { _inputText = value; }
-        }
-
-        public bool OutputChanged
-        {
-            get { return _outputChanged; }
-        }
-
-        public string OutputText
-        {
-            get
+            lock (_sync)
             {
-                _outputChanged = false;
-                return _outputText;
+                if (rConsole != null)
+                    throw new InvalidOperationException("R has already been started.");
+                if (!File.Exists(rExePath))
+                    throw new FileNotFoundException("R was not found.", rExePath);
+
+                var utf8 = new UTF8Encoding(false);
+                var psi = new ProcessStartInfo(rExePath, "--vanilla --slave")
+                {
+                    UseShellExecute = false,
+                    CreateNoWindow = true,
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                    StandardOutputEncoding = utf8,
+                    StandardErrorEncoding = utf8,
+                };
+                if (!string.IsNullOrEmpty(WorkingDirectory))
+                    psi.WorkingDirectory = WorkingDirectory;
+                // Commands and transferred text travel in UTF-8.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    psi.EnvironmentVariables["LC_CTYPE"] = "C.UTF-8";
+
+                rConsole = new Process { StartInfo = psi };
+                rConsole.ErrorDataReceived += rConsole_ErrorDataReceived;
+                rConsole.Start();
+                rConsole.BeginErrorReadLine();
+                streamConsole = new StreamWriter(rConsole.StandardInput.BaseStream, utf8) { AutoFlush = true, NewLine = "\n" };
+
+                // Non-interactive R quits at the first uncaught error; this keeps it alive.
+                streamConsole.WriteLine("options(error = function() NULL)");
+                streamConsole.WriteLine(BOOTSTRAP.Replace("\r\n", "\n"));
+                streamConsole.WriteLine("cat(exists('.rc.end'), '\\n', sep = '')");
+                if (rConsole.StandardOutput.ReadLine() != "TRUE")
+                {
+                    Dispose();
+                    throw new RException("R did not start as expected.");
+                }
             }
         }
 
-        public void CleanArguments()
+        /// <summary>
+        /// Registers the parser of the R objects of type <paramref name="rTypeTag"/> (R's <c>typeof</c>, e.g.
+        /// <c>list</c>) and class <paramref name="rClassName"/> read by <see cref="GetRObject{T}"/>.
+        /// </summary>
+        public void AddRObjectParseHandler(string rTypeTag, string rClassName, RObjectParseHandler handler)
         {
-            foreach (var id in argumentsList)
-                SendCommand($"if(exists(\"{id}\")) remove(\"{id}\")");
-            argumentsList.Clear();
+            _parser.AddHandler(rTypeTag, rClassName, handler);
         }
 
-        public void CleanArguments(params string[] arguments)
+        /// <summary>
+        /// Runs <c>name &lt;- rExpression</c>; throws <see cref="RException"/> on an R error.
+        /// </summary>
+        public void AssignVariable(string name, string rExpression)
         {
-            foreach (var id in arguments)
-            {
-                if (argumentsList.Contains(id))
-                    argumentsList.Remove(id);
-                SendCommand($"if(exists(\"{id}\")) remove(\"{id}\")");
-            }
+            runChecked($"{name} <- {rExpression}", null);
         }
 
-        public void CleanEndScriptEvent()
+        /// <summary>
+        /// Output lines of a command as R prints them, followed by its messages and warnings; throws
+        /// <see cref="RException"/> on an R error.
+        /// </summary>
+        public IEnumerable<string> GetCommandOutputLines(string command)
         {
-            foreach (var d in EndScript.GetInvocationList())
-                EndScript -= (EndScriptHandler) d;
-            EndScript += () => { };
+            var response = exchange(command, "lines", null);
+            if (response.Error != null)
+                throw new RException(response.Error);
+            return response.Output.Concat(response.Messages).ToList();
         }
 
-        public void CleanErrorResultEvent()
-        {
-            _lastErrorOutput = string.Empty;
-            foreach (var d in ErrorResult.GetInvocationList())
-                ErrorResult -= (ErrorHandler) d;
-            ErrorResult += defaultErrorMessage;
-            ErrorTriggered = false;
-        }
-
-        public void CleanPercentageChangedEvent()
-        {
-            foreach (var d in PercentageChanged.GetInvocationList())
-                PercentageChanged -= (PercentageChangedHandler) d;
-            PercentageChanged += c => { };
-        }
-
-        public void CleanReceiveDataEvent()
-        {
-            foreach (var d in ReceiveData.GetInvocationList())
-                ReceiveData -= (ReceiveDataHandler) d;
-            ReceiveData += cleanOutputText;
-            ReceiveData += scriptPercentageAndStatus;
-            ReceiveData += scriptEndTag;
-        }
-
-        public void CleanStatusChangedEvent()
-        {
-            foreach (var d in StatusChanged.GetInvocationList())
-                StatusChanged -= (StatusChangedHandler) d;
-            StatusChanged += c => { };
-        }
-
-        public void CloseConsole()
-        {
-            _exiting = true;
-            streamConsole.WriteLine("quit()");
-        }
-
-        public void ExecuteFunctionScript(string rscript)
-        {
-            SetConsoleVariable("loadingScript", _functionsDirectory + rscript);
-            _waitingScript = true;
-            eventBranch.Reset();
-            streamConsole.WriteLine($"source('{_functionsDirectory}controlPanel.R', encoding='UTF-8-BOM')");
-            eventBranch.WaitOne();
-            _waitingScript = false;
-        }
-
-        public void ExecuteFunctionScript(string rscript, params string[] rscriptargs)
-        {
-            SetConsoleVariable("loadingScript", rscript);
-            if (rscriptargs != null && rscriptargs.Length != 0) SetConsoleVariable("inputArgs", rscriptargs);
-            _waitingScript = true;
-            eventBranch.Reset();
-            streamConsole.WriteLine($"source('{_functionsDirectory}controlPanel.R', encoding='UTF-8-BOM')");
-            eventBranch.WaitOne();
-            _waitingScript = false;
-        }
-
-        public void ExecuteFunctionScript(params RMethods[] rMethods)
-        {
-            foreach (var method in rMethods)
-                ExecuteFunctionScript(method.ToString().SemiCamelCase() + ".R");
-        }
-
+        /// <summary>
+        /// Printed result of a command (values joined by tabs, a table one row per line), or <see cref="NULLRETURN"/>
+        /// when it fails or has no value.
+        /// </summary>
         public string GetConsoleCommandOutput(string Command)
         {
-            _waitingOutput = true;
-            eventBranch.Reset();
-            var comm = "tryCatch(expr = { printResult(" + buildEval(Command) +
-                       ") }, error = function(x) writeLines('" + NULLRETURN + "'), finally = writeLines('" + ENDTAG +
-                       "'))";
-            SendCommand(comm);
-            _outputText = "";
-            eventBranch.WaitOne();
-            _lastErrorOutput = string.Empty;
-            _waitingOutput = false;
-            return _outputText;
-        }
-
-        public bool GetConsoleCommandOutput(string Command, out string outText)
-        {
-            _waitingOutput = true;
-            eventBranch.Reset();
-            var comm = "tryCatch(expr = { printResult(" + buildEval(Command) +
-                       ") }, error = function(e) writeLines(paste0('S+" + ERRORTAG +
-                       "', as.character(e))), finally = writeLines('" + ENDTAG + "'))";
-            SendCommand(comm);
-            _outputText = "";
-            eventBranch.WaitOne();
-            _waitingOutput = false;
-            if (_outputText.StartsWith("S+" + ERRORTAG))
-            {
-                outText = _outputText.Substring(("S+" + ERRORTAG).Length);
-                return false;
-            }
-            outText = _outputText;
-            return true;
+            var response = exchange(Command, "print", null);
+            if (response.Error != null)
+                return NULLRETURN;
+            return string.Join(Environment.NewLine, response.Output);
         }
 
         public T[] GetConsoleCommandOutput<T>(string Command, bool RemoveEmptyEntries = true)
         {
-            var outputs = GetConsoleCommandOutput(Command).Split(new[] {"\t"},
+            var outputs = GetConsoleCommandOutput(Command).Split(new[] { "\t" },
                 RemoveEmptyEntries ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None);
             if (outputs.Length == 1 && outputs[0].Equals(NULLRETURN)) return new T[0];
-            return outputs.Select(op => (T) Convert.ChangeType(op, typeof(T))).ToArray();
+            return outputs.Select(op => (T)Convert.ChangeType(op, typeof(T), CultureInfo.InvariantCulture)).ToArray();
         }
 
         public T GetConsoleCommandOutput<T>(string Command)
@@ -254,24 +264,79 @@ namespace GEAP
             var output = GetConsoleCommandOutput(Command);
             if (output.Equals(NULLRETURN) || string.IsNullOrEmpty(output))
                 return default(T);
-            return (T) Convert.ChangeType(output, typeof(T));
+            return (T)Convert.ChangeType(output, typeof(T), CultureInfo.InvariantCulture);
         }
 
-        public List<string> GetConsoleResponseLines(string Command)
+        /// <summary>
+        /// Reads the R variable <paramref name="name"/> into C#; null when it does not exist or is of a kind
+        /// that has no C# counterpart.
+        /// </summary>
+        public T GetRObject<T>(string name) where T : RObject
         {
-            _waitingOutput = true;
-            _waitingResponseLines = true;
-            eventBranch.Reset();
-            var comm = "tryCatch(expr = { printResult(" + buildEval(Command) + ") }, finally = writeLines('" + ENDTAG +
-                       "'))";
-            var buffer = new List<string>();
-            _responseLines = buffer;
-            SendCommand(comm);
-            eventBranch.WaitOne();
-            _waitingResponseLines = false;
-            _waitingOutput = false;
-            _responseLines = null;
-            return buffer;
+            var file = Path.GetTempFileName();
+            try
+            {
+                runChecked($"if (exists('{name}')) .rc.writexml(get('{name}'), '{name}', '{toRPath(file)}')", null);
+                if (new FileInfo(file).Length == 0)
+                    return null;
+                var root = XElement.Load(file, LoadOptions.PreserveWhitespace);
+                return _parser.Parse(root)?.Coerce<T>();
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// First value of a command's result converted to <typeparamref name="T"/>, or the default when it has
+        /// none; throws <see cref="RException"/> on an R error.
+        /// </summary>
+        public T GetSingleValue<T>(string command)
+        {
+            var response = exchange(command, "single", null);
+            if (response.Error != null)
+                throw new RException(response.Error);
+            if (response.Output.Count == 0)
+                return default(T);
+            return (T)Convert.ChangeType(string.Join("\n", response.Output), typeof(T), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Evaluates the following commands in the R environment <paramref name="envId"/> (created when
+        /// missing) instead of the global one. Disposing the result removes that environment.
+        /// </summary>
+        public IDisposable LockEnv(string envId)
+        {
+            lock (_sync)
+            {
+                runChecked($".rc.setenv('{envId}')", null);
+                _lockedEnv = envId;
+            }
+            return new OnDispose(() =>
+            {
+                lock (_sync)
+                {
+                    if (_lockedEnv == envId)
+                        _lockedEnv = null;
+                    TryRunCommand($".rc.dropenv('{envId}')");
+                }
+            });
+        }
+
+        /// <summary>
+        /// Returns to the global environment; the locked environment and its variables are kept when
+        /// <paramref name="keepEnvironment"/> is true and removed otherwise.
+        /// </summary>
+        public void UnlockEnv(bool keepEnvironment)
+        {
+            lock (_sync)
+            {
+                if (_lockedEnv == null)
+                    return;
+                runChecked(keepEnvironment ? ".rc.setenv(NULL)" : $".rc.dropenv('{_lockedEnv}')", null);
+                _lockedEnv = null;
+            }
         }
 
         public void LongRunCommands(params string[] commands)
@@ -279,128 +344,187 @@ namespace GEAP
             LongRunCommands(null, commands);
         }
 
-        public void LongRunCommands(LoadingWindow.ProcessArgs processArgs, params string[] commands)
+        /// <summary>
+        /// Runs the commands in turn, reporting R's progress (<c>%%%</c>) and status (<c>@@@</c>) lines to
+        /// <paramref name="processArgs"/>; throws <see cref="RException"/> at the first R error and
+        /// <see cref="OperationCanceledException"/> when the token was cancelled.
+        /// </summary>
+        public void LongRunCommands(RProcessToken processArgs, params string[] commands)
         {
-            CleanErrorResultEvent();
-            var temArgs = processArgs != null;
-            if (temArgs)
-            {
-                PercentageChanged += perc => processArgs.ReportWorkProgress(perc);
-                StatusChanged += msg => processArgs.ReportWorkProgress(msg);
-            }
             foreach (var comm in commands)
                 if (!string.IsNullOrWhiteSpace(comm))
                 {
-                    var defErrorOldState = DefaultErrorWindowEnabled;
-                    DefaultErrorWindowEnabled = false;
-                    ErrorResult += () => eventBranch.Set();
-                    _waitingCommand = true;
-                    eventBranch.Reset();
-                    var temp = "tryCatch(expr = { { " + buildEval(comm) + " } ; writeLines('" + ENDTAG +
-                               "') }, error = function(e) { writeLines(paste0('" + ERRORTAG +
-                               "', e)) })";
-                    SendCommand(temp);
-                    eventBranch.WaitOne();
-                    _waitingCommand = false;
-                    DefaultErrorWindowEnabled = defErrorOldState;
-                    if (ErrorTriggered)
-                    {
-                        var errOut = _lastErrorOutput;
-                        CleanErrorResultEvent();
-                        throw new RException(errOut);
-                    }
+                    if (processArgs != null && processArgs.Cancelled)
+                        throw new OperationCanceledException(processArgs.CancelToken);
+                    runChecked(comm, processArgs);
                 }
-            if (temArgs)
-            {
-                CleanPercentageChangedEvent();
-                CleanStatusChangedEvent();
-            }
         }
 
+        /// <summary>
+        /// Runs a command; false when R raised an error.
+        /// </summary>
         public bool RunCommand(string Command)
         {
-            _waitingCommand = true;
-            eventBranch.Reset();
-            var temp = $"tryCatch(expr = {{ {{ {buildEval(Command)} }} ; writeLines('{ENDTAG}') }}, error = function(x) writeLines('{ERRORTAG}'))";
-            SendCommand(temp);
-            eventBranch.WaitOne();
-            _waitingCommand = false;
-            return _outputText.Equals(ENDTAG, StringComparison.OrdinalIgnoreCase);
+            return exchange(Command, "run", null).Error == null;
         }
 
-        public void RunCommand(string Command, out bool success)
-        {
-            success = RunCommand(Command);
-        }
-
+        /// <summary>
+        /// Runs a command, ignoring what R prints; with <paramref name="showOutput"/> its value is sent to R's
+        /// message stream.
+        /// </summary>
         public void SendCommand(string command, bool showOutput = true)
         {
-            _lastErrorOutput = string.Empty;
-            if (showOutput)
-                streamConsole.WriteLine("message(" + command + ")");
-            else
-                streamConsole.WriteLine(command ?? "");
-        }
-
-        public void SetConsoleVariable(string id, params string[] value)
-        {
-            RunCommand(id + " <- " + RCommands.AsRVector(value, true));
-            argumentsList.Add(id);
-        }
-
-        public void SetConsoleVariable<T>(string id, T value)
-        {
-            var strAs = "character";
-            if (value is int)
-                strAs = "integer";
-            else if (value is float || value is double || value is long || value is decimal)
-                strAs = "numeric";
-            else if (value is bool)
-                strAs = "logical";
-            else
-            {
-                SetConsoleVariable(id, value.ToString());
-                return;
-            }
-            RunCommand(id + " <- as." + strAs + "(\"" + value + "\")");
-            if (!argumentsList.Contains(id))
-                argumentsList.Add(id);
+            exchange(showOutput ? "message(" + command + ")" : command, "run", null);
         }
 
         public bool TryCommand(string Command, out string errorMessage)
         {
-            _waitingCommand = true;
-            eventBranch.Reset();
-            var temp = $"tryCatch(expr = {{ {{ {buildEval(Command)} }} ; writeLines('{ENDTAG}') }}, error = function(e) {{ writeLines(paste0('{ERRORTAG}', e)) }})";
-            SendCommand(temp);
-            eventBranch.WaitOne();
-            _waitingCommand = false;
-            if (_outputText.StartsWith(ERRORTAG, StringComparison.OrdinalIgnoreCase))
+            var response = exchange(Command, "run", null);
+            errorMessage = response.Error ?? string.Empty;
+            return response.Error == null;
+        }
+
+        /// <summary>
+        /// Runs a command; false when it fails for any reason (R error, R not running). Never throws.
+        /// </summary>
+        public bool TryRunCommand(string command)
+        {
+            try
             {
-                errorMessage = _outputText.Substring(ERRORTAG.Length);
+                return RunCommand(command);
+            }
+            catch (RException)
+            {
                 return false;
             }
-            errorMessage = string.Empty;
-            return true;
         }
 
-        public void UpdateLanguage()
+        /// <summary>
+        /// Sets R's message language (two-letter code) and the <c>isEnglish</c> flag of the R scripts.
+        /// </summary>
+        public void UpdateLanguage(string twoLetterLanguage)
         {
-            switch (LanguageManaging.CurrentLanguage)
-            {
-                case LanguageManaging.SupportedLanguages.English:
-                    RunCommand("isEnglish = TRUE");
-                    break;
+            var isEnglish = string.Equals(twoLetterLanguage, "en", StringComparison.OrdinalIgnoreCase);
+            runChecked($"assign('{ISENGLISHVAR}', {(isEnglish ? "TRUE" : "FALSE")}, envir = globalenv()); " +
+                       $"Sys.setenv(LANGUAGE = '{twoLetterLanguage}')", null);
+        }
 
-                default:
-                    RunCommand("isEnglish = FALSE");
-                    break;
+        /// <summary>
+        /// Removes the R variables <paramref name="names"/> when the result is disposed.
+        /// </summary>
+        public IDisposable UseTempVars(params string[] names)
+        {
+            return new OnDispose(() => RemoveVariables(names));
+        }
+
+        /// <summary>
+        /// Sends <paramref name="obj"/> to R as the variable <paramref name="name"/>.
+        /// </summary>
+        public void SetRObject(RObject obj, string name)
+        {
+            lock (_sync)
+                obj.SendTo(name, this);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing)
+                return;
+            lock (_sync)
+            {
+                if (rConsole == null)
+                    return;
+                try
+                {
+                    if (!rConsole.HasExited)
+                    {
+                        streamConsole.WriteLine("quit(save = 'no')");
+                        if (!rConsole.WaitForExit(5000))
+                            rConsole.Kill();
+                    }
+                }
+                catch (IOException)
+                {
+                    // R already closed its input.
+                }
+                rConsole.Dispose();
+                rConsole = null;
             }
         }
 
-        private void assignConstantString(string id, string value)
+        internal void RemoveVariables(params string[] names)
         {
-            streamConsole.WriteLine($"{id} <- \"{Directories.AdjustPath(value, value.EndsWith("/"))}\"");
+            if (names.Length > 0)
+                TryRunCommand($"rm(list = intersect({StringVector.FormatCharacterVector(names)}, ls(all.names = TRUE)))");
+        }
+
+        private void runChecked(string command, RProcessToken token)
+        {
+            var response = exchange(command, "run", token);
+            if (response.Error != null)
+                throw new RException(response.Error);
+        }
+
+        private Response exchange(string command, string mode, RProcessToken token)
+        {
+            lock (_sync)
+            {
+                if (rConsole == null || rConsole.HasExited)
+                    throw new RException("R is not running.");
+
+                lock (_errorLines)
+                    _errorLines.Clear();
+                _errorEnd.Reset();
+                try
+                {
+                    streamConsole.WriteLine($".rc.run(\"{buildEval(command)}\", \"{mode}\")");
+                    streamConsole.WriteLine(".rc.end()");
+                }
+                catch (IOException)
+                {
+                    throw new RException("R is not running.");
+                }
+
+                var response = new Response();
+                while (true)
+                {
+                    var line = rConsole.StandardOutput.ReadLine();
+                    if (line == null)
+                        throw new RException("R stopped unexpectedly.");
+                    var end = line.EndsWith(ENDTAG, StringComparison.Ordinal);
+                    if (end)
+                        line = line.Substring(0, line.Length - ENDTAG.Length);
+                    var errAt = line.IndexOf(ERRORTAG, StringComparison.Ordinal);
+                    if (errAt >= 0)
+                    {
+                        response.Error = line.Substring(errAt + ERRORTAG.Length);
+                        line = line.Substring(0, errAt);
+                    }
+                    if (line.StartsWith(PERCENTTAG, StringComparison.Ordinal))
+                        token?.Report(double.Parse(line.Substring(PERCENTTAG.Length), CultureInfo.InvariantCulture));
+                    else if (line.StartsWith(STATUSTAG, StringComparison.Ordinal))
+                        token?.Report(line.Substring(STATUSTAG.Length));
+                    else if (line.Length > 0 || !(end || errAt >= 0))
+                        response.Output.Add(line);
+                    if (end)
+                        break;
+                }
+
+                while (!_errorEnd.WaitOne(100))
+                    if (rConsole.HasExited)
+                        break;
+                lock (_errorLines)
+                    response.Messages = _errorLines.ToArray();
+                // An error outside the tryCatch (R could not even run the wrapper) is only told on stderr.
+                if (response.Error == string.Empty)
+                    response.Error = string.Join("\n", response.Messages);
+                return response;
+            }
         }
 
         private string buildEval(string expr)
@@ -408,7 +532,8 @@ namespace GEAP
             expr = _pathPattern.Replace(expr, pathEvaluator);
             expr = expr.Replace("\\", "\\\\");
             expr = expr.Replace("\"", "\\\"");
-            return "eval(parse(text=\"" + expr + "\"), envir = globalenv())";
+            expr = expr.Replace("\n", "\\n").Replace("\r", "\\r");
+            return expr;
         }
 
         private string pathEvaluator(Match m)
@@ -416,218 +541,49 @@ namespace GEAP
             return $"{m.Groups["root"].Value}{_backSlashPattern.Replace(m.Groups["local"].Value, "/")}";
         }
 
-        private void cleanOutputText()
-        {
-            if (_outputText != null)
-                _outputText = _outputText.TrimStart('>', ' ').Trim(' ');
-        }
+        private static string toRPath(string path) => path.Replace('\\', '/');
 
-        private void defaultErrorMessage()
+        private void rConsole_ErrorDataReceived(object sender, DataReceivedEventArgs e)
         {
-            _outputText = _outputText.Substring(ERRORTAG.Length);
-            _lastErrorOutput += _outputText;
-            if (DefaultErrorWindowEnabled && !_outputText.StartsWith("#"))
-                using (var mb = new ErrorMessageBox(_outputText.Replace("||", "\r\n")))
-                    mb.ShowDialog();
-            ErrorTriggered = true;
-        }
-
-        private void rConsole_Exited(object sender, EventArgs e)
-        {
-            if (!_exiting && MessageBox.Show(
-                    LanguageManaging.Eng("O R parou de funcionar e fechou inesperadamente.\nReiniciar programa?",
-                        "R unexpectedly stopped or crashed.\nRestart the program?"),
-                    LanguageManaging.Eng("R parou", "R stopped"), MessageBoxButtons.YesNo,
-                    MessageBoxIcon.Exclamation) == DialogResult.Yes)
-                startRSession();
-            else
-                Application.Exit();
-        }
-        
-        [DllImport("user32.dll")]
-        private static extern bool DeleteMenu(IntPtr hMenu, uint uPosition, uint uFlags);
-
-        [DllImport("user32.dll")]
-        private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
-
-        private void rConsole_OutputDataReceived(object sender, DataReceivedEventArgs e)
-        {
-            var sendSignal = false;
-            if (e.Data != null)
+            if (e.Data == null)
             {
-                if (_waitingCommand
-                    && (e.Data.EndsWith(ENDTAG, StringComparison.OrdinalIgnoreCase)
-                        || e.Data.EndsWith(ERRORTAG, StringComparison.OrdinalIgnoreCase)))
-                {
-                    _outputText = e.Data.EndsWith(ENDTAG, StringComparison.OrdinalIgnoreCase) ? ENDTAG : ERRORTAG;
-                    sendSignal = true;
-                }
-                else
-                {
-                    if (_waitingOutput)
-                    {
-                        if (e.Data.Equals(ENDTAG, StringComparison.OrdinalIgnoreCase))
-                            sendSignal = true;
-                        else if (_waitingResponseLines)
-                        {
-                            var buffer = e.Data;
-                            if (_responseLines.Count == 0)
-                                buffer = e.Data.TrimStart('>',' ');
-                            if (buffer.Length > 0)
-                                _responseLines.Add(buffer);
-                        }
-                        else
-                        {
-                            if (_outputText.Length > 0)
-                                _outputText = _outputText + Environment.NewLine + e.Data;
-                            else _outputText += e.Data;
-                        }
-                    }
-                    else
-                        _outputText = e.Data;
-                }
-
-                if (!sendSignal)
-                {
-                    _outputChanged = true;
-                    ReceiveData();
-                }
+                _errorEnd.Set();
+                return;
             }
-            else
-            {
-                _outputText = string.Empty;
-            }
-            if (_waitingScript && !string.IsNullOrEmpty(_outputText)
-                && _outputText.StartsWith(ENDTAG))
-                sendSignal = true;
-            if (sendSignal)
-                eventBranch.Set();
-            
+            var line = e.Data;
+            var end = line.EndsWith(ENDTAG, StringComparison.Ordinal);
+            if (end)
+                line = line.Substring(0, line.Length - ENDTAG.Length);
+            if (line.Length > 0)
+                lock (_errorLines)
+                    _errorLines.Add(line);
+            if (end)
+                _errorEnd.Set();
         }
 
-        private void scriptEndTag()
+        private sealed class Response
         {
-            if (_outputText != null && _outputText != string.Empty)
+            public List<string> Output { get; } = new List<string>();
+
+            public string[] Messages { get; set; }
+
+            public string Error { get; set; }
+        }
+
+        private sealed class OnDispose : IDisposable
+        {
+            private Action _action;
+
+            public OnDispose(Action action)
             {
-                if (_outputText.StartsWith(ENDTAG))
-                {
-                    if (EndScript != null) EndScript();
-                }
-                else if (_outputText.StartsWith(ERRORTAG))
-                    ErrorResult();
+                _action = action;
+            }
+
+            public void Dispose()
+            {
+                _action?.Invoke();
+                _action = null;
             }
         }
-
-        private void scriptPercentageAndStatus()
-        {
-            if (!(_waitingCommand || _waitingScript)) return;
-            if (!string.IsNullOrEmpty(_outputText))
-                if (_outputText.StartsWith(PERCENTTAG) && PercentageChanged != null)
-                {
-                    PercentageChanged(double.Parse(_outputText.Substring(3)));
-                    _outputText = string.Empty;
-                }
-                else if (_outputText.StartsWith(STATUSTAG) && StatusChanged != null)
-                {
-                    StatusChanged(_outputText.Substring(3));
-                    _outputText = string.Empty;
-                }
-        }
-
-        private void setStreamBufferSize(Process proc, int newSize)
-        {
-            var sr = (StreamReader)proc.GetType().GetField("standardOutput", 
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(proc);
-            sr.BaseStream.GetType().GetField("_bufferSize", 
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(sr.BaseStream, newSize);
-            sr.GetType().GetField("_maxCharsPerBuffer",
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(sr, newSize);
-            sr.GetType().GetField("byteBuffer",
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(sr, new byte[newSize]);
-            sr.GetType().GetField("charBuffer",
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(sr, new char[newSize]);
-        }
-
-        private void startRSession()
-        {
-            var arch = Environment.Is64BitOperatingSystem ? "x64" : "i386";
-
-            var psi = new ProcessStartInfo();
-            eventBranch = new ManualResetEvent(true);
-            _waitingOutput = false;
-            _waitingScript = false;
-            _waitingCommand = false;
-            psi.FileName = "cmd.exe";
-            if (!Directory.Exists(Directories.RDir))
-            {
-                var rinst = Directories.GetLocalMachineRegValue(@"SOFTWARE\R-core\R", "InstallPath", "");
-                if (!string.IsNullOrEmpty(rinst))
-                {
-                    Directories.RDir = rinst;
-                    if (!Directory.Exists(rinst))
-                    {
-                        MessageBox.Show(
-                            LanguageManaging.Eng("O R não existe, então esse programa não vai funcionar.",
-                                "R does not exist in this computer. Therefore, this program will not work."),
-                            LanguageManaging.Eng("Não deu", "Fail"),
-                            MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        Application.Exit();
-                    }
-                }
-                else
-                {
-                    MessageBox.Show(
-                        LanguageManaging.Eng("O R não existe, então esse programa não vai funcionar.",
-                            "R does not exist in this computer. Therefore, this program will not work."),
-                        LanguageManaging.Eng("Não deu", "Fail"),
-                        MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Application.Exit();
-                }
-            }
-            psi.Arguments =
-                $" /C \"{Directories.RDir}bin/{arch}/Rterm.exe\" --no-restore --no-save -q --ess";
-            psi.UseShellExecute = false;
-            psi.CreateNoWindow = true;
-            psi.RedirectStandardInput = true;
-            psi.RedirectStandardOutput = true;
-            rConsole = new Process();
-            rConsole.StartInfo = psi;
-            rConsole.EnableRaisingEvents = true;
-            rConsole.Exited += rConsole_Exited;
-            rConsole.OutputDataReceived += rConsole_OutputDataReceived;
-            rConsole.Start();
-            setStreamBufferSize(rConsole, 64 * 1024 + 16 * 1024);
-            streamConsole = rConsole.StandardInput;
-            rConsole.BeginOutputReadLine();
-            ReceiveData += cleanOutputText;
-            ReceiveData += scriptPercentageAndStatus;
-            ReceiveData += scriptEndTag;
-            ErrorResult += defaultErrorMessage;
-
-            _progressValueToken = new Progress<double>(c => { });
-            _progressStatusToken = new Progress<string>(c => { });
-            EndScript += () => { };
-            assignConstantString("tempDir", Directories.TempDir);
-            assignConstantString("functionsDir", _functionsDirectory);
-            assignConstantString("endScript", ENDTAG);
-            assignConstantString("percentTag", PERCENTTAG);
-            assignConstantString("statusTag", STATUSTAG);
-            assignConstantString("errorTag", ERRORTAG);
-            ExecuteFunctionScript("utilityFunctions.R");
-            ExecuteFunctionScript("diffExprFunctions.R");
-            var hMenu = GetSystemMenu(rConsole.MainWindowHandle, false);
-            if (hMenu != IntPtr.Zero)
-                DeleteMenu(hMenu, 0xF060, 0);
-        }
-
-        public delegate void EndScriptHandler();
-
-        public delegate void ErrorHandler();
-
-        public delegate void PercentageChangedHandler(double Percentage);
-
-        public delegate void ReceiveDataHandler();
-
-        public delegate void StatusChangedHandler(string Status);
     }
 }
