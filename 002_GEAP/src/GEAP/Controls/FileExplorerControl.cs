@@ -61,7 +61,7 @@ namespace GEAP.Controls.Features
             {
                 treeView.BeginUpdate();
                 treeView.Model = null;
-                List<FileExplorerNode> nodes = FileExplorerNode.CreateFileHierarchy(_tgtDir, _model);
+                var nodes = FileExplorerNode.CreateFileHierarchy(_tgtDir, _model);
                 foreach (FileExplorerNode node in nodes)
                 {
                     _model.Nodes.Add(node);
