@@ -18,10 +18,10 @@ namespace GeapUI.Controls
 		private BindingSource _bSource;
 		private BindingListBox _leftListBox;
 		private BindingListBox _rightListBox;
-		private ButtonForListBox _leftTransferButton;
-		private ButtonForListBox _rightTransferButton;
-		private ButtonForListBox _leftFullTransferButton;
-		private ButtonForListBox _rightFullTransferButton;
+		private BindingListBoxButton _leftTransferButton;
+		private BindingListBoxButton _rightTransferButton;
+		private BindingListBoxButton _leftFullTransferButton;
+		private BindingListBoxButton _rightFullTransferButton;
 		private int _indexFromMousePos;
 		private Color _interleavedRowsColor;
 		private bool _mousePressed;
@@ -83,7 +83,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da esquerda, para onde os itens poderão ser transferidos.\nTransfere os itens selecionados"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox LeftTransferButton
+		public BindingListBoxButton LeftTransferButton
 		{
 			get
 			{
@@ -106,7 +106,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da direita, para onde os itens poderão ser transferidos.\nTransfere os itens selecionados"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox RightTransferButton
+		public BindingListBoxButton RightTransferButton
 		{
 			get
 			{
@@ -129,7 +129,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da esquerda, para onde os itens poderão ser transferidos.\nTransfere todos os itens da lista"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox LeftFullTransferButton
+		public BindingListBoxButton LeftFullTransferButton
 		{
 			get
 			{
@@ -152,7 +152,7 @@ namespace GeapUI.Controls
 			}
 		}
 		[Browsable(true), Description("Botão relativo à transferência para a Listbox da direita, para onde os itens poderão ser transferidos.\nTransfere todos os itens da lista"), Category("Data Transfer"), DefaultValue(null)]
-		public ButtonForListBox RightFullTransferButton
+		public BindingListBoxButton RightFullTransferButton
 		{
 			get
 			{

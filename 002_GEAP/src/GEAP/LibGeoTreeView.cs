@@ -111,7 +111,7 @@ namespace GEAP.Controls.Improved
                 setImgListIndexIfExists(masterNode, "platform");
                 HideCheckBox(this, masterNode);
 
-                foreach (var entry in entries.Where(arr => arr.EntryType == ArrayEntryType.Plataforma))
+                foreach (var entry in entries.Where(arr => arr.EntryType == ArrayEntryType.Platform))
                 {
                     var platformNode = new LibGeoTreeViewNode(entry);
 
@@ -131,11 +131,11 @@ namespace GEAP.Controls.Improved
                 setImgListIndexIfExists(masterNode, "series");
                 HideCheckBox(this, masterNode);
 
-                var seriesEntries = entries.Where(arr => arr.EntryType == ArrayEntryType.Série);
+                var seriesEntries = entries.Where(arr => arr.EntryType == ArrayEntryType.Series);
 
                 if(platforms)
                 {
-                    seriesEntries = seriesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Plataforma));
+                    seriesEntries = seriesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Platform));
                 }
 
                 createSeriesNodes(masterNode, seriesEntries);
@@ -143,16 +143,16 @@ namespace GEAP.Controls.Improved
 
             if (samples)
             {
-                var samplesEntries = entries.Where(arr => arr.EntryType == ArrayEntryType.Amostra);
+                var samplesEntries = entries.Where(arr => arr.EntryType == ArrayEntryType.Sample);
 
                 if (platforms)
                 {
-                    samplesEntries = samplesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Plataforma));
+                    samplesEntries = samplesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Platform));
                 }
 
                 if (series)
                 {
-                    samplesEntries = samplesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Série));
+                    samplesEntries = samplesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Series));
                 }
 
                 var masterNode = Nodes.Add(LanguageManaging.Eng("Amostras", "Samples"));
@@ -193,7 +193,7 @@ namespace GEAP.Controls.Improved
                 HideCheckBox(this, masterTNode);
 
                 masterTNode.Nodes.AddRange(
-                    entries.Where(arr => arr.EntryType == ArrayEntryType.TabelaCustomizada)
+                    entries.Where(arr => arr.EntryType == ArrayEntryType.CustomTable)
                            .Select(tc => new LibGeoTreeViewNode(tc)).ToArray());
             }
 
