@@ -1,4 +1,3 @@
-using GeapCommon.Enums;
 
 namespace GEAP.Classes.Base.Data
 {
