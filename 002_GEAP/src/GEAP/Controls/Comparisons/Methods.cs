@@ -381,8 +381,8 @@ namespace GEAP.Pages.Comparisons
             if (!Properties.Settings.Default.DifExpFilterEnabled)
                 return;
 
-            double filLogFC_threshold = Properties.Settings.Default.DiffExpFilterLogFC;
-            double filPval_threshold = Properties.Settings.Default.DifExpFilterPVal;
+            double filLogFC_threshold = (double)Properties.Settings.Default.DiffExpFilterLogFC;
+            double filPval_threshold = (double)Properties.Settings.Default.DifExpFilterPVal;
 
             var filters = new List<DataFilterValue>();
 
