@@ -275,7 +275,7 @@ namespace GEAP.Pages.Projects
 
                 pbDiffExp.BackgroundImage = diffExpResult.GetImage();
 
-                bGetResultsDiffExp.PageChangeType = diffExpResult.ComparisonType == ComparisonEnumType.Single ? typeof(ResultsComparisonSingle) : typeof(ResultsComparisonMultiTemp);
+                bGetResultsDiffExp.PageChangeType = diffExpResult.ComparisonType == GEAP.Enums.DiffExp.ComparisonType.Single ? typeof(ResultsComparisonSingle) : typeof(ResultsComparisonMultiTemp);
 
                 lsbDiffExpAnalyses.EndUpdate();
             }
