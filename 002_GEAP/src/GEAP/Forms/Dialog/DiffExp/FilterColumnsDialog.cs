@@ -1,5 +1,6 @@
 using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.Documentation;
+using GEAP.Forms.Dialog.BaseDialogs;
 using GEAP.Forms.Dialog.Options;
 using GeapCommon.Extensions;
 using GeapCommon.Forms;

@@ -1,5 +1,6 @@
 using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.Documentation;
+using GEAP.Forms.Dialog.BaseDialogs;
 using GEAP.Classes.Base.Threading;
 using GEAP.RMachinery.RObjects;
 using GEAP.StaticMethods.Helpers;
