@@ -3,7 +3,6 @@ namespace GEAP.Enums.GO
     using GEAP.Classes.Helpers;
     using GEAP.StaticMethods.Locals;
     using GEAP.StaticMethods.Modifiers;
-    using Resources;
 
     public enum AlgorithmTypes
     {
