@@ -151,7 +151,7 @@ namespace GEAP.StaticMethods.Locals.Biobase
         public static string GetBriefHttpDirectoryLinkFromID(string GeoID)
             => GetBriefHttpDirectoryLinkFromID(GeoID, "self");
         public static string GetBriefHttpDirectoryLinkFromID(string GeoID, string target)
-            => "http://www.ncbi.nlm.nih.gov/geo/query/acc.cgi?acc=" + GeoID + "&targ=" + target +
+            => Properties.Settings.Default.GeoHttpAddress + "/geo/query/acc.cgi?acc=" + GeoID + "&targ=" + target +
                 "&form=text&view=brief";
         public static void GetDownloadFileInfo(string Link, out string FileName, out long FileSize)
         {
@@ -174,7 +174,7 @@ namespace GEAP.StaticMethods.Locals.Biobase
                 }
                 return false;
             }
-            if (url.Host.Equals("www.ncbi.nlm.nih.gov", StringComparison.Ordinal) &&
+            if (url.Host.Equals(new Uri(Properties.Settings.Default.GeoHttpAddress).Host, StringComparison.Ordinal) &&
                 url.LocalPath.Equals("/geo/query/acc.cgi", StringComparison.Ordinal) &&
                 isPlatformOrSample())
             {
@@ -214,16 +214,16 @@ namespace GEAP.StaticMethods.Locals.Biobase
                     return string.Empty;
             }
 
-            return string.Format("ftp://ftp.ncbi.nlm.nih.gov/geo/{0}/{1}nnn/{2}/{3}/",
+            return string.Format(Properties.Settings.Default.GeoFtpAddress + "/geo/{0}/{1}nnn/{2}/{3}/",
                 Folder, SuperSeriesMask, GeoID, SubFolder);
         }
         public static string GetHttpLinkFromID(string GeoID, GeoRecordFormat format, GeoRecordAmount amount, GeoRecordTarget target = GeoRecordTarget.Self)
-            => "https://www.ncbi.nlm.nih.gov/geo/query/acc.cgi?acc=" + GeoID + "&targ=" + target.ToURLArgument() +
+            => Properties.Settings.Default.GeoHttpAddress + "/geo/query/acc.cgi?acc=" + GeoID + "&targ=" + target.ToURLArgument() +
                 "&form=" + format.ToURLArgument() + "&view=" + amount.ToURLArgument();
         public static string GetHttpLinkFromID(string GeoID, bool GetFullSoftFile = false)
             => GetHttpLinkFromID(GeoID, "self", GetFullSoftFile);
         public static string GetHttpLinkFromID(string GeoID, string Target, bool GetFullSoftFile = false)
-            => string.Format("https://www.ncbi.nlm.nih.gov/geo/query/acc.cgi?acc={0}" +
+            => string.Format(Properties.Settings.Default.GeoHttpAddress + "/geo/query/acc.cgi?acc={0}" +
                 (GetFullSoftFile ? "&targ=" + Target + "&form=text&view=full" : ""), GeoID);
         public static void GetSamplesInfoFromID(string SeriesID, ExperimentData data)
             => DoWebConnection(() =>
@@ -273,7 +273,7 @@ namespace GEAP.StaticMethods.Locals.Biobase
             return DoWebConnection(() =>
             {
                 var ftpFiles = new Dictionary<string, long>();
-                Regex ftpFilePat = new Regex(@"^(?<permissions>[\-d][\-r][\-w][\-x]){3}\s+\d+\s?(?<fileowner>\w+)?\s?(?<fileroup>\w+)?\s+(?<filesize>\d+)\s+(?<filedatetime>\w+\s+\d+\s+\d+(\:\d+)?)\s+(?<filename>.*)",RegexOptions.Compiled);
+                Regex ftpFilePat = new Regex(@"^(?<permissions>[\-d]([\-r][\-w][\-x]){3})\s+\d+\s*(?<fileowner>\w+)?\s*(?<fileroup>\w+)?\s+(?<filesize>\d+)\s+(?<filedatetime>\w+\s+\d+\s+\d+(\:\d+)?)\s+(?<filename>.*)",RegexOptions.Compiled);
 
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(Link);
                 request.Method = WebRequestMethods.Ftp.ListDirectoryDetails;

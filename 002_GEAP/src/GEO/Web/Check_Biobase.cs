@@ -15,8 +15,8 @@ namespace GEAP.StaticMethods.Locals.Biobase {
                 ? _biocManagerVersion
                 : (_biocManagerVersion = RCommands.GetBiocManagerVersion());
 
-        private const string ANNOTSURL = "https://bioconductor.org/packages/{0}/data/annotation/src/contrib/PACKAGES";
-        private const string SOFTSURL = "https://bioconductor.org/packages/{0}/bioc/src/contrib/PACKAGES";
+        private static string ANNOTSURL => Properties.Settings.Default.BiocAddress + "/packages/{0}/data/annotation/src/contrib/PACKAGES";
+        private static string SOFTSURL => Properties.Settings.Default.BiocAddress + "/packages/{0}/bioc/src/contrib/PACKAGES";
 
         private static Regex _entryPattern, _relationPattern;
 

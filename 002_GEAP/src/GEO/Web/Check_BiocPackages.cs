@@ -33,10 +33,10 @@ namespace GEAP.StaticMethods.Locals.Biobase {
             string biocManVersion = BiocCache.GetBiocManagerVersion();
             switch (PackageType) {
                 case BiocPackageType.Annotation:
-                    return $"https://www.bioconductor.org/packages/{biocManVersion}/data/annotation/src/contrib/{ID}_{Version}.tar.gz";
+                    return $"{Properties.Settings.Default.BiocAddress}/packages/{biocManVersion}/data/annotation/src/contrib/{ID}_{Version}.tar.gz";
                 case BiocPackageType.Software:
                 default:
-                    return $"https://www.bioconductor.org/packages/{biocManVersion}/bioc/src/contrib/{ID}_{Version}.tar.gz";
+                    return $"{Properties.Settings.Default.BiocAddress}/packages/{biocManVersion}/bioc/src/contrib/{ID}_{Version}.tar.gz";
             }
         }
     }

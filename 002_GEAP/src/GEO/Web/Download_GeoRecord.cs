@@ -6,7 +6,7 @@ namespace GEAP.StaticMethods.Locals.Biobase {
             switch (e) {
                 case GeoRecordFormat.HTML:
                     return "html";
-                case GeoRecordFormat.Text:
+                case GeoRecordFormat.SOFT:
                 default:
                     return "text";
             }

@@ -139,7 +139,7 @@ namespace GEAP.Forms.Dialog.PreAnalysis {
             return Biobase.GeoWeb.DoWebConnection(() => {
                 using (WebClient client = new GeoWebClient()) {
                     Biobase.GeoWeb.ConfigureProxy(client);
-                    System.Uri uriNcbiCode = new System.Uri(@"https://www.ncbi.nlm.nih.gov/sites/GDSbrowser?acc=" + gdsCode);
+                    System.Uri uriNcbiCode = new System.Uri(Properties.Settings.Default.GeoHttpAddress + "/sites/GDSbrowser?acc=" + gdsCode);
                     string needleCode = client.DownloadString(uriNcbiCode);
                     string ExpSeriesPattern = "href\\=\\\"\\/geo\\/query\\/acc\\.cgi\\?acc\\=(?<code>GSE\\d+?)\\\"";
                     var haystackMatch = new Regex(ExpSeriesPattern).Match(needleCode);
