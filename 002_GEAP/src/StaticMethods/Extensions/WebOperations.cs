@@ -25,7 +25,7 @@ namespace GEAP.StaticMethods.Extensions
         /// <param name="TargetPath">Target path.</param>
         /// <param name="ProgressArgs">Download notifier.</param>
         /// <param name="FileSize">Total file size in bytes.</param>
-        public static void DownloadFileSync(string Link, string TargetPath, IDownloadProgressNotifier ProgressArgs, long FileSize = 0)
+        public static void DownloadFileSync(this string Link, string TargetPath, IDownloadProgressNotifier ProgressArgs, long FileSize = 0)
         {
             Biobase.GeoWeb.DoWebConnection(() =>
             {
@@ -103,7 +103,7 @@ namespace GEAP.StaticMethods.Extensions
         /// <param name="webRequest">The web request to be sent.</param>
         /// <param name="filterPrefixes">Text lines must have one of given prefixes.</param>
         /// <param name="stopPrefix">Content reading will stop when next text line starts with a given prefix.</param>
-        public static List<string> ReadWebText(HttpWebRequest webRequest, string stopPrefix = null, params string[] filterPrefixes)
+        public static List<string> ReadWebText(this HttpWebRequest webRequest, string stopPrefix = null, params string[] filterPrefixes)
             => ReadWebText(webRequest, CancellationToken.None, stopPrefix, filterPrefixes);
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace GEAP.StaticMethods.Extensions
         /// <param name="filterPrefixes">Text lines must have one of given prefixes.</param>
         /// <param name="stopPrefix">Content reading will stop when next text line starts with a given prefix.</param>
         public static List<string> ReadWebText(
-            HttpWebRequest webRequest,
+            this HttpWebRequest webRequest,
             CancellationToken cancelToken,
             string stopPrefix = null,
             params string[] filterPrefixes
