@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using TypeChecker;
 
 namespace TypeCheckerCore
 {
