@@ -261,7 +261,6 @@ namespace TypeCheckerCore
                     (abs.IsAssignableFrom(type) || desc.IsAssignableFrom(type))).ToList();
 
                 // types not currently in the assembly but used by the class
-                derivedTypes.Add(typeof(Regex));
                 derivedTypes.Add(typeof(RegexOptions));
                 derivedTypes.Add(typeof(DialogCard));
                 derivedTypes.Add(typeof(InfoType));
@@ -287,7 +286,7 @@ namespace TypeCheckerCore
                 _serializer = new DataContractSerializer(
                     typeof(TypeCheckerData), types,
                     (int)Math.Min(int.MaxValue, expectedSize + memorySize + 1000000),
-                    false, true, null);
+                    false, true, new RegexSurrogate());
             }
 
             return _serializer;

@@ -254,5 +254,15 @@ namespace GEAP.StaticMethods.Extensions
 
             return decompStream.ToArray();
         }
+
+        /// <summary>
+        /// Compresses a text (UTF-8).
+        /// </summary>
+        public static byte[] Zip(string text) => System.Text.Encoding.UTF8.GetBytes(text).CompressBytes();
+
+        /// <summary>
+        /// Decompresses a text compressed by <see cref="Zip"/>.
+        /// </summary>
+        public static string Unzip(byte[] data) => System.Text.Encoding.UTF8.GetString(data.DecompressBytes());
     }
 }
