@@ -17,6 +17,3 @@ namespace TypeCheckerCore.Properties
         public bool LazyLoad => (bool)this[nameof(LazyLoad)];
     }
 }
-
-// imported by the TypeChecker forms
-namespace TypeChecker.Properties { }
