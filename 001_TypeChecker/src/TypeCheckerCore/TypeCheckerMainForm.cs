@@ -63,6 +63,9 @@ namespace TypeCheckerCore
             cmbInfoType.DataSource = Enum.GetValues(typeof(TypeCheckerData.InfoType));
             cmbDataSource.DataSource = Enum.GetValues(typeof(TypeCheckerData.ArraysSource));
 
+            // the enumeration values show their alternatives
+            EnumAbstractBlock.AllEnums = AbstractBlockDialog.MainBlocksManager.Enums;
+
             loadData(new TypeCheckerData(), null);
         }
 
