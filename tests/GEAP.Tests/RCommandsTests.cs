@@ -55,7 +55,7 @@ set.seed(7)
 m <- matrix(2^rnorm(600, 8, 0.2), 100, 6, dimnames = list(paste0('g', 1:100), paste0('s', 1:6)))
 m[1:3, 1:3] <- m[1:3, 1:3] * 8
 m[4:6, 1:3] <- m[4:6, 1:3] / 8
-res <- rgeap::diffexpr.compare(m, c('s1', 's2', 's3'), c('s4', 's5', 's6'), 'ebayes', do.log2 = TRUE, adjust.method = 'fdr')
+res <- rgeap::DiffExprCompare(m, c('s1', 's2', 's3'), c('s4', 's5', 's6'), 'ebayes', do.log2 = TRUE, adjust.method = 'fdr')
 t <- res$results
 cat(paste(t$ID[t$adj.P.Val < 0.05 & t$logFC > 0], collapse = ','), paste(t$ID[t$adj.P.Val < 0.05 & t$logFC < 0], collapse = ','),
     paste(colnames(res$plot), collapse = ','), sep = '\n')");

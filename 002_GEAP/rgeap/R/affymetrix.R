@@ -90,13 +90,3 @@ make.cdf.pkg <- function(cdffile, pkgname, organism = "undefined", outdir = temp
                                  verbose = FALSE)
     file.path(outdir, pkgname)
 }
-
-# Loads a package from its source folder; returns its name.
-load.local.package <- function(path) {
-    pkgload::load_all(path, export_all = FALSE, helpers = FALSE, quiet = TRUE)$env$.packageName
-}
-
-# Unloads a package loaded from its sources.
-unload.local.package <- function(pkg) {
-    pkgload::unload(pkg, quiet = TRUE)
-}

@@ -1,18 +1,4 @@
-# Helpers the GEAP console calls around its commands.
-
-# Prints a value the way the console reads it back: a table gives one
-# tab-separated line per row, a vector one tab-separated line, nothing "null".
-printResult <- function(x) {
-    if (is.null(x) || length(x) == 0L) {
-        writeLines("null")
-    } else if (is.data.frame(x) || is.matrix(x)) {
-        x <- as.matrix(x)
-        writeLines(apply(x, 1L, function(r) paste(as.character(r), collapse = "\t")))
-    } else {
-        writeLines(paste(as.character(unlist(x)), collapse = "\t"))
-    }
-    invisible(NULL)
-}
+# Helpers the console commands of GEAP call.
 
 # Evaluates R code sent as base64 (UTF-8) in the global environment.
 callFromBase64 <- function(code) {

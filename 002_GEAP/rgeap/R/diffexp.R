@@ -5,7 +5,7 @@
 # does); ebayes is "ebayes" (moderated t) or "treat" (t relative to the `lfc`
 # threshold). Returns list(results = table with ID, logFC, AveExpr, t, P.Value,
 # adj.P.Val[, B]; plot = matrix with ctrl, exp, logFC and nlogpval per probe).
-diffexpr.compare <- function(x, exp, ctrl, ebayes = "ebayes", do.log2 = TRUE,
+DiffExprCompare <- function(x, exp, ctrl, ebayes = "ebayes", do.log2 = TRUE,
                              adjust.method = "fdr", lfc = 0) {
     m <- if (methods::is(x, "ExpressionSet")) Biobase::exprs(x) else as.matrix(x)
     m <- m[, c(exp, ctrl), drop = FALSE]

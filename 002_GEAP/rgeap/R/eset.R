@@ -54,12 +54,12 @@ sample.names <- function(x) {
 # Merges ExpressionSets (or tables, turned into ExpressionSets): the rows are the
 # union of the probes, the samples are appended (a later sample of the same name
 # replaces the earlier one), feature and sample tables are joined.
-esets.merge <- function(...) {
+MergeESets <- function(...) {
     esets <- lapply(list(...), df.to.eset)
-    Reduce(esets.merge.two, esets)
+    Reduce(mergeTwoESets, esets)
 }
 
-esets.merge.two <- function(a, b) {
+mergeTwoESets <- function(a, b) {
     rows <- union(Biobase::featureNames(a), Biobase::featureNames(b))
     keepA <- setdiff(Biobase::sampleNames(a), Biobase::sampleNames(b))
     cols <- c(keepA, Biobase::sampleNames(b))

@@ -105,5 +105,5 @@ read.txt.eset <- function(files) {
         rownames(tab) <- make.unique(as.character(tab[[1L]]))
         df.to.eset(tab[, -1L, drop = FALSE])
     })
-    do.call(esets.merge, esets)
+    do.call(MergeESets, esets)
 }

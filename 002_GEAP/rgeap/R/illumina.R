@@ -19,7 +19,7 @@ read.illumina.bgx <- function(filename) {
 # columns (AVG_Signal, or the numeric sample columns) become the expression
 # matrix, the detection p-value columns the "Detection" matrix.
 read.illumina.matrices <- function(files) {
-    do.call(esets.merge, lapply(files, read.illumina.matrix))
+    do.call(MergeESets, lapply(files, read.illumina.matrix))
 }
 
 read.illumina.matrix <- function(filename) {
