@@ -150,7 +150,7 @@ namespace GEAP.RMachinery
             }
         }
 
-        public static bool RVarExists(this string varName) => RConsole.GetConsoleCommandOutput<bool>($"exists(\"{varName}\")");
+        public static bool RVarExists(string varName) => RConsole.GetConsoleCommandOutput<bool>($"exists(\"{varName}\")");
 
         public static bool TestBioconductorConnection()
         {
