@@ -53,6 +53,8 @@ namespace GEAP.Controls.Improved
 
         protected void HideCheckBox(TreeView tvw, TreeNode node)
         {
+            if (!tvw.CheckBoxes || !GeapSDK.Runtime.GeapRuntime.IsWindows)
+                return; // user32 is Windows only
             TVITEM tvi = new TVITEM();
             tvi.hItem = node.Handle;
             tvi.mask = TVIF_STATE;
@@ -193,7 +195,7 @@ namespace GEAP.Controls.Improved
                 HideCheckBox(this, masterTNode);
 
                 masterTNode.Nodes.AddRange(
-                    entries.Where(arr => arr.EntryType == ArrayEntryType.CustomTable)
+                    library.ArrayEntries.Values.OfType<CustomTableEntryFile>() // custom tables are not GEO entries
                            .Select(tc => new LibGeoTreeViewNode(tc)).ToArray());
             }
 
@@ -212,6 +214,19 @@ namespace GEAP.Controls.Improved
                 foreach (LibGeoTreeViewNode gnode2 in getAllSubNodes(nd))
                     yield return gnode2;
             }
+        }
+
+        // Owner-drawn text: entry nodes take the colour of their category.
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            Color color = selected ? SystemColors.HighlightText
+                        : e.Node is LibGeoTreeViewNode gnode ? gnode.GetEffectiveForeColor()
+                        : e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor;
+            if (selected)
+                e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? Font, e.Bounds, color, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+            base.OnDrawNode(e);
         }
 
         public bool IsCurrentNodeFromLib => base.SelectedNode != null && base.SelectedNode is LibGeoTreeViewNode;

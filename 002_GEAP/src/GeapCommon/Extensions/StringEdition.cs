@@ -48,6 +48,12 @@ namespace GeapCommon.Extensions
             return alternatives.FirstOrDefault(alt => !string.IsNullOrEmpty(alt)) ?? string.Empty;
         }
 
+        /// <summary>
+        /// Returns the text, or throws the given exception when it is null or empty.
+        /// </summary>
+        public static string OrIfEmpty(this string text, Exception ifEmpty)
+            => string.IsNullOrEmpty(text) ? throw ifEmpty : text;
+
         public static bool EqualsIgCase(this string text, string other)
             => string.Equals(text, other, StringComparison.OrdinalIgnoreCase);
 

@@ -129,10 +129,10 @@ namespace GEAP.Classes.Base.Data.DB
         public static Library CreateNew(string filePath)
         {
             // Create a new empty file on the spot
-            filePath.GetOrCreateDirectoryForFile();
+            Directories.GetOrCreateDirectoryForFile(filePath);
             SQLiteConnection.CreateFile(filePath);
 
-            if (!filePath.IsFileAvailable(FileAccess.ReadWrite))
+            if (!Directories.IsFileAvailable(filePath, FileAccess.ReadWrite))
                 throw new IOException(
                     $"Não é possível criar o arquivo de biblioteca no caminho: \"{filePath}\"".Eng(
                         $"Could not create library in the path: \"{filePath}\""));
@@ -144,7 +144,7 @@ namespace GEAP.Classes.Base.Data.DB
 
         public static Library FromFile(string filePath)
         {
-            if (!filePath.IsFileAvailable(FileAccess.Read))
+            if (!Directories.IsFileAvailable(filePath, FileAccess.Read))
                 throw new IOException(
                     $"Não é possível abrir o arquivo de biblioteca no caminho".Eng(
                         $"Could not open the library file through the following path") +

@@ -370,7 +370,7 @@ namespace GEAP.Forms.Dialog.Library
 			this.docControlCustom.DefocusNonContentArea = true;
 			this.docControlCustom.DocumentPath = "refguide/ansession/libopts";
 			DocLegend docLegend1 = new DocLegend();
-			docLegend1.AssociatedControl = (Control)null;
+			docLegend1.AssociatedControl = null;
 			docLegend1.Height = 20;
 			docLegend1.LabelBorderColor = System.Drawing.Color.White;
 			docLegend1.Name = (string)null;
@@ -379,7 +379,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend1.X = 28;
 			docLegend1.Y = 57;
 			DocLegend docLegend2 = new DocLegend();
-			docLegend2.AssociatedControl = (Control)null;
+			docLegend2.AssociatedControl = null;
 			docLegend2.Height = 20;
 			docLegend2.LabelBorderColor = System.Drawing.Color.White;
 			docLegend2.Name = (string)null;
@@ -388,7 +388,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend2.X = 28;
 			docLegend2.Y = 81;
 			DocLegend docLegend3 = new DocLegend();
-			docLegend3.AssociatedControl = (Control)null;
+			docLegend3.AssociatedControl = null;
 			docLegend3.Height = 20;
 			docLegend3.LabelBorderColor = System.Drawing.Color.White;
 			docLegend3.Name = (string)null;
@@ -397,7 +397,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend3.X = 36;
 			docLegend3.Y = 129;
 			DocLegend docLegend4 = new DocLegend();
-			docLegend4.AssociatedControl = (Control)null;
+			docLegend4.AssociatedControl = null;
 			docLegend4.Height = 20;
 			docLegend4.LabelBorderColor = System.Drawing.Color.White;
 			docLegend4.Name = (string)null;
@@ -406,7 +406,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend4.X = 36;
 			docLegend4.Y = 153;
 			DocLegend docLegend5 = new DocLegend();
-			docLegend5.AssociatedControl = (Control)null;
+			docLegend5.AssociatedControl = null;
 			docLegend5.Height = 177;
 			docLegend5.LabelBorderColor = System.Drawing.Color.White;
 			docLegend5.Name = (string)null;
@@ -578,7 +578,7 @@ namespace GEAP.Forms.Dialog.Library
 			this.docControlGSE.DefocusMargin = new System.Windows.Forms.Padding(3);
 			this.docControlGSE.DocumentPath = "refguide/ansession/libopts";
 			DocLegend docLegend6 = new DocLegend();
-			docLegend6.AssociatedControl = (Control)null;
+			docLegend6.AssociatedControl = null;
 			docLegend6.Height = 21;
 			docLegend6.LabelBorderColor = System.Drawing.Color.White;
 			docLegend6.Name = (string)null;
@@ -587,7 +587,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend6.X = 20;
 			docLegend6.Y = 29;
 			DocLegend docLegend7 = new DocLegend();
-			docLegend7.AssociatedControl = (Control)this.docControlCustom;
+			docLegend7.AssociatedControl = this.docControlCustom;
 			docLegend7.Height = 21;
 			docLegend7.Hyperlink = "#saveinlib-gct";
 			docLegend7.LabelBorderColor = System.Drawing.Color.White;
@@ -597,7 +597,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend7.X = 156;
 			docLegend7.Y = 29;
 			DocLegend docLegend8 = new DocLegend();
-			docLegend8.AssociatedControl = (Control)null;
+			docLegend8.AssociatedControl = null;
 			docLegend8.Height = 53;
 			docLegend8.LabelBorderColor = System.Drawing.Color.White;
 			docLegend8.Name = (string)null;
@@ -606,7 +606,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend8.X = 28;
 			docLegend8.Y = 77;
 			DocLegend docLegend9 = new DocLegend();
-			docLegend9.AssociatedControl = (Control)null;
+			docLegend9.AssociatedControl = null;
 			docLegend9.Height = 17;
 			docLegend9.LabelAlign = System.Drawing.ContentAlignment.MiddleRight;
 			docLegend9.LabelBorderColor = System.Drawing.Color.White;
@@ -616,7 +616,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend9.X = 26;
 			docLegend9.Y = 141;
 			DocLegend docLegend10 = new DocLegend();
-			docLegend10.AssociatedControl = (Control)null;
+			docLegend10.AssociatedControl = null;
 			docLegend10.Height = 17;
 			docLegend10.LabelAlign = System.Drawing.ContentAlignment.MiddleRight;
 			docLegend10.LabelBorderColor = System.Drawing.Color.White;
@@ -626,7 +626,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend10.X = 26;
 			docLegend10.Y = 165;
 			DocLegend docLegend11 = new DocLegend();
-			docLegend11.AssociatedControl = (Control)null;
+			docLegend11.AssociatedControl = null;
 			docLegend11.Height = 17;
 			docLegend11.LabelAlign = System.Drawing.ContentAlignment.MiddleRight;
 			docLegend11.LabelBorderColor = System.Drawing.Color.White;
@@ -636,7 +636,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend11.X = 26;
 			docLegend11.Y = 189;
 			DocLegend docLegend12 = new DocLegend();
-			docLegend12.AssociatedControl = (Control)null;
+			docLegend12.AssociatedControl = null;
 			docLegend12.Height = 64;
 			docLegend12.LabelAlign = System.Drawing.ContentAlignment.MiddleRight;
 			docLegend12.LabelBorderColor = System.Drawing.Color.White;
@@ -647,7 +647,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend12.X = 312;
 			docLegend12.Y = 8;
 			DocLegend docLegend13 = new DocLegend();
-			docLegend13.AssociatedControl = (Control)null;
+			docLegend13.AssociatedControl = null;
 			docLegend13.Height = 104;
 			docLegend13.LabelAlign = System.Drawing.ContentAlignment.MiddleRight;
 			docLegend13.LabelBorderColor = System.Drawing.Color.White;
@@ -658,7 +658,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend13.X = 312;
 			docLegend13.Y = 80;
 			DocLegend docLegend14 = new DocLegend();
-			docLegend14.AssociatedControl = (Control)null;
+			docLegend14.AssociatedControl = null;
 			docLegend14.Height = 64;
 			docLegend14.LabelAlign = System.Drawing.ContentAlignment.TopRight;
 			docLegend14.LabelBorderColor = System.Drawing.Color.White;
@@ -669,7 +669,7 @@ namespace GEAP.Forms.Dialog.Library
 			docLegend14.X = 312;
 			docLegend14.Y = 192;
 			DocLegend docLegend15 = new DocLegend();
-			docLegend15.AssociatedControl = (Control)null;
+			docLegend15.AssociatedControl = null;
 			docLegend15.Height = 113;
 			docLegend15.LabelAlign = System.Drawing.ContentAlignment.TopRight;
 			docLegend15.LabelBorderColor = System.Drawing.Color.White;

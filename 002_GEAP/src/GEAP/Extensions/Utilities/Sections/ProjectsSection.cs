@@ -6,6 +6,7 @@ using GEAP.Classes.Base.Data.DB.Entries.Projects;
 using GEAP.Controls.Improved;
 using GEAP.Forms.Dialog;
 using GeapSDK.Language;
+using GeapUI.Paging;
 
 namespace GEAP.Pages.Projects
 {
@@ -80,7 +81,7 @@ namespace GEAP.Pages.Projects
     private void bNewProject_SettingPage(object sender, PageChangeEventArgs e)
     {
       e.Cancel = true;
-      using (var dlg = new Pages.Projects.NewProjectDialog(Pages.Projects.ProjectDialogMode.NewProject, true))
+      using (var dlg = new NewProjectDialog(ProjectDialogMode.NewProject, true))
         if (dlg.ShowDialog() == DialogResult.OK)
         {
           var proj = new Project(CurrentProjects)

@@ -64,18 +64,18 @@ namespace GEAP.Forms.Dialog.Library {
             this.docControlSeriesLib.ContainerControl = this;
             this.docControlSeriesLib.CustomID = "";
             this.docControlSeriesLib.DefocusMargin = new System.Windows.Forms.Padding(3);
-            docLegend1.Height = 216D;
+            docLegend1.Height = 216;
             docLegend1.LabelBorderColor = System.Drawing.Color.White;
             docLegend1.Name = null;
-            docLegend1.Width = 256D;
-            docLegend1.X = 8D;
-            docLegend1.Y = 8D;
-            docLegend2.Height = 24D;
+            docLegend1.Width = 256;
+            docLegend1.X = 8;
+            docLegend1.Y = 8;
+            docLegend2.Height = 24;
             docLegend2.LabelBorderColor = System.Drawing.Color.White;
             docLegend2.Name = null;
-            docLegend2.Width = 80D;
-            docLegend2.X = 52D;
-            docLegend2.Y = 229D;
+            docLegend2.Width = 80;
+            docLegend2.X = 52;
+            docLegend2.Y = 229;
             this.docControlSeriesLib.Elements.Add(docLegend1);
             this.docControlSeriesLib.Elements.Add(docLegend2);
             // 

@@ -1,5 +1,4 @@
 using GEAP.Classes.Base.Data.DB;
-using GEAP.Classes.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

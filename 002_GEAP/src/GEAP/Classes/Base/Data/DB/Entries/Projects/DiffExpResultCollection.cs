@@ -30,7 +30,6 @@ using REnvironment.PackageRequest.SIM;
 using System.Windows.Forms;
 using REnvironment.Plotting;
 using GeapCommon.AnimatedControls;
-using GEAP.Classes.Base.IO.Environment;
 using GEAP.Enums.DiffExp;
 using System.Drawing.Imaging;
 using GEAP.Forms.Main;

@@ -1,5 +1,4 @@
 using GEAP.Classes.Base.IO;
-using GEAP.Classes.Base.IO.Environment;
 using GEAP.Classes.Base.Transcriptome;
 using GEAP.StaticMethods.Extensions;
 using GeapCommon.Data;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
-using MenuStrip = GEAP.Classes.UInterface.MenuItems.MenuStrip;
 using GEAP.Forms.UInterface.Common;
 using GEAP.Forms.Main;
 
