@@ -29,8 +29,9 @@ namespace GEAP.Forms.Dialog
             int y = 12;
             foreach (var (rowMode, label, box) in rows)
             {
-                label.Visible = box.Visible = mode.HasFlag(rowMode);
-                if (!box.Visible)
+                bool asked = mode.HasFlag(rowMode);
+                label.Visible = box.Visible = asked;
+                if (!asked)
                     continue;
                 label.Location = new Point(12, y + 3);
                 box.Location = new Point(120, y);
