@@ -6,7 +6,7 @@ namespace GEAP.StaticMethods.Extensions
 {
     public static class Conversion
     {
-        public static Image Base64ToImage(string base64String)
+        public static Image Base64ToImage(this string base64String)
         {
             byte[] imageBytes = Convert.FromBase64String(base64String);
             using MemoryStream _mem = new MemoryStream(imageBytes, 0, imageBytes.Length);

@@ -126,7 +126,7 @@ namespace GEAP.Forms.Dialog
         #endregion
 
         #region Public Instance Methods
-        public void AddWork(Func<string[], DialogResult> NewProcess, bool BlocksUI, params string[] args)
+        public void AddWork(Func<string[], DialogResult> NewProcess, bool BlocksUI = false, params string[] args)
         {
             _processes.Enqueue(new LocalWork(NewProcess, BlocksUI, args));
         }

@@ -1,5 +1,6 @@
 using System;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using System.Windows.Forms;
 
 namespace GEAP.Classes.Base.Documentation

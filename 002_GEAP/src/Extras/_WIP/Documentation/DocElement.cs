@@ -118,14 +118,14 @@ namespace GEAP.Classes.Base.Documentation
         /// Raises the <see cref="PropertyChanging"/> event.
         /// </summary>
         /// <param name="propertyName">Name of the property.</param>
-        protected virtual void OnNotifyChanging(string propertyName)
+        protected virtual void OnNotifyChanging([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
         }
         /// <summary>
         /// Raises the <see cref="PropertyChanged"/> event.
         /// </summary>
-        protected virtual void OnNotifyParent(string propertyName)
+        protected virtual void OnNotifyParent([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

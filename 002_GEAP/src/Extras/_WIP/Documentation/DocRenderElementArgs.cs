@@ -36,7 +36,7 @@ namespace GEAP.Classes.Base.Documentation
             Pen.DashStyle = DashStyle.Solid;
             StringFormat.Alignment = StringAlignment.Near;
             StringFormat.LineAlignment = StringAlignment.Near;
-            StringFormat.FormatFlags = StringFormatFlags.None;
+            StringFormat.FormatFlags = 0;
         }
     }
 }

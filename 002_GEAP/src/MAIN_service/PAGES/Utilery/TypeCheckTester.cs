@@ -177,7 +177,7 @@ namespace GEAP.Pages.Utilery
                     }
                     catch (Exception ex)
                     {
-                        ShowGenericError(ex);
+                        ex.ShowGenericError();
                     }
                 }
             }

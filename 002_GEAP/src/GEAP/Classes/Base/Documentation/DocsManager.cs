@@ -13,6 +13,7 @@ using GEAP.Forms.Dialog;
 using GEAP.Forms.Dialog.DiffExp;
 using GEAP.StaticMethods.Locals;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace GEAP.Classes.Base.Documentation
 {
@@ -130,7 +131,7 @@ namespace GEAP.Classes.Base.Documentation
                     var paired = File.ReadLines(pathfl)
                                      .Select(l => l.Split(new[] {'\t'}, 2, StringSplitOptions.RemoveEmptyEntries))
                                      .Where(ls => ls.Length == 2)
-                                     .Select(ls => new ad<string, string>(Path.Combine(dirname, ls[0]), ls[1]));
+                                     .Select(ls => (Key: Path.Combine(dirname, ls[0]), Name: ls[1]));
 
                     int paircounter = 0;
                     foreach (var pair in paired)
