@@ -130,7 +130,7 @@ namespace GEAP.Forms.Dialog
         /// <summary>
         /// Adiciona processos para serem executados em background
         /// </summary>
-        public void AddWork(Func<ProcessArgs, Status> NewProcess, bool BlocksUI, double Weight)
+        public void AddWork(Func<ProcessArgs, Status> NewProcess, bool BlocksUI, double Weight = 100)
         {
             Work process = new Work(NewProcess, BlocksUI, Weight);
             ProcessArgs args = new ProcessArgs(this);

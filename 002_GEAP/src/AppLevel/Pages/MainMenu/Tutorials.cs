@@ -38,7 +38,7 @@ namespace GEAP.Pages.MainMenu
             if (manager == null || !Directory.Exists(Directories.DocsDir)) return;
             manager.LoadAllGuiDocs();
 
-            string root = Path.GetFullPath(Directories.DocsDir);
+            string root = Directories.DocsDir;
             var files = Directory.GetFiles(root, "*.html", SearchOption.AllDirectories)
                                  .OrderBy(f => Path.GetDirectoryName(f))
                                  .ThenBy(f => manager.GetPathOrder(f) is var o && o < 0 ? int.MaxValue : o)
@@ -48,10 +48,14 @@ namespace GEAP.Pages.MainMenu
             foreach (var file in files)
             {
                 var nodes = tvDocs.Nodes;
+                string dirPath = root;
                 string relDir = Path.GetDirectoryName(file).Substring(root.Length).Trim(Path.DirectorySeparatorChar);
                 if (relDir.Length > 0)
                     foreach (var dir in relDir.Split(Path.DirectorySeparatorChar))
-                        nodes = (nodes[dir] ?? nodes.Add(dir, manager.TranslatePath(Path.Combine(root, dir)))).Nodes;
+                    {
+                        dirPath = Path.Combine(dirPath, dir);
+                        nodes = (nodes[dir] ?? nodes.Add(dir, manager.TranslatePath(dirPath))).Nodes;
+                    }
                 nodes.Add(new TreeNode(manager.TranslatePath(file)) { Tag = file });
             }
             tvDocs.ExpandAll();
