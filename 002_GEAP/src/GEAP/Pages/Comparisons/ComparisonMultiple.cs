@@ -249,7 +249,7 @@ namespace GEAP.Pages.Comparisons
 
         protected override IEnumerable<string> GetSampleGroupNames() => _groups.Select(g => g.Name);
 
-        private protected override void GroupSamplesByIndexes(IReadOnlyDictionary<string, List<(int index, bool isExpGroup)>> groups, bool experimentAsTrue)
+        private protected override void GroupSamplesByIndexes(IReadOnlyDictionary<string, List<(int smpCol, bool)>> groups, bool experimentAsTrue)
         {
             base.GroupSamplesByIndexes(groups, experimentAsTrue);
 

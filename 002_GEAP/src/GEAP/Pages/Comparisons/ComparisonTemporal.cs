@@ -119,7 +119,7 @@ namespace GEAP.Pages.Comparisons
 			return _currentSequence != null ? _currentSequence.Select(g => g.Name) : (IEnumerable<string>)Array.Empty<string>();
 		}
 
-		private protected override void GroupSamplesByIndexes(IReadOnlyDictionary<string, List<(int ind, bool experiment)>> groups, bool experimentAsTrue)
+		private protected override void GroupSamplesByIndexes(IReadOnlyDictionary<string, List<(int smpCol, bool)>> groups, bool experimentAsTrue)
 		{
 			base.GroupSamplesByIndexes(groups, experimentAsTrue);
 			bool dualChannelPriority = ConstraintDualChannelSamples && _samplesAvailable.Any(smp => smp.IsConstrained);

@@ -15,7 +15,6 @@ using GeapCommon.Functions;
 using GEAP.Controls;
 using GEAP.Reporting.Consolidation;
 using GEAP.Classes.Base.Transcriptome;
-using static GEAP.Projects.RProjectFile;
 using RGeapAPI.IO;
 
 

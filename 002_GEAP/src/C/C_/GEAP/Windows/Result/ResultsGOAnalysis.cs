@@ -8,7 +8,6 @@ using GEAP.Classes.Base.Documentation;
 using GEAP.Classes.Base.SysBio;
 using GEAP.Controls.Improved;
 using GeapSDK.Data;
-using static GEAP.Windows.Control.LegendMan;
 
 namespace GEAP.Forms.Dialog.GO
 {

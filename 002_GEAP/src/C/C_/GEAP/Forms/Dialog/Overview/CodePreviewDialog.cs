@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using GEAP.Classes.Base.IO;
-using static GEAP.Windows.Control.LegendMan;
-using GEAP.EventArgs;
 using GEAP.Classes.Base.Transcriptome;
 using RGeapAPI.CodeGeneration;
 using GeapSDK.Language;

@@ -1,0 +1,16 @@
+using System.Drawing;
+
+namespace GEAP.Classes.Base.Charts
+{
+    partial class DynamicChartBase
+    {
+        /// <summary>Format of the texts the chart area paints over the plot (its alignment is set before each use).</summary>
+        private readonly StringFormat _paintingStringFormat = new StringFormat { LineAlignment = StringAlignment.Center };
+
+        partial class ChartBoxArea
+        {
+            /// <summary>Pen of the marks drawn around the point under the mouse.</summary>
+            private readonly Pen _semiAlphaPen;
+        }
+    }
+}
