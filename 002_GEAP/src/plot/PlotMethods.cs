@@ -11,7 +11,7 @@ namespace GEAP.Classes.Base.Charts
     using GeapUI.Drawing;
     using GeapSDK.Language;
 
-    internal static class PlotMethods
+    internal static partial class PlotMethods
     {
         public const int PLOTDEFWIDTH = 360;
         public const int PLOTDEFHEIGHT = 280;
@@ -200,10 +200,10 @@ namespace GEAP.Classes.Base.Charts
             out int nrow)
         {
             nrow = rowIndexes.Count;
-            minX = dataSource.GetColumnMinValue(colX);
-            minY = dataSource.GetColumnMinValue(colY);
-            maxX = dataSource.GetColumnMaxValue(colX);
-            maxY = dataSource.GetColumnMaxValue(colY);
+            minX = (float)dataSource.GetColumnMinValue(colX);
+            minY = (float)dataSource.GetColumnMinValue(colY);
+            maxX = (float)dataSource.GetColumnMaxValue(colX);
+            maxY = (float)dataSource.GetColumnMaxValue(colY);
         }
 
         public static bool HasNaNOrInf(params float[] pars) 
@@ -243,9 +243,9 @@ namespace GEAP.Classes.Base.Charts
 
             foreach (int rowIdx in rowIndexes)
             {
-                float deltaVal = dataSource.GetValue(rowIdx, collogFC);
-                float xVal = dataSource.GetValue(rowIdx, colctrl);
-                float yVal = dataSource.GetValue(rowIdx, colexp);
+                float deltaVal = (float)dataSource.GetValue(rowIdx, collogFC);
+                float xVal = (float)dataSource.GetValue(rowIdx, colctrl);
+                float yVal = (float)dataSource.GetValue(rowIdx, colexp);
 
                 if (HasNaNOrInf(deltaVal, xVal, yVal)) continue;
 
@@ -303,8 +303,8 @@ namespace GEAP.Classes.Base.Charts
 
             foreach (int rowIdx in rowIndexes)
             {
-                float deltaVal = dataSource.GetValue(rowIdx, colFC);
-                float yVal = dataSource.GetValue(rowIdx, collogpval);
+                float deltaVal = (float)dataSource.GetValue(rowIdx, colFC);
+                float yVal = (float)dataSource.GetValue(rowIdx, collogpval);
 
                 if (HasNaNOrInf(deltaVal, yVal)) continue;
 

@@ -525,6 +525,19 @@ namespace GEAP.Pages.Comparisons
 			moveSequence(ind, ind + 1);
 		}
 
+		private void sequenceRemoveToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			int ind = lsbSequences.SelectedIndex;
+			if (!_sequences.HasIndex(ind))
+				return;
+
+			_sequences.RemoveAt(ind);
+			if (_sequences.Count == 0)
+				CurrentSequence = null;
+			else
+				lsbSequences.SelectedIndex = Math.Min(ind, _sequences.Count - 1);
+		}
+
 		private void sequenceRenameToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (_currentSequence is not { } curSeq)
