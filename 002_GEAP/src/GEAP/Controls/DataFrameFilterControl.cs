@@ -324,7 +324,7 @@ namespace GEAP.Controls.Features
                                 _valueFilters.Insert(0, new DataFilterValue(_valuePVal,
                                     _isPValCorrected ? df.GetColumnIndex(ADJPVALFILTERNAME) : df.GetColumnIndex(PVALFILTERNAME),
                                     _isPValGreater ? DataFilterValueType.GreaterThan : DataFilterValueType.LessThan,
-                                    _isPValCorrected, displayAbsoluteValues: true));
+                                    _isPValCorrected, andLogic: true));
                                 _valueFilters[0].FilterText = GetFilterTextPVal(_valueFilters[0]);
                                 _specialFilters.Add(_valueFilters[0]);
                             }

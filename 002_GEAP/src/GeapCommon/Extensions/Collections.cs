@@ -39,6 +39,13 @@ namespace GeapCommon.Extensions
             return any;
         }
 
+        /// <summary>Indexes of the elements in the order that sorts them (stable; ascending unless <paramref name="descending"/>).</summary>
+        public static IEnumerable<int> GetOrderByIndexes<T>(this IEnumerable<T> source, bool descending = false)
+        {
+            var indexed = source.Select((value, index) => (value, index));
+            return (descending ? indexed.OrderByDescending(p => p.value) : indexed.OrderBy(p => p.value)).Select(p => p.index);
+        }
+
         /// <summary>
         /// Returns <paramref name="name"/> if none of <paramref name="existingNames"/> equals it (ignoring case);
         /// otherwise the name followed by "_" and the first free number from 1 ("file" → "file_1").

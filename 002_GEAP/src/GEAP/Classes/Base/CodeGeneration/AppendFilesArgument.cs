@@ -14,7 +14,6 @@ using GeapUI;
 using GeapUI.DesignersUI;
 using GeapUI.TextBoxes;
 using GeapUI.Utils;
-using static GEAP.Classes.Base.IO.NetMethods;
 using static GeapCommon.FilePaths;
 using RGeapAPI.CodeGeneration;
 using RGeapAPI.RCallArguments;

@@ -137,7 +137,7 @@ namespace GEAP.Forms.Dialog.DiffExp
                 ComparisonMethods.UpdatePieChart(chartResultsOverview, compResults.First(), false, false);
                 switch (compResults.ComparisonType)
                 {
-                    case ComparisonType.TimeSeries:
+                    case ComparisonType.Temporal:
                     case ComparisonType.Multiple:
                         ComparisonMethods.UpdateStackedChart(chartResultsMultiple, compResults, NonRelevantValuesVisible);
                         break;

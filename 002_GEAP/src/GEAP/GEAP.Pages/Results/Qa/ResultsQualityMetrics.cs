@@ -306,8 +306,8 @@ namespace GEAP.Pages.Results
 			global::GEAP.Classes.Base.Documentation.DocEmptyArea docEmptyArea5 = new global::GEAP.Classes.Base.Documentation.DocEmptyArea();
 			global::GEAP.Classes.Base.Documentation.DocLegend docLegend14 = new global::GEAP.Classes.Base.Documentation.DocLegend();
 			global::GEAP.Classes.Base.Documentation.DocEmptyArea docEmptyArea6 = new global::GEAP.Classes.Base.Documentation.DocEmptyArea();
-			tabControl = new Forms.Controls.Tabs.STabControl();
-			tpgSec1 = new Forms.Controls.Tabs.STabPage();
+			tabControl = new Controls.Tabs.STabControl();
+			tpgSec1 = new Controls.Tabs.STabPage();
 			lbImg12 = new Label();
 			lbImg13 = new Label();
 			lbImg11 = new Label();
@@ -315,7 +315,7 @@ namespace GEAP.Pages.Results
 			mpbFig13 = new MetaPictureBox();
 			mpbFig11 = new MetaPictureBox();
 			lbSec1 = new Label();
-			tpgSec2 = new Forms.Controls.Tabs.STabPage();
+			tpgSec2 = new Controls.Tabs.STabPage();
 			lbImg22 = new Label();
 			lbImg23 = new Label();
 			lbImg21 = new Label();
@@ -323,13 +323,13 @@ namespace GEAP.Pages.Results
 			mpbFig22 = new MetaPictureBox();
 			mpbFig23 = new MetaPictureBox();
 			mpbFig21 = new MetaPictureBox();
-			tpgSec3 = new Forms.Controls.Tabs.STabPage();
+			tpgSec3 = new Controls.Tabs.STabPage();
 			lbImg32 = new Label();
 			lbSec3 = new Label();
 			lbImg31 = new Label();
 			mpbFig32 = new MetaPictureBox();
 			mpbFig31 = new MetaPictureBox();
-			tpgSec4 = new Forms.Controls.Tabs.STabPage();
+			tpgSec4 = new Controls.Tabs.STabPage();
 			lbImg4 = new Label();
 			lbSec4 = new Label();
 			mpbFig4 = new MetaPictureBox();

@@ -14,6 +14,7 @@ namespace GEAP.Forms.Dialog
 	using GEAP.Controls.Libraries.Tools.Results;
     using GEAP.Properties;
 	using TypeCheckerCore;
+	using GeapCommon.Extensions;
 
     using GeapUI.Imaging;
 

@@ -13,6 +13,7 @@ using GEAP.StaticMethods.Helpers;
 using GeapCommon.Extensions;
 using GeapUI.Imaging;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace GEAP.Classes.Base.Transcriptome
 {

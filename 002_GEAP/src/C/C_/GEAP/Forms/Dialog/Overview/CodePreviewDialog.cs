@@ -80,7 +80,7 @@ namespace GEAP.Forms.Dialog.Overview
             }
             catch (System.Exception ex)
             {
-                ShowGenericError(ex);
+                ex.ShowGenericError();
             }
         }
 

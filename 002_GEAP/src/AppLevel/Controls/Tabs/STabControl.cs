@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace GEAP.Forms.Controls.Tabs
+namespace GEAP.Controls.Tabs
 {
     /// <summary>
     /// Tab control whose tabs are drawn flat: the selected tab in the window colour with bold text, the others in
