@@ -11,7 +11,7 @@ namespace GeapUI.Charts.DataCharts
     /// Bar over a results chart where the column whose values name the points in the tool tips is chosen among
     /// "ID" and the columns of the current comparison result.
     /// </summary>
-    public class ChartToolTipControl : UserControl
+    internal class ChartToolTipControl : UserControl
     {
         private const string IDColumn = "ID";
         private readonly Label lbColumn;
