@@ -25,3 +25,4 @@ namespace GEAP.Forms.Special { }
 namespace GEAP.InternalOptions { }
 namespace GEAP.Reporting.Consolidation { }
 namespace GEAP.StaticMethods.SafeCalls { }
+namespace GEAP.StaticMethods.Util.String { }
