@@ -8,7 +8,7 @@ namespace GEAP.Forms.Dialog.BaseDialogs
     /// Base of the option dialogs: a tool window with a Close button and a Defaults button at the bottom right,
     /// under the options its subclass lays out.
     /// </summary>
-    public class OptionsDialog : Form
+    public partial class OptionsDialog : Form
     {
         /// <summary>Closes the dialog with <see cref="DialogResult.OK"/>.</summary>
         protected Button bClose;
