@@ -576,13 +576,13 @@ namespace GEAP.Forms.Dialog.Overview
                     using (var sw = new StreamWriter(fileStream))
                     {
                         if(!metaData.SeriesInfo.IsEmpty)
-                            foreach (var (mKey, mValues) in metaData.SeriesInfo.GetFullInfoTable(false, quoted: true))
+                            foreach (var (mKey, mValues) in metaData.SeriesInfo.GetFullInfoTable(false, splitNewLines: true))
                                 sw.WriteLine(mKey + "\t" + quoteJoin(mValues));
                         else
                             sw.WriteLine("!Series_title\t\"" + session.SeriesTitle.OrIfEmpty(outName) + "\"");
                         sw.WriteLine();
                         if (!metaData.SamplesInfo.IsEmpty)
-                            foreach (var (mKey, mValues) in metaData.SamplesInfo.GetFullInfoTable(false, quoted: true))
+                            foreach (var (mKey, mValues) in metaData.SamplesInfo.GetFullInfoTable(false, splitNewLines: true))
                                 sw.WriteLine(mKey + "\t" + quoteJoin(mValues));
                         else
                             sw.WriteLine("!Sample_title\t" + quoteJoin(metaData.Samples.Select(smp => smp.ColumnID)));
