@@ -119,7 +119,7 @@ namespace GEAP.Pages.Comparisons
 			return _currentSequence != null ? _currentSequence.Select(g => g.Name) : (IEnumerable<string>)Array.Empty<string>();
 		}
 
-		private protected override void GroupSamplesByIndexes(IReadOnlyDictionary<string, List<(int ind, bool experiment)>> groups, bool experimentAsTrue)
+		private protected override void GroupSamplesByIndexes(IReadOnlyDictionary<string, List<(int smpCol, bool)>> groups, bool experimentAsTrue)
 		{
 			base.GroupSamplesByIndexes(groups, experimentAsTrue);
 			bool dualChannelPriority = ConstraintDualChannelSamples && _samplesAvailable.Any(smp => smp.IsConstrained);
@@ -523,6 +523,19 @@ namespace GEAP.Pages.Comparisons
 		{
 			int ind = lsbSequences.SelectedIndex;
 			moveSequence(ind, ind + 1);
+		}
+
+		private void sequenceRemoveToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			int ind = lsbSequences.SelectedIndex;
+			if (!_sequences.HasIndex(ind))
+				return;
+
+			_sequences.RemoveAt(ind);
+			if (_sequences.Count == 0)
+				CurrentSequence = null;
+			else
+				lsbSequences.SelectedIndex = Math.Min(ind, _sequences.Count - 1);
 		}
 
 		private void sequenceRenameToolStripMenuItem_Click(object sender, EventArgs e)
