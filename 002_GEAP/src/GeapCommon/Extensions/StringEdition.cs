@@ -12,7 +12,9 @@ namespace GeapCommon.Extensions
     public enum StringContainsMethod
     {
         StartsWith,
-        EndsWith
+        EndsWith,
+        Contains,
+        Equals
     }
 
     /// <summary>
@@ -60,8 +62,22 @@ namespace GeapCommon.Extensions
             {
                 case StringContainsMethod.StartsWith: return text.StartsWith(value, comparison);
                 case StringContainsMethod.EndsWith: return text.EndsWith(value, comparison);
+                case StringContainsMethod.Contains: return text.IndexOf(value, comparison) >= 0;
+                case StringContainsMethod.Equals: return string.Equals(text, value, comparison);
                 default: throw new ArgumentOutOfRangeException(nameof(method));
             }
+        }
+
+        /// <summary>
+        /// A test of lines against the value by the method that takes null lines as not matching.
+        /// </summary>
+        public static Predicate<string> GetSafePredicate(StringContainsMethod method, string value, StringComparison comparison)
+        {
+            if (value == null)
+                throw new ArgumentNullException(nameof(value));
+            if (!Enum.IsDefined(typeof(StringContainsMethod), method))
+                throw new System.ComponentModel.InvalidEnumArgumentException(nameof(method), (int)method, typeof(StringContainsMethod));
+            return text => text != null && text.ContainsString(value, method, comparison);
         }
 
         /// <summary>

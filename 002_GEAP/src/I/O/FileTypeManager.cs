@@ -479,13 +479,13 @@ namespace GEAP.Classes.Base.IO {
             Data.DB.Library library = PageControl.CurrentLibrary;
             library.RenewChecking();
             var libDependencies = groups.SelectMany(g => g.Value.SelectMany(f => f.Dependencies)).Where(d => d is ILibrarySolvable && !d.IsSolved).ToList();
-            Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.LibFile>> newGroups = new Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.LibFile>>();
-            void tryAppendLibFile(Data.DB.LibFile lf) {
+            Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.Entries.Library.LibFile>> newGroups = new Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.Entries.Library.LibFile>>();
+            void tryAppendLibFile(Data.DB.Entries.Library.LibFile lf) {
                 if (lf == null) {
                     return;
                 }
                 if (!newGroups.ContainsKey(lf.SourceCheck)) {
-                    newGroups[lf.SourceCheck] = new HashSet<Data.DB.LibFile>();
+                    newGroups[lf.SourceCheck] = new HashSet<Data.DB.Entries.Library.LibFile>();
                 }
                 newGroups[lf.SourceCheck].Add(lf);
             }

@@ -6,6 +6,9 @@ using GEAP.StaticMethods.Locals.FileChecking;
 using GEAP.Classes.Base.IO.DependencySystem;
 using GEAP.Enums;
 using GEAP.StaticMethods.Locals;
+using GEAP.Classes.Base.Data;
+using GEAP.Classes.Base.IO.SpecialChecks;
+using GeapSDK.Language;
 
 namespace GEAP.Classes.Base.IO
 {
@@ -20,7 +23,7 @@ namespace GEAP.Classes.Base.IO
         protected Dictionary<string, string> _attachedInfo;
 
         protected ValidationStatus _checkStatus;
-        protected List<FileDependency> _dependencies;
+        protected DependencyCollection _dependencies;
 
         protected FileExtension _extension;
 
@@ -63,6 +66,21 @@ namespace GEAP.Classes.Base.IO
             _sourceCheck = fileCheck;
         }
 
+        public InputFile(string filePath, FileCheck fileCheck, FileCheckPars checkPars)
+            : this(fileCheck)
+        {
+            _filePath = Directories.AdjustPath(filePath, false);
+            CheckParameters = checkPars;
+        }
+
+        protected InputFile(FileCheck fileCheck)
+            : this(fileCheck.GeoInfoType, fileCheck.Source)
+        {
+            _typeID = fileCheck.ID;
+            _typeName = fileCheck.Name;
+            _sourceCheck = fileCheck;
+        }
+
         [field: NonSerialized]
         public event EventHandler Disposed = delegate { };
 
@@ -71,7 +89,63 @@ namespace GEAP.Classes.Base.IO
         #region Métodos de classe
 
         // Indica se toda a informação do arquivo original foi carregada
-        public bool HasFullContent { get; set; } = true;
+        public virtual bool HasFullContent => true;
+
+        // Pasta onde os arquivos baixados da web são gravados
+        public static string DefaultDownloadDirectory => Directories.ToTempDir("download");
+
+        // Nome exibido do arquivo (as entradas da biblioteca exibem o nome da entrada)
+        public virtual string DisplayName => Path.GetFileName(_filePath);
+
+        // Nome do arquivo com que ele é exportado
+        public virtual string BaseFileName => Path.GetFileName(_filePath);
+
+        public string GetExtensionDisplayName() => _extension?.DisplayName ?? "";
+
+        // Troca o caminho do arquivo, por exemplo quando um pacote é gerado a partir dele
+        public void SetPath(string filePath, bool finalBackSlash)
+        {
+            _filePath = Directories.AdjustPath(filePath, finalBackSlash);
+        }
+
+        // Tipos de informação que o arquivo contém (um arquivo SOFT pode conter série, amostras e plataforma)
+        public bool SupportsInfoType(FileCheck.InfoType infoType)
+        {
+            if (this is IMultiInfoMetaData multi)
+                return multi.GetInfoTypes().Contains(infoType);
+            return _infoType == infoType;
+        }
+
+        // Arquivo do topo da cadeia de dependências resolvidas (null se não há nenhuma)
+        public InputFile GetTopDependencyFile()
+        {
+            var visited = new HashSet<InputFile> { this };
+            InputFile top = null;
+            FileDependency dep = Dependencies.GetTopSolvedDependency();
+            while (dep != null && dep.HasLinkedFile && visited.Add(dep.LinkedFile))
+            {
+                top = dep.LinkedFile;
+                dep = top.Dependencies.GetTopSolvedDependency();
+            }
+            return top;
+        }
+
+        // Dependências resolvidas do tipo pedido cujos arquivos foram selecionados para carregamento
+        public IEnumerable<FileDependency> FindSelectedDependencies(FileLoadPars loadPars, FileCheck.InfoType infoType, Func<FileDependency, bool> predicate)
+        {
+            var selected = loadPars.SelectedInputFiles;
+            return SolvedDependencies.Where(d => d.HasLinkedFile && d.LinkedFile.SupportsInfoType(infoType)
+                                                 && selected.Contains(d.LinkedFile) && predicate(d));
+        }
+
+        // Copia o arquivo (ou pasta) original para targetPath
+        internal virtual void ExportFile(string targetPath)
+        {
+            if (Directory.Exists(_filePath))
+                Directories.CopyDir(_filePath, targetPath);
+            else
+                File.Copy(_filePath, targetPath, true);
+        }
 
         // Tenta identificar um código GEO provável por conta do nome do arquivo
         public static bool TryGetProbableGEOCode(string fileName, out string code)
@@ -161,10 +235,13 @@ namespace GEAP.Classes.Base.IO
                 }
             }
 
-            if (_validationMethod != null)
+            Func<InputFile, ValidationStatus> validationMethod = _validationMethod;
+            if (validationMethod == null && _sourceCheck != null)
+                validationMethod = _sourceCheck.ValidateInput;
+            if (validationMethod != null)
                 try
                 {
-                    _checkStatus = _validationMethod(this);
+                    _checkStatus = validationMethod(this);
                     _validated = _checkStatus == ValidationStatus.Validated;
                 }
                 catch (FileFormatException)
@@ -204,7 +281,7 @@ namespace GEAP.Classes.Base.IO
             _attachedInfo = new Dictionary<string, string>();
             _warnings = new List<string>();
 
-            _dependencies = new List<FileDependency>();
+            _dependencies = new DependencyCollection();
             _checkStatus = ValidationStatus.None;
             _validationMethod = null;
         }
@@ -217,9 +294,9 @@ namespace GEAP.Classes.Base.IO
 
         public ValidationStatus CheckStatus => _checkStatus;
 
-        public List<FileDependency> Dependencies => _dependencies ?? throw new ObjectDisposedException(ObjName);
+        public DependencyCollection Dependencies => _dependencies ?? throw new ObjectDisposedException(ObjName);
 
-        public bool DependenciesSolved => Dependencies.Any() ? Dependencies.All(d => d.Solved) : true;
+        public bool DependenciesSolved => Dependencies.Any() ? Dependencies.All(d => d.IsSolved) : true;
 
         public FileExtension Extension
         {
@@ -235,7 +312,7 @@ namespace GEAP.Classes.Base.IO
             set => _groupName = value.ToUpperInvariant();
         }
 
-        public bool HasAnySolvedDependency => _dependencies.Any(d => d.Solved);
+        public bool HasAnySolvedDependency => _dependencies.Any(d => d.IsSolved);
 
         public FileCheck.InfoType InfoType
         {
@@ -246,9 +323,17 @@ namespace GEAP.Classes.Base.IO
         public HashSet<string> ProbeIdListIds { get => _probeIdListIds ?? throw new ObjectDisposedException(ObjName); set => _probeIdListIds = value; }
         public HashSet<string> ProbeIdListNames { get => _probeIdListNames ?? throw new ObjectDisposedException(ObjName); set => _probeIdListNames = value; }
 
-        public bool RequiredDependenciesSolved => Dependencies.Any(d => d.Required) ? Dependencies.Where(d => d.Required).All(d => d.Solved) : true;
+        public bool RequiredDependenciesSolved => Dependencies.Any(d => d.Required) ? Dependencies.Where(d => d.Required).All(d => d.IsSolved) : true;
 
-        public IEnumerable<FileDependency> SolvedDependencies => Dependencies.Where(d => d.Solved);
+        public IEnumerable<FileDependency> SolvedDependencies => Dependencies.GetSolvedDependencies();
+
+        public FileCheckPars CheckParameters { get; }
+
+        public bool IsLoaded { get; set; }
+
+        public EnumDictionary MetaInfo { get; } = new EnumDictionary();
+
+        internal GenericDataDictionary MetaData { get; } = new GenericDataDictionary();
 
         public FileCheck.DataSource Source
         {

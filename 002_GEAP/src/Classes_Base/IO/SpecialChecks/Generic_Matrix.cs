@@ -52,7 +52,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers {
                 return ValidationStatus.None;
 
             // Check if there they provide row names
-            inputFile.ResetInfoType(sample.All(l => _probeMatch.IsMatch(l)) ? columns > 2 ? FileCheck.InfoType.Ordinary : FileCheck.InfoType.Normalized : FileCheck.InfoType.Raw);
+            inputFile.ResetInfoType(sample.All(l => _probeMatch.IsMatch(l)) ? columns > 2 ? FileCheck.InfoType.Series : FileCheck.InfoType.Sample : FileCheck.InfoType.Other);
             return ValidationStatus.Validated;
         }
         private static readonly Regex _probeMatch = new Regex(@"^(?<probe>[^\t\r\n]+?)(?:\t\-?[\d.,]+?)+?$", RegexOptions.Compiled);

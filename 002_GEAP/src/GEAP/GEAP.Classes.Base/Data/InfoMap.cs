@@ -110,7 +110,7 @@ namespace GEAP.Classes.Base.Data
                     continue;
                 }
 
-                var splits = infoList.Select( InfoSplitPattern.Split ).ToList();
+                var splits = infoList.Select( s => InfoSplitPattern.Split( s ) ).ToList();
                 int maxLines = splits.Max( fi => fi.Length );
 
                 for( int i = 0; i < maxLines; i++ )

@@ -11,7 +11,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking
     {
         #region Geo
 
-        public static FileCheck.InfoType PrefixToType(string geoPrefix)
+        public static FileCheck.InfoType PrefixToType(this string geoPrefix)
         {
             if (string.IsNullOrWhiteSpace(geoPrefix) || geoPrefix.Length < 3) return FileCheck.InfoType.Other;
             geoPrefix = geoPrefix.Substring(0, 3).ToUpperInvariant();

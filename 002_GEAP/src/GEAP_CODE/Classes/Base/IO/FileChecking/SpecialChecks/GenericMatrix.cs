@@ -5,8 +5,8 @@ namespace GEAP.Classes.Base.IO.SpecialChecks
 {
     public class GenericMatrixCheck : FileCheck<GenericMatrixFile>
     {
-        public GenericMatrixCheck(string id, string name, FileCheck.InfoType geoInfoType, FileCheck.DataSource dataSource)
-            : base(id, name, geoInfoType, dataSource) { }
+        public GenericMatrixCheck(string ID, string Title, FileCheck.InfoType BaseInfoType, FileCheck.DataSource DataSource)
+            : base(ID, Title, BaseInfoType, DataSource) { }
 
         protected override GenericMatrixFile CreateInputInstance(string filePath, FileExtension ext, FileCheckPars checkPars)
         {

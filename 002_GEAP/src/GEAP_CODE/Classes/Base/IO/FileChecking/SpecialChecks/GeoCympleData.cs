@@ -124,6 +124,19 @@ namespace GEAP.Classes.Base.IO.SpecialChecks
             }
         }
 
+        /// <summary>
+        /// Whether the file is not plain text (a directory, or NUL bytes in its first 8 kB, as in compressed or tar files).
+        /// </summary>
+        public bool CheckIsBinary()
+        {
+            if (!System.IO.File.Exists(FilePath)) return true;
+            var buffer = new byte[8192];
+            int read;
+            using (var stream = System.IO.File.OpenRead(FilePath))
+                read = stream.Read(buffer, 0, buffer.Length);
+            return Array.IndexOf(buffer, (byte)0, 0, read) >= 0;
+        }
+
         public bool HasMultipleSOFTContents => _descriptors.Where(desc => desc.HasFullContent).HasAtLeast(2);
 
         public void TransferMetadata(ExperimentData target)
@@ -186,7 +199,7 @@ namespace GEAP.Classes.Base.IO.SpecialChecks
 
             void generatePlatDeps(string platID)
             {
-                deps.Add(GeoIdentifierDependency.FromGeoID(platID, CheckParameters, notifyNow: false));
+                deps.Add(GeoIdentifierDependency.FromGeoID(platID, CheckParameters));
             }
 
             //generate dependencies if the platform info is present (for single series/platform, series/sample-platform selections)

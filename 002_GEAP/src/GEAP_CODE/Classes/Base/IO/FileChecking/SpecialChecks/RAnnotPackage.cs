@@ -41,6 +41,20 @@ namespace GEAP.Classes.Base.IO.SpecialChecks
             return _isLoaded;
         }
 
+        /// <summary>
+        /// Loads the package at <see cref="InputFile.FilePath"/> into R (again, if <paramref name="reload"/>).
+        /// </summary>
+        public void Load(FileLoadPars loadPars, bool reload)
+        {
+            if (_isLoaded && !reload) return;
+            UnloadPackage();
+            loadPars.CodeBuildMethodForFileNames(this, "LoadLocalPackage");
+            if (!TryLoadPackage(FilePath, out _))
+                throw new System.IO.InvalidDataException(GeapSDK.Language.LanguageManaging.Eng(
+                    "Não foi possível carregar o pacote (" + FilePath + ").",
+                    "The package (" + FilePath + ") could not be loaded."));
+        }
+
         public void UnloadPackage()
         {
             if (!_isLoaded) return;

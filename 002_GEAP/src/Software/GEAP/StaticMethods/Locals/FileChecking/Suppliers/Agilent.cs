@@ -208,7 +208,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                 {
                     foreach (var f in files)
                     {
-                        if (f.MetaData.TryGet("correctedSkipLines", out int skipLines, removeKey: false))
+                        if (f.MetaData.TryGet("correctedSkipLines", out int skipLines, false))
                         {
                             //Check GenePix file. Suspiciously oftenly, its references to skipped lines is plain wrong.
                             var reader = new TextFileReader(f);
