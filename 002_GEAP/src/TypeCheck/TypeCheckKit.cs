@@ -11,6 +11,7 @@ using GEAP.StaticMethods.Locals.FileChecking;
 using GEAP.TypeChecker.BlockMethods;
 using GeapCommon.Extensions;
 using GeapSDK.Language;
+using REnvironment;
 using REnvironment.Objects;
 using RGeapAPI.CodeGeneration;
 using System;

@@ -20,6 +20,9 @@ namespace GEAP.TypeChecker
       }
     }
 
+    // The variables are bound when the block is copied for a checked file (CopyFor)
+    public LocalVariableBlock( string key ) : this( key, null ) { }
+
     public LocalVariableBlock( string key, Dictionary<string, T> relatedData )
     {
       Key = key;

@@ -56,13 +56,13 @@ namespace GEAP
 			if (string.IsNullOrEmpty(subDir))
 				#region no sub directory
 			{
-				path = safeFileName.ToTempDir();
+				path = Directories.ToTempDir(safeFileName);
 			}
 			#endregion
 			else
 				#region sub directory
 			{
-				string directory = subDir.ToTempDir();
+				string directory = Directories.ToTempDir(subDir);
 				path = Path.Combine(directory, safeFileName);
 
 				if (!Directory.Exists(directory))
@@ -121,7 +121,7 @@ namespace GEAP
 				if (disposing)
 					#region dispose managed state if not yet done
 				{
-					this.FileName.DeleteFileIfAvailable();
+					Directories.DeleteFileIfAvailable(this.FileName);
 
 					if (this.DeleteFolderOnDisposeIfEmpty)
 						#region DeleteFolderOnDisposeIfEmpty

@@ -151,7 +151,7 @@ namespace GEAP.StaticMethods.Locals
             }
         }
 
-        public static bool DeleteFileIfAvailable(this string filePath)
+        public static bool DeleteFileIfAvailable(string filePath)
         {
             bool wasDeleted = false;
             if ( File.Exists(filePath) )
@@ -377,7 +377,7 @@ namespace GEAP.StaticMethods.Locals
             safeTransferFilesAndSubDirs(false, dirSrc, dirTgt, out files, out dirs);
         }
 
-        public static string ToTempDir( this string fileName )
+        public static string ToTempDir( string fileName )
         {
             return AdjustPath(TempDir + fileName);
         }

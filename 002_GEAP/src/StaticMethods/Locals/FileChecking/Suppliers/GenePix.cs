@@ -89,7 +89,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
 
 
             inputFile.MetaInfo.Set(Manufacturer.GenePix);
-            inputFile.MetaInfo.Set(channelCount==1 ? ChannelType.SingleChannel : ChannelType.TwoChannels);
+            inputFile.MetaInfo.Set(channelCount==1 ? ChannelType.Single : ChannelType.Dual);
             inputFile.MetaData.Set("headLinesCount", headLinesCount);
             return ValidationStatus.Validated;
         }

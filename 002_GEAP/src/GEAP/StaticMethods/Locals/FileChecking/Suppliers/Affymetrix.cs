@@ -17,6 +17,7 @@ using GEAP.RMachinery;
 using GEAP.StaticMethods.Extensions;
 using GeapCommon.Extensions;
 using GeapSDK.Language;
+using REnvironment;
 using REnvironment.Objects;
 
 namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
@@ -282,7 +283,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                         {
                             switch (treatPkgParam)
                             {
-                                case RawTreatmentPackage.Affy: re.RequiredPackages.Remove("gcrma"); break;
+                                case RawTreatmentPackage.Expresso: re.RequiredPackages.Remove("gcrma"); break;
                                 case RawTreatmentPackage.GCRMA: re.RequiredPackages.Remove("plier"); break;
                             }
                         });
@@ -335,6 +336,32 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
         private static ValidationStatus checkCDFPkg(RAnnotPackageFile inputFile)
         {
             return probePkgBaseCheck(inputFile, "cdf", StringContainsMethod.EndsWith, RCommands.GetCDFProbeNames);
+        }
+
+        /// <summary>
+        /// A CDF file, text ("[CDF]" header) or binary (XDA, magic number 67), from which a CDF package is made
+        /// under makecdfenv's name for it (lower case, no '_', '-' or ' ', suffix "cdf").
+        /// </summary>
+        private static ValidationStatus checkCDFTextFile(InputFile inputFile)
+        {
+            if (!File.Exists(inputFile.FilePath))
+                return ValidationStatus.None;
+
+            var head = new byte[5];
+            int read;
+            using (var stream = File.OpenRead(inputFile.FilePath))
+                read = stream.Read(head, 0, head.Length);
+
+            bool isText = read == head.Length && System.Text.Encoding.ASCII.GetString(head) == "[CDF]";
+            bool isXda = read >= 4 && BitConverter.ToInt32(head, 0) == 67;
+            if (!isText && !isXda)
+                return ValidationStatus.None;
+
+            string pkgName = Regex.Replace(Path.GetFileNameWithoutExtension(inputFile.FilePath).ToLowerInvariant(), "[_\\- ]", "") + "cdf";
+            inputFile.AttachedInfo["packageName"] = pkgName;
+            inputFile.GroupName = pkgName;
+            inputFile.MetaInfo.Set(AnnotEntryType.RPackage);
+            return ValidationStatus.Validated;
         }
 
         private static ValidationStatus checkCEL(InputFile inputFile)

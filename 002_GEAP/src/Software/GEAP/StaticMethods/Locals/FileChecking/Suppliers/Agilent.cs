@@ -138,7 +138,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                     normMethod = dialog.NormMethod;
                     normExpMethod = dialog.NormExpMethod;
                     cyLoessMethod = dialog.CyLoessMethod;
-                    bool maPlots = dialog.OptionMA;
+                    string maPlots = dialog.OptionMA;
                 }
 
             loadPars.SetTreatmentOption("bgMethod", backgroundMethod, true);
