@@ -13,7 +13,7 @@ namespace GEAP.Forms
         /// </summary>
         protected Pen _pen;
 
-        protected Brush _brush;
+        protected SolidBrush _brush;
 
         protected override void Dispose(bool disposing)
         {

@@ -297,6 +297,98 @@ namespace GEAP.StaticMethods.Locals.Biobase
                 return ftpFiles;
             });
         }
+        /// <summary>
+        /// Downloads a GEO record (HTTP) or file (FTP) to <paramref name="targetPath"/>; for an FTP folder link (ending in '/'),
+        /// downloads every file of the folder into the folder of <paramref name="targetPath"/>.
+        /// An existing target is kept unless <paramref name="overwrite"/>.
+        /// </summary>
+        /// <returns>The downloaded file (or folder), or null when the link could not be fetched.</returns>
+        public static string GetHttpFtpFiles(string link, string targetPath, bool overwrite = true)
+        {
+            try
+            {
+                if (link.StartsWith("ftp", StringComparison.OrdinalIgnoreCase) && link.EndsWith("/", StringComparison.Ordinal))
+                {
+                    string folder = Path.GetDirectoryName(targetPath);
+                    Directory.CreateDirectory(folder);
+                    var files = ListFtpDirectory(link);
+                    if (files.Count == 0)
+                        return null;
+                    foreach (string name in files.Keys)
+                        downloadFile(link + name, Path.Combine(folder, name), overwrite);
+                    return folder;
+                }
+                Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
+                downloadFile(link, targetPath, overwrite);
+                return targetPath;
+            }
+            catch (WebException)
+            {
+                return null;
+            }
+        }
+
+        private static void downloadFile(string link, string targetPath, bool overwrite)
+        {
+            if (!overwrite && File.Exists(targetPath))
+                return;
+            DoWebConnection(() =>
+            {
+                using (var client = new Classes.Helpers.GeoWebClient())
+                {
+                    ConfigureProxy(client);
+                    client.DownloadFile(link, targetPath);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The series of a sample whose processed data GEO holds: the first '!Sample_series_id' of its brief record
+        /// that is not a SuperSeries.
+        /// </summary>
+        public static string GetNonRawSeriesIDForGSM(string sampleID)
+        {
+            var lines = readRecordLines(GetBriefHttpDirectoryLinkFromID(sampleID));
+            var seriesIDs = lines.Where(l => l.StartsWith("!Sample_series_id = ", StringComparison.Ordinal))
+                                 .Select(l => l.Substring("!Sample_series_id = ".Length).Trim()).ToList();
+            foreach (string seriesID in seriesIDs)
+            {
+                var seriesLines = readRecordLines(GetBriefHttpDirectoryLinkFromID(seriesID));
+                if (!seriesLines.Any(l => l.StartsWith("!Series_relation = SuperSeries of:", StringComparison.Ordinal)))
+                    return seriesID;
+            }
+            return seriesIDs.FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Whether the series SOFT file at <paramref name="softPath"/> is a SuperSeries; <paramref name="subSeries"/> gets its series.
+        /// </summary>
+        public static bool CheckSeriesSuperByPath(string softPath, out string[] subSeries)
+        {
+            const string prefix = "!Series_relation = SuperSeries of: ";
+            subSeries = File.ReadLines(softPath)
+                            .Where(l => l.StartsWith(prefix, StringComparison.Ordinal))
+                            .Select(l => l.Substring(prefix.Length).Trim()).ToArray();
+            return subSeries.Length > 0;
+        }
+
+        private static List<string> readRecordLines(string link)
+            => DoWebConnection(() =>
+            {
+                var request = WebRequest.CreateHttp(link);
+                ConfigureProxy(request);
+                request.Timeout = ConnectTimeout;
+                var lines = new List<string>();
+                using (var response = request.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                        lines.Add(line);
+                }
+                return lines;
+            });
+
         public static bool TryGetPlatformSupplURL(string fileName, out string url)
         {
             url = "";

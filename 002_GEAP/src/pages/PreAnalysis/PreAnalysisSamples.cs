@@ -332,7 +332,7 @@ namespace GEAP.Pages.PreAnalysis
                                     calcPath = InputFile.DefaultDownloadDirectory + "\\" + kv.Value + kv.Key.MinimizeSurroundingsPath(1) + (kv.Key.EndsWith(".tar") ? "" : "_family.soft") + (isRaw ? ".tar" : "");
                                     if (GeoWeb.GetHttpFtpFiles(kv.Key, calcPath) == null)
                                     {
-                                        throw new InvalidGEOSampleException(Languages.LocalLanguage, kv.Value.MinimizeSurroundingsPath(1, LanguageManaging.Eng(@"A amostra ", @"The sample ")));
+                                        throw new InvalidGEOSampleException(LanguageManaging.CurrentLanguage, kv.Value.MinimizeSurroundingsPath(1, LanguageManaging.Eng(@"A amostra ", @"The sample ")));
                                     }
                                 });
                                 if (isRaw) { return; }
@@ -351,7 +351,7 @@ namespace GEAP.Pages.PreAnalysis
                                 }
                                 if (GeoWeb.CheckSeriesSuperByPath(seriesPath, out _))
                                 {
-                                    throw new InvalidGEOSampleException(Languages.LocalLanguage, LanguageManaging.Eng("A amostra GSM{0} pertence a uma GSE Super Série", "The sample GSM{0} belongs to a Super Series GSE"));
+                                    throw new InvalidGEOSampleException(LanguageManaging.CurrentLanguage, LanguageManaging.Eng("A amostra GSM{0} pertence a uma GSE Super Série", "The sample GSM{0} belongs to a Super Series GSE"));
                                 }
                                 else
                                 {

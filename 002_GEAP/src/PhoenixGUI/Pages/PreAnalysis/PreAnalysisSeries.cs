@@ -391,6 +391,30 @@ namespace GEAP.Pages.PreAnalysis
             }
         }
 
+        /// <summary>
+        /// Reads the platforms of each sample of a series SOFT file: sample ID → its '!Sample_platform_id' values.
+        /// </summary>
+        internal static Dictionary<string, string[]> GetPlatformTagsFromSoft(string softPath)
+        {
+            const string samplePrefix = "^SAMPLE = ", platformPrefix = "!Sample_platform_id = ";
+            var tags = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+            List<string> current = null;
+            foreach (string line in System.IO.File.ReadLines(softPath))
+            {
+                if (line.StartsWith(samplePrefix, StringComparison.Ordinal))
+                {
+                    string sampleID = line.Substring(samplePrefix.Length).Trim();
+                    if (!tags.TryGetValue(sampleID, out current))
+                        tags[sampleID] = current = new List<string>();
+                }
+                else if (line.StartsWith("^", StringComparison.Ordinal))
+                    current = null;
+                else if (current != null && line.StartsWith(platformPrefix, StringComparison.Ordinal))
+                    current.Add(line.Substring(platformPrefix.Length).Trim());
+            }
+            return tags.ToDictionary(kv => kv.Key, kv => kv.Value.ToArray(), StringComparer.OrdinalIgnoreCase);
+        }
+
         internal static void FinalizePreAnalysis(PageChangeEventArgs e, AnalysisSession session)
         {
             if (e.Cancel) { return; }

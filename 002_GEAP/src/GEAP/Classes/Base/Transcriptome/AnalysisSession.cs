@@ -800,7 +800,7 @@ namespace GEAP.Classes.Base.Transcriptome {
         ///     Refreshes all browsable variables that depends on the current R environment for their values.
         /// </summary>
         public void ReloadRProperties() {
-            this.SetFieldsToDefault();
+            RFieldAttribute.SetFieldsToDefault(this);
         }
 
         /// <summary>

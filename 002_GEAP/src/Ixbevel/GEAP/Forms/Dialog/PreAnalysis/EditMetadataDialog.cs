@@ -19,6 +19,8 @@ namespace GEAP.Forms.Dialog.PreAnalysis
         private readonly OrderedDictionary<string, string> _metaData;
         private int _currentIndex;
         private int? _reeditRowIndex;
+        private Font _newRowFont;
+        private StringFormat _stringFmt;
 
 
         public IReadOnlyDictionary<string, string> Metadata
