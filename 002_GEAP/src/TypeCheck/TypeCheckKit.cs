@@ -2584,6 +2584,17 @@ namespace GEAP.TypeChecker
             return result;
         }
 
+        /// <summary>
+        /// Wraps the file in an input file of the given type, checked (in test mode, outside any session).
+        /// </summary>
+        public static InputFile EncapsulateCheckedFile(string filePath, FileCheck fileCheck)
+        {
+            var pars = new FileCheckPars(null, null, false) { TestMode = true };
+            InputFile inputFile = fileCheck.CreateInputFile(filePath, pars);
+            inputFile.Validate();
+            return inputFile;
+        }
+
         protected override CheckedFile CreateInputInstance(string filePath, FileExtension ext, FileCheckPars checkPars)
         {
             return new CheckedFile(this, filePath, checkPars);

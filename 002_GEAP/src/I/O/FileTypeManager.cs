@@ -49,6 +49,18 @@ namespace GEAP.Classes.Base.IO {
             }
             return false;
         }
+        /// <summary>
+        /// The file type (of the program's file checks and type checks) that accepts the file, or null if none does.
+        /// </summary>
+        public GEAP.StaticMethods.Locals.FileChecking.FileCheck GetFileCheckTypeBasedOnInput(string filePath) {
+            var pars = new FileCheckPars(null, null, false) { TestMode = true };
+            if (!CheckFile(filePath, pars, out InputFile file) || file == null) {
+                return null;
+            }
+            var check = file.SourceCheck;
+            file.Dispose();
+            return check;
+        }
         public HashTree<string, InputFile> CheckFiles(IEnumerable<string> filePaths, IEnumerable<LibFile> libFiles, FileCheckPars pars) {
             var groups = checkCurrentFiles(filePaths, pars);
             if (libFiles != null && libFiles.Any()) {

@@ -164,6 +164,15 @@ namespace GEAP.Classes.Base.IO
             return true;
         }
 
+        // Verifica um arquivo com os tipos de arquivo do programa e o junta ao seu grupo em groups
+        public static bool CheckFile(string filePath, FileCheckPars checkPars, ref HashTree<string, InputFile> groups)
+        {
+            if (!MainWindow.FileTypeManager.CheckFile(filePath, checkPars, out InputFile file) || file == null)
+                return false;
+            groups.Append(file.GroupName, file);
+            return true;
+        }
+
         public static bool CheckGEOPlatformSupport(string platformFile, string code)
         {
             string key;
