@@ -853,8 +853,8 @@ namespace GEAP.Classes.Base.Transcriptome {
         /// <param name="project">Project to save this session.</param>
         /// <returns>The identifier given by the SQLite database for this session.</returns>
         public long SaveSession(Project project) {
-            var invitee = SerializeContract(this);
-            var entriesRelate = SerializeContract(_geoData);
+            var invitee = this.SerializeContract();
+            var entriesRelate = _geoData.SerializeContract();
             _parentProject = project;
             byte[] rdataBytes;
             using (var fExchange = new TempFile(toTempPath(RFILENAME))) {
