@@ -311,4 +311,35 @@ namespace GEAP.Classes.Base.IO
         else return this._esetLoaded && RCommands.RVarExists(esetVarName);
     }
   }
+  /// <summary>
+  /// Code-builder calls that name input files: kept beside <see cref="FileLoadPars"/>, its only user, so the code
+  /// builder itself does not depend on the input files.
+  /// </summary>
+  internal static class CodeBuilderInputFiles
+  {
+    /// <summary>
+    /// Fires on the method's next line, commenting it with the input files whose names its quoted paths end with
+    /// (<paramref name="inputFileByName"/> gives the file of a known file name and throws for any other).
+    /// </summary>
+    internal static bool FireOnCallingMethodName(this Base.CodeGeneration.GeapCodeBuilder builder, string methodName, Func<string, InputFile> inputFileByName)
+    {
+      return builder.FireOnCallingMethodName(methodName, (sender, e) =>
+      {
+        foreach(System.Text.RegularExpressions.Match quoted in System.Text.RegularExpressions.Regex.Matches(e.CodeLine.Format(), "\"([^\"]*)\""))
+        {
+          string name = System.IO.Path.GetFileName(quoted.Groups[1].Value.Replace('\\', '/').TrimEnd('/'));
+          InputFile file;
+          try
+          {
+            file = inputFileByName(name);
+          }
+          catch(KeyNotFoundException)
+          {
+            continue;
+          }
+          e.AddComments(file.DisplayName + " (" + file.SourceCheck?.Name + ")");
+        }
+      });
+    }
+  }
 }

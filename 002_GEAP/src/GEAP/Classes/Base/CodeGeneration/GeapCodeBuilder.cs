@@ -132,31 +132,6 @@ namespace GEAP.Classes.Base.CodeGeneration
             return true;
         }
 
-        /// <summary>
-        /// Fires on the method's next line, commenting it with the input files whose names its quoted paths end with
-        /// (<paramref name="inputFileByName"/> gives the file of a known file name and throws for any other).
-        /// </summary>
-        internal bool FireOnCallingMethodName(string methodName, Func<string, InputFile> inputFileByName)
-        {
-            return FireOnCallingMethodName(methodName, (sender, e) =>
-            {
-                foreach (System.Text.RegularExpressions.Match quoted in System.Text.RegularExpressions.Regex.Matches(e.CodeLine.Format(), "\"([^\"]*)\""))
-                {
-                    string name = System.IO.Path.GetFileName(quoted.Groups[1].Value.Replace('\\', '/').TrimEnd('/'));
-                    InputFile file;
-                    try
-                    {
-                        file = inputFileByName(name);
-                    }
-                    catch (KeyNotFoundException)
-                    {
-                        continue;
-                    }
-                    e.AddComments(file.DisplayName + " (" + file.SourceCheck?.Name + ")");
-                }
-            });
-        }
-
         public void FlushHandlers() => _fireHandlers.Clear();
 
         public bool AutoAppendMode { get; set; }
