@@ -1,16 +1,19 @@
 namespace GEAP.InternalOptions
 {
-    /// <summary>What this GEAP version can read: the GEO series types it accepts and the R packages it needs.</summary>
+    /// <summary>
+    /// The kinds of experiment GEAP analyses and the R packages it needs for them.
+    /// </summary>
     public static class AllowedAssays
     {
-        /// <summary>GEO '!Series_type' values of microarray expression experiments.</summary>
-        public static string[] AllowedExperiments { get; } =
-        {
-            "Expression profiling by array",
-            "Non-coding RNA profiling by array"
-        };
+        /// <summary>
+        /// GEO series types GEAP accepts (<c>!Series_type</c> values; only microarrays in this release).
+        /// </summary>
+        public static readonly string[] AllowedExperiments = { "Expression profiling by array" };
 
-        /// <summary>R packages GEAP needs to read and treat microarray data.</summary>
-        public static string[] RequiredRPackages { get; } = { "Biobase", "limma", "affy" };
+        /// <summary>
+        /// R packages that must be installed for GEAP's basic work (ExpressionSets, limma comparisons and Affymetrix
+        /// reading), checked at start.
+        /// </summary>
+        public static readonly string[] RequiredRPackages = { "Biobase", "limma", "affy", "affyio" };
     }
 }
