@@ -637,6 +637,19 @@ namespace GEAP.Forms.Dialog
                 Report(Message);
             }
 
+            private double _steppedProgress;
+
+            /// <summary>
+            /// Advances the progress by <paramref name="step"/>, a fraction (0 to 1) of the whole work; parallel tasks may call it.
+            /// </summary>
+            public void ProgressReportStep(double step)
+            {
+                double value;
+                lock (this)
+                    value = _steppedProgress = Math.Min(100.0, _steppedProgress + 100.0 * step);
+                ReportWorkProgress(value);
+            }
+
             private void checkParentForm()
             {
                 if (_parentLoadingForm == null) throw new NullReferenceException("Parent dialog form must not be null");
