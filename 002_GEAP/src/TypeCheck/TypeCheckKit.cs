@@ -11,6 +11,7 @@ using GEAP.StaticMethods.Locals.FileChecking;
 using GEAP.TypeChecker.BlockMethods;
 using GeapCommon.Extensions;
 using GeapSDK.Language;
+using REnvironment;
 using REnvironment.Objects;
 using RGeapAPI.CodeGeneration;
 using System;
@@ -2581,6 +2582,17 @@ namespace GEAP.TypeChecker
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Wraps the file in an input file of the given type, checked (in test mode, outside any session).
+        /// </summary>
+        public static InputFile EncapsulateCheckedFile(string filePath, FileCheck fileCheck)
+        {
+            var pars = new FileCheckPars(null, null, false) { TestMode = true };
+            InputFile inputFile = fileCheck.CreateInputFile(filePath, pars);
+            inputFile.Validate();
+            return inputFile;
         }
 
         protected override CheckedFile CreateInputInstance(string filePath, FileExtension ext, FileCheckPars checkPars)

@@ -49,6 +49,18 @@ namespace GEAP.Classes.Base.IO {
             }
             return false;
         }
+        /// <summary>
+        /// The file type (of the program's file checks and type checks) that accepts the file, or null if none does.
+        /// </summary>
+        public GEAP.StaticMethods.Locals.FileChecking.FileCheck GetFileCheckTypeBasedOnInput(string filePath) {
+            var pars = new FileCheckPars(null, null, false) { TestMode = true };
+            if (!CheckFile(filePath, pars, out InputFile file) || file == null) {
+                return null;
+            }
+            var check = file.SourceCheck;
+            file.Dispose();
+            return check;
+        }
         public HashTree<string, InputFile> CheckFiles(IEnumerable<string> filePaths, IEnumerable<LibFile> libFiles, FileCheckPars pars) {
             var groups = checkCurrentFiles(filePaths, pars);
             if (libFiles != null && libFiles.Any()) {
@@ -479,13 +491,13 @@ namespace GEAP.Classes.Base.IO {
             Data.DB.Library library = PageControl.CurrentLibrary;
             library.RenewChecking();
             var libDependencies = groups.SelectMany(g => g.Value.SelectMany(f => f.Dependencies)).Where(d => d is ILibrarySolvable && !d.IsSolved).ToList();
-            Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.LibFile>> newGroups = new Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.LibFile>>();
-            void tryAppendLibFile(Data.DB.LibFile lf) {
+            Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.Entries.Library.LibFile>> newGroups = new Dictionary<GEAP.StaticMethods.Locals.FileChecking.FileCheck, HashSet<Data.DB.Entries.Library.LibFile>>();
+            void tryAppendLibFile(Data.DB.Entries.Library.LibFile lf) {
                 if (lf == null) {
                     return;
                 }
                 if (!newGroups.ContainsKey(lf.SourceCheck)) {
-                    newGroups[lf.SourceCheck] = new HashSet<Data.DB.LibFile>();
+                    newGroups[lf.SourceCheck] = new HashSet<Data.DB.Entries.Library.LibFile>();
                 }
                 newGroups[lf.SourceCheck].Add(lf);
             }
