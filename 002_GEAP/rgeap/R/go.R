@@ -64,3 +64,18 @@ go.enrichment <- function(genes, go2genes, universe = NULL, ontology = "BP",
                       row.names = NULL, stringsAsFactors = FALSE)
     res[order(res$pvalue), , drop = FALSE]
 }
+
+# The genes of each GO term in an organism annotation package (org.*.eg.db), named
+# as `idtype` says, in the shape gaf2genelist gives.
+orgdb2genelist <- function(orgdb, idtype = "symbol") {
+    db <- getExportedValue(orgdb, orgdb)
+    col <- switch(idtype, symbol = "SYMBOL", genename = "GENENAME", alias = "ALIAS", genbank = "ACCNUM",
+                  ensembl = "ENSEMBL", entrez = "ENTREZID", toupper(idtype))
+    tab <- suppressMessages(AnnotationDbi::select(db, keys = AnnotationDbi::keys(db, "GO"),
+                                                  columns = col, keytype = "GO"))
+    tab <- tab[!is.na(tab[[col]]), , drop = FALSE]
+    go2genes <- lapply(split(tab[[col]], tab$GO), unique)
+    attr(go2genes, "ontology") <- tab$ONTOLOGY[match(names(go2genes), tab$GO)]
+    names(attr(go2genes, "ontology")) <- names(go2genes)
+    go2genes
+}

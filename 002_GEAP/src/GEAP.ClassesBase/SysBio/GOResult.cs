@@ -71,9 +71,9 @@ namespace GEAP.Classes.Base.SysBio
                         args.ReportWorkProgress(0, LanguageManaging.Eng("Lendo anotação", "Reading annotation"));
                         go2genels = getGO2GeneMapObj(pars);
                         return System.Windows.Forms.DialogResult.OK;
-                    }, showLoadingGif: false, workWeight: 50);
+                    }, false, 50);
                 else
-                    ldwnd.AddWebWork(args => downloadAnnotation(args, pars, session), workWeight: 50);
+                    ldwnd.AddWebWork(args => downloadAnnotation(args, pars, session), 50);
                 ldwnd.AddWork(args =>
                 {
                     ComparisonResult[] included = pars.Results.Where((r, i) => pars.IncludedResults[i]).ToArray();
@@ -110,7 +110,7 @@ namespace GEAP.Classes.Base.SysBio
                         return System.Windows.Forms.DialogResult.Cancel;
                     }
                     return System.Windows.Forms.DialogResult.OK;
-                }, showLoadingGif: false, workWeight: 100);
+                }, false, 100);
                 gores.Success = ldwnd.ShowDialog() == System.Windows.Forms.DialogResult.OK;
             }
             return gores;

@@ -60,6 +60,15 @@ namespace GEAP.Forms.Dialog
                 this.Region.Union(RoundedRectangle.Create(new Rectangle(0, 0, this.Width, this.Height), 20));
             }
         }
+
+        /// <summary>
+        /// Shows the window over <paramref name="owner"/> until it is disposed.
+        /// </summary>
+        public WaitWindow(IWin32Window owner) : this()
+        {
+            Show(owner);
+            Refresh();
+        }
         #endregion
 
         #region External Static Methods

@@ -15,6 +15,9 @@ namespace GeapCommon.Extensions
         /// </summary>
         public static void Pipe<T>(this T value, Action<T> action) => action(value);
 
+        /// <summary>True only when the value is there and true.</summary>
+        public static bool True(this bool? value) => value == true;
+
         /// <summary>
         /// The items reached from <paramref name="start"/> by applying <paramref name="next"/> until it gives null
         /// (<paramref name="start"/> itself excluded).

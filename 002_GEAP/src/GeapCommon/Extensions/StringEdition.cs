@@ -40,6 +40,16 @@ namespace GeapCommon.Extensions
             => !string.IsNullOrEmpty(text) && text.All(c => c >= '0' && c <= '9');
 
         /// <summary>
+        /// <paramref name="prefix"/> and the last <paramref name="levels"/> segments of a path or address, led by a
+        /// separator where the segments before them were cut.
+        /// </summary>
+        public static string MinimizeSurroundingsPath(this string path, int levels, string prefix = "")
+        {
+            var parts = path.Split('/', '\\');
+            return prefix + (parts.Length > levels ? "/" : "") + string.Join("/", parts.Skip(parts.Length - levels));
+        }
+
+        /// <summary>
         /// Returns the first of the text and the alternatives that is not null or empty, or an empty string.
         /// </summary>
         public static string OrIfEmpty(this string text, params string[] alternatives)

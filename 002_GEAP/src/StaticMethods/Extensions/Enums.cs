@@ -83,7 +83,7 @@ namespace GEAP.StaticMethods.Extensions
         /// <param name="strValue">The string value of enum value used by <c>.valueOf()</c> method.</param>
         /// <param name="enumValue">The enum value.</param>
         /// <returns><c>true</c>, if value was converted, <c>false</c> otherwise.</returns>
-        public static bool TryGetEnumFromString<TEnum>(string strValue, out TEnum enumValue) where TEnum : struct, System.Enum
+        public static bool TryGetEnumFromString<TEnum>(this string strValue, out TEnum enumValue) where TEnum : struct, System.Enum
         {
             enumValue = default(TEnum);
             if (!getString2EnumDict<TEnum>(typeof(TEnum)).TryGetValue(strValue, out var enumVal)) return false;

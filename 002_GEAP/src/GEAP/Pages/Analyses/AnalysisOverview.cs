@@ -375,7 +375,7 @@ namespace GEAP.Pages.Analyses
 
 							return DialogResult.OK;
 
-						}, suppressWarning: false, maximumValue: 100d);
+						}, false, 100d);
 
 						
 
@@ -547,13 +547,13 @@ namespace GEAP.Pages.Analyses
 		{
 			if (this.CurrentSession.HasSeriesMatrix)
 			{
-				var mtx = this.CurrentSession.LoadTableFromR(this.CurrentSession.R_SeriesMatrix_Name, loadRowNames: true);
+				var mtx = this.CurrentSession.LoadTableFromR(this.CurrentSession.R_SeriesMatrix_Name);
 
 				//Reduced table
 				IFormattedTable mtx_red = null;
 				if (this.CurrentSession.HasPlatformMatrix)
 				{
-					mtx_red = this.CurrentSession.LoadTableFromR(this.CurrentSession.R_PlatformMatrix_Name, loadRowNames: true);
+					mtx_red = this.CurrentSession.LoadTableFromR(this.CurrentSession.R_PlatformMatrix_Name);
 				}
 
 				//If could load
