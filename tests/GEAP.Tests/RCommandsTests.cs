@@ -1,89 +1,113 @@
-using System.Diagnostics;
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using GEAP.Classes.Base.Transcriptome;
+using GEAP.RMachinery;
+using REnvironment.Objects;
+using RGeapAPI;
 using Xunit;
 
 namespace GEAP.Tests
 {
-    // RCommands is not in the build yet (it waits for MainWindow, AnalysisSession, Directories and the R layer),
-    // so these tests send the R code its members send to GEAP's R package rgeap, through Rscript.
-    public class RCommandsTests
+    /// <summary>
+    /// One R console, started as MainWindow starts it and given to RCommands through MainWindow.RConsole
+    /// (RGeapConsole and MainWindow are internal and the setter private, hence the reflection).
+    /// </summary>
+    public sealed class RCommandsConsole : IDisposable
     {
-        private static string[] runR(string code)
+        private static readonly PropertyInfo _mainConsole =
+            typeof(RCommands).Assembly.GetType("GEAP.MainWindow").GetProperty("RConsole", BindingFlags.Public | BindingFlags.Static);
+
+        private readonly RGeapAPIConsole _console;
+
+        public string Dir { get; } = Path.Combine(Path.GetTempPath(), "rcommands-" + Guid.NewGuid().ToString("N"));
+
+        public RCommandsConsole()
         {
-            var script = Path.GetTempFileName();
-            File.WriteAllText(script, code);
-            try
-            {
-                var start = new ProcessStartInfo("Rscript", $"--vanilla \"{script}\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true
-                };
-                using (var r = Process.Start(start))
-                {
-                    var error = r.StandardError.ReadToEndAsync();
-                    var output = r.StandardOutput.ReadToEnd();
-                    r.WaitForExit();
-                    Assert.True(r.ExitCode == 0, error.Result);
-                    return output.TrimEnd('\n').Split('\n');
-                }
-            }
-            finally
-            {
-                File.Delete(script);
-            }
+            Directory.CreateDirectory(Dir);
+            _console = (RGeapAPIConsole)Activator.CreateInstance(_mainConsole.PropertyType, true);
+            _console.WorkingDirectory = Dir;
+            _console.Start("/usr/lib/R/bin/R");
+            _mainConsole.SetValue(null, _console);
         }
+
+        public void Dispose()
+        {
+            _mainConsole.SetValue(null, null);
+            _console.Dispose();
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    public class RCommandsTests : IClassFixture<RCommandsConsole>
+    {
+        private readonly RCommandsConsole _r;
+
+        public RCommandsTests(RCommandsConsole r) => _r = r;
 
         [Fact]
         public void ATableBecomesAnExpressionSetWithItsPlatformColumns()
         {
-            var lines = runR(@"
-df <- data.frame(gene = c('A', 'B', 'C'), s1 = c(1, 2, 3), s2 = c(4, 5, 6), row.names = c('p1', 'p2', 'p3'))
-eset <- rgeap::df.to.eset(df)
-cat(class(eset), paste(Biobase::sampleNames(eset), collapse = ','), paste(Biobase::featureNames(eset), collapse = ','),
-    paste(Biobase::fData(eset)$gene, collapse = ','), Biobase::exprs(eset)['p2', 's2'], sep = '\n')");
+            var table = new RDataFrame { RowNames = new StringVector(new[] { "p1", "p2", "p3" }) };
+            table["gene"] = new StringVector(new[] { "A", "B", "C" });
+            table["s1"] = new NumericVector(new[] { 1.0, 2, 3 });
+            table["s2"] = new NumericVector(new[] { 4.0, 5, 6 });
+            RCommands.SetRObject(table, "table");
 
-            Assert.Equal(new[] { "ExpressionSet", "s1,s2", "p1,p2,p3", "A,B,C", "5" }, lines);
+            RCommands.DataFrameToESet("eset", "table");
+            RCommands.AssignPlatformData("platf", "eset");
+
+            Assert.Equal("ExpressionSet", RCommands.GetObjClass("eset"));
+            Assert.Equal(new[] { "s1", "s2" }, RCommands.GetSampleNames("eset"));
+            Assert.Equal(new[] { "p1", "p2", "p3" }, RCommands.RowNames("eset", 10));
+            Assert.Equal(new[] { "A", "B", "C" }, ((StringVector)RCommands.GetRObject<RDataFrame>("platf")["gene"]).Values);
         }
 
         [Fact]
         public void LimmaComparisonFindsTheGenesGoingUpAndDown()
         {
-            var lines = runR(@"
-set.seed(7)
-m <- matrix(2^rnorm(600, 8, 0.2), 100, 6, dimnames = list(paste0('g', 1:100), paste0('s', 1:6)))
-m[1:3, 1:3] <- m[1:3, 1:3] * 8
-m[4:6, 1:3] <- m[4:6, 1:3] / 8
-res <- rgeap::DiffExprCompare(m, c('s1', 's2', 's3'), c('s4', 's5', 's6'), 'ebayes', do.log2 = TRUE, adjust.method = 'fdr')
-t <- res$results
-cat(paste(t$ID[t$adj.P.Val < 0.05 & t$logFC > 0], collapse = ','), paste(t$ID[t$adj.P.Val < 0.05 & t$logFC < 0], collapse = ','),
-    paste(colnames(res$plot), collapse = ','), sep = '\n')");
+            // 100 genes around 2^8 in 6 samples; g1-g3 are 8 times higher and g4-g6 8 times lower in s1-s3.
+            var noise = new Random(7);
+            var values = new double[100 * 6];
+            for (int col = 0; col < 6; col++)
+                for (int row = 0; row < 100; row++)
+                {
+                    var fold = col < 3 && row < 3 ? 8 : col < 3 && row < 6 ? 1 / 8.0 : 1;
+                    values[col * 100 + row] = Math.Pow(2, 8 + 0.4 * (noise.NextDouble() - 0.5)) * fold;
+                }
+            var samples = new[] { "s1", "s2", "s3", "s4", "s5", "s6" };
+            RCommands.SetRObject(new NumericMatrix(values, 100, 6)
+            {
+                RowNames = Enumerable.Range(1, 100).Select(i => "g" + i).ToArray(),
+                ColumnNames = samples,
+            }, "m");
 
-            Assert.Equal(new[] { "g1,g2,g3", "g4,g5,g6", "ctrl,exp,logFC,nlogpval" }, lines);
+            RCommands.DiffExpCompare("cmp", "m", samples.Take(3).ToArray(), samples.Skip(3).ToArray(), new ComparisonParameters());
+            var results = RCommands.DiffExpResultsData("cmp");
+
+            var ids = ((StringVector)results["ID"]).Values;
+            var logFC = ((NumericVector)results["logFC"]).Values;
+            var adjP = ((NumericVector)results["adj.P.Val"]).Values;
+            var significant = Enumerable.Range(0, ids.Length).Where(i => adjP[i] < 0.05).ToList();
+            Assert.Equal(new[] { "g1", "g2", "g3" }, significant.Where(i => logFC[i] > 0).Select(i => ids[i]));
+            Assert.Equal(new[] { "g4", "g5", "g6" }, significant.Where(i => logFC[i] < 0).Select(i => ids[i]));
         }
 
         [Fact]
-        public void ASavedSessionLoadsBackInAnotherR()
+        public void ASavedSessionBringsBackOnlyItsVariables()
         {
-            var file = Path.GetTempFileName();
-            try
-            {
-                runR($@"
-eset <- rgeap::df.to.eset(data.frame(gene = c('A', 'B'), s1 = c(1.5, 2.5), row.names = c('p1', 'p2')))
-platf <- rgeap::platform.data(eset)
-other <- 1
-save(list = c('eset', 'platf'), file = '{file}')");
-                var lines = runR($@"
-load('{file}', envir = globalenv())
-cat(paste(sort(ls()), collapse = ','), Biobase::exprs(eset)['p2', 's1'], paste(platf$gene, collapse = ','), sep = '\n')");
+            var file = Path.Combine(_r.Dir, "session.RData");
+            RCommands.AssignVariable("kept", "c(a = 1.5, b = 2.5)");
+            RCommands.AssignVariable("other", "1");
 
-                Assert.Equal(new[] { "eset,platf", "2.5", "A,B" }, lines);
-            }
-            finally
-            {
-                File.Delete(file);
-            }
+            RCommands.SaveSession(file, "kept");
+            RCommands.RemoveRVars(new[] { "kept", "other" });
+            RCommands.LoadSession(file);
+
+            Assert.True(RCommands.RVarExists("kept"));
+            Assert.False(RCommands.RVarExists("other"));
+            Assert.Equal(new[] { "a", "b" }, RCommands.GetStringArray("names(kept)", 10));
         }
     }
 }
