@@ -1,5 +1,9 @@
+using System;
+using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
+using GEAP.Classes.Base.IO;
+using GEAP.Enums;
+using GEAP.TypeChecker;
 using GeapCommon.Data;
 using TypeCheckerCore;
 using TypeCheckerCore.Managers;
@@ -9,15 +13,14 @@ namespace GEAP.Tests
 {
 	public class TypeCheckerTests
 	{
-		// Running a check needs GEAP's TypeCheck (TypeCheckKit.cs), which does not compile yet: this test stops at the
-		// program GEAP would read back from a compiled .gtcheck file.
+		// The check is written to a .gtcheck file, read back as FileTypeManager loads the User folder's type checks, and
+		// run on each file as FileTypeManager runs a type check under test (FileCheckPars with TestingTypeCheck).
 		[Fact]
-		public void ACompiledTypeCheckReadsBackWithItsBlocksAndValues()
+		public void ATypeCheckReadBackFromItsFileAcceptsAMatchingFileAndRejectsAnother()
 		{
 			var manager = new BlocksManager();
 			var data = new TypeCheckerData { Name = "Series matrix", ID = "series_matrix", FileExtension = "TXT" };
 			data.GlobalStrings.Add(new GlobalVar<string> { Key = "line", Value = "" });
-			data.GlobalRegexes.Add(new GlobalVar<Regex> { Key = "title", Value = new Regex("^!Series_title", RegexOptions.IgnoreCase) });
 
 			// for each line: if the line starts with "!Series_title" (matching case), validate the file and stop
 			var loop = (LoopBlock)manager.GetCheckerBlocksByType<LoopBlock>().Single(b => b.ID == "readlines");
@@ -44,35 +47,35 @@ namespace GEAP.Tests
 			test.ThenBlocks.Add(validate);
 			test.ThenBlocks.Add(exit);
 
-			var back = TypeCheckerData.Decompile(data.Compile());
+			var dir = Path.Combine(Path.GetTempPath(), "geap-tc-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				var checkPath = Path.Combine(dir, "series_matrix.gtcheck");
+				File.WriteAllBytes(checkPath, data.Compile());
+				var check = TypeCheck.CreateFromFile(checkPath);
+				Assert.Equal("series_matrix", check.ID);
 
-			Assert.Equal("series_matrix", back.ID);
-			Assert.Equal("line", back.GlobalStrings.Single().Key);
-			Assert.Equal("^!Series_title", back.GlobalRegexes.Single().Value.ToString());
-			Assert.Equal(RegexOptions.IgnoreCase, back.GlobalRegexes.Single().Value.Options);
+				var matching = Path.Combine(dir, "matching.txt");
+				File.WriteAllLines(matching, new[] { "!Series_geo_accession\t\"GSE1\"", "!Series_title\t\"A study\"" });
+				var other = Path.Combine(dir, "other.txt");
+				File.WriteAllLines(other, new[] { "!series_title\t\"wrong case\"", "ID_REF\tGSM1" });
 
-			var backLoop = Assert.IsType<LoopBlock>(back.CheckerBlocks.Single());
-			Assert.Equal("readlines", backLoop.ID);
-			Assert.Equal(VariableBlock.ValueType.Variable, backLoop.Data.Single().ReturnValueType);
-			Assert.Equal("line", backLoop.Data[0].SelectedKey);
+				Assert.Equal(ValidationStatus.Validated, run(check, matching));
+				Assert.Equal(ValidationStatus.None, run(check, other)); // FileTypeManager takes a file when CheckStatus != 0
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
 
-			var backTest = Assert.IsType<TestBlock>(backLoop.DoBlocks.Single());
-			Assert.Same(backLoop, backTest.Parent);
-			Assert.Equal(new[] { "validatefile", "exitcycle" }, backTest.ThenBlocks.Select(b => b.ID));
-			Assert.Same(backTest, backTest.ThenBlocks[1].Parent);
-			Assert.Empty(backTest.ElseBlocks);
-
-			var backCondition = Assert.IsType<BoolBlock>(backTest.Data.Single());
-			Assert.Equal(VariableBlock.ValueType.Reference, backCondition.ReturnValueType);
-			Assert.Equal("textcontains", backCondition.SelectedKey);
-			Assert.Equal("line", backCondition.Data[0].SelectedKey);
-			Assert.Equal(1, ((EnumBlock)backCondition.Data[1]).SelectedIndex);
-			Assert.Equal("!Series_title", ((TextBlock)backCondition.Data[2]).Value);
-			Assert.Equal(1, ((EnumBlock)backCondition.Data[3]).SelectedIndex);
-
-			var backValidate = backTest.ThenBlocks[0];
-			Assert.True(((BoolBlock)backValidate.Data.Single()).Value);
-			Assert.Equal(validate.Description, backValidate.Description);
+		private static ValidationStatus run(TypeCheck check, string path)
+		{
+			var pars = new FileCheckPars(null, null, false) { TestMode = true, TypeCheckerOnly = true, TestingTypeCheck = check };
+			var file = pars.TestingTypeCheck.CreateInputFile(path, pars);
+			file.Validate();
+			return file.CheckStatus;
 		}
 
 		private static void setVariable(VariableBlock block, string name)
