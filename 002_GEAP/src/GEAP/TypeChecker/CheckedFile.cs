@@ -98,7 +98,7 @@ namespace GEAP.TypeChecker
       _globalInts = typeCheck.GlobalInts.ToDictionary(kpv => kpv.Key, kpv => kpv.Value);
       _globalNumerics = typeCheck.GlobalNumerics.ToDictionary(kpv => kpv.Key, kpv => kpv.Value);
       _globalRegexes = typeCheck.GlobalRegexes.ToDictionary(kpv => kpv.Key,
-        kpv => new RegexVar(new Regex(kpv.Value.Pattern)));
+        kpv => new RegexVar(new Regex(kpv.Value.Pattern, kpv.Value.Value?.Options ?? RegexOptions.None)));
       _globalListsText = typeCheck.GlobalListsText.ToDictionary(kpv => kpv.Key,
         kpv => (ICollection<string>)kpv.Value.ConvertAll(elem => elem));
 
