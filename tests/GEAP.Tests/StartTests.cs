@@ -15,17 +15,16 @@ using Xunit;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// GEAP started as Program.Main starts it (<c>new MainWindow(splash)</c>), from a folder laid out like the build
-    /// output: Data/platform/bin/R (Debian's R), Data/platform/rdefines, Data/typecheck, User/typecheck, User/plugins.
-    /// MainWindow is internal, hence the reflection.
+    /// GEAP started as Program.Main starts it (<c>new MainWindow(splash)</c>), from its main folder (fixed by whichever
+    /// test touches Directories first) laid out like the build output: Data/platform/bin/R (Debian's R),
+    /// Data/platform/rdefines, Data/typecheck, User/typecheck, User/plugins. MainWindow is internal, hence the reflection.
     /// </summary>
     public sealed class StartedGeap : IDisposable
     {
         private static readonly Type _mainWindowType = typeof(MainMenuPage).Assembly.GetType("GEAP.MainWindow");
         private static readonly PropertyInfo _rConsole = _mainWindowType.GetProperty("RConsole", BindingFlags.Public | BindingFlags.Static);
 
-        private readonly string _previousDir = Directory.GetCurrentDirectory();
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "geap-start-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Directories.MainDir;
 
         public Form Window { get; }
 
@@ -37,8 +36,7 @@ namespace GEAP.Tests
         {
             foreach (var sub in new[] { "Data/platform/bin", "Data/platform/rdefines", "Data/typecheck", "User/typecheck", "User/plugins" })
                 Directory.CreateDirectory(Path.Combine(_dir, sub));
-            System.Diagnostics.Process.Start("ln", $"-s /usr/lib/R/bin/R \"{Path.Combine(_dir, "Data/platform/bin/R")}\"").WaitForExit();
-            Directory.SetCurrentDirectory(_dir);
+            System.Diagnostics.Process.Start("ln", $"-sf /usr/lib/R/bin/R \"{Path.Combine(_dir, "Data/platform/bin/R")}\"").WaitForExit();
             Assert.StartsWith(_dir, Directories.RDirExe);
 
             Window = (Form)Activator.CreateInstance(_mainWindowType, new object[] { new SplashScreen(), true });
@@ -59,9 +57,9 @@ namespace GEAP.Tests
             RConsole?.Dispose();
             _rConsole.SetValue(null, null);
             Window.Dispose();
-            Directory.SetCurrentDirectory(_previousDir);
             Directories.DeleteDirectory(Directories.TempDir);
-            Directory.Delete(_dir, true);
+            Directory.Delete(Path.Combine(_dir, "Data"), true);
+            Directory.Delete(Path.Combine(_dir, "User"), true);
         }
     }
 
