@@ -64,6 +64,7 @@ namespace GEAP.Pages.Utilery
                                     FileCheckPars checkPars = new FileCheckPars(load, new AnalysisSession(true), false)
                                     {
                                         TypeCheckerOnly = true,
+                                        TestingTypeCheck = new GEAP.TypeChecker.TypeCheck(data),
                                         TestMode = true
                                     };
                                     load.AddWebWork(args =>
@@ -83,7 +84,7 @@ namespace GEAP.Pages.Utilery
                                         {
                                             var args = new PageChangeEventArgs(null, true);
                                             var loadPars = new FileLoadPars(checkPars.Session, ParentPageControl);
-                                            checkPars.Session.SelectAndLoadInputFiles(groups, args);
+                                            checkPars.Session.SelectAndLoadInputFiles(groups, args, loadPars);
                                             if (!args.Cancel && loadPars.LoadStatus == DialogResult.OK)
                                             {
                                                 MessageBox.Show(LanguageManaging.Eng("Testagem do arquivo feita com sucesso.\nArquivo identificado como válido.", "The file testing was successful.\nFile format is confirmed as valid."), LanguageManaging.Eng("Testagem Concluída", "Checking Finished"), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -108,7 +109,6 @@ namespace GEAP.Pages.Utilery
                     MainWindow.CheckerApp.Enabled = false;
                     try
                     {
-                        byte[] compiled = data.Compile();
                         if (!System.IO.Directory.Exists(Directories.UserTypeCheckerDir))
                         {
                             System.IO.Directory.CreateDirectory(Directories.UserTypeCheckerDir);
@@ -130,7 +130,7 @@ namespace GEAP.Pages.Utilery
                         }
                         if (r != DialogResult.Cancel)
                         {
-                            System.IO.File.WriteAllBytes(filepath, compiled);
+                            System.IO.File.WriteAllBytes(filepath, data.Compile());
                             MainWindow.FileTypeManager.UpdateFileTypes();
                         }
                     }

@@ -56,6 +56,7 @@ namespace GEAP.Pages.Utilery
 
             lsbFileCheckTypes.DataSource = _fileCheckTypes;
             lsbFileCheckTypes.DisplayMember = "Name";
+            lsbFileCheckTypes.SelectionMode = SelectionMode.None; // after DataSource: Mono's ListBox selects on binding
 
             updateItems();
         }
@@ -339,7 +340,6 @@ namespace GEAP.Pages.Utilery
             this.SetHelpTextEnglish(this.lsbFileCheckTypes, "");
             this.SetHelpTextPtBR(this.lsbFileCheckTypes, "");
             this.lsbFileCheckTypes.Name = "lsbFileCheckTypes";
-            this.lsbFileCheckTypes.SelectionMode = System.Windows.Forms.SelectionMode.None;
             // 
             // lbFileCheck
             // 
