@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using GEAP.Classes.Base.IO;
 using GEAP.Enums;
+using GEAP.StaticMethods.Locals;
 using GEAP.TypeChecker;
 using GeapCommon.Data;
+using GeapCommon.Extensions;
 using TypeCheckerCore;
 using TypeCheckerCore.Managers;
 using Xunit;
@@ -68,6 +70,76 @@ namespace GEAP.Tests
 			{
 				Directory.Delete(dir, true);
 			}
+		}
+
+		// Utilities' file checker: a type defined in the editor (data/typecheck/simple_expression.xml, saved by it) and
+		// compiled into User/typecheck as the editor's "Compile" does is recognised by the program's file types once
+		// they are updated, as the file checker's "Update" and the compile do.
+		[Fact]
+		public void TheFileCheckerRecognisesAFileOfATypeCompiledIntoTheUserFolderAfterUpdatingTheFileTypes()
+		{
+			var data = TypeCheckerData.FromFile(Path.Combine(findData(), "simple_expression.xml"));
+			var sample = Path.Combine(findData(), "study1.sxp");
+			var dataDir = Path.Combine(Path.GetTempPath(), "geap-tc-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dataDir);
+			Directory.CreateDirectory(Directories.UserTypeCheckerDir);
+			var checkPath = Directories.UserTypeCheckerDir + "/" + data.ID + ".gtcheck";
+			try
+			{
+				var manager = new FileTypeManager(dataDir, null);
+				Assert.Null(manager.GetFileCheckTypeBasedOnInput(sample));
+
+				File.WriteAllBytes(checkPath, data.Compile());
+				manager.UpdateFileTypes();
+
+				var check = Assert.IsType<TypeCheck>(manager.GetFileCheckTypeBasedOnInput(sample));
+				Assert.Equal("simple_expression", check.ID);
+				Assert.Equal(ValidationStatus.Validated, TypeCheck.EncapsulateCheckedFile(sample, check).CheckStatus);
+			}
+			finally
+			{
+				File.Delete(checkPath);
+				Directory.Delete(dataDir, true);
+			}
+		}
+
+		// The compile's ID clash: the file types keep one type check per ID, so a second compile of a type whose ID is
+		// already loaded only counts once the ID is renamed as the compile offers, and the renamed ID is in the file.
+		[Fact]
+		public void ATypeCompiledUnderALoadedIdCountsOnlyOnceItsIdIsRenamed()
+		{
+			var data = TypeCheckerData.FromFile(Path.Combine(findData(), "simple_expression.xml"));
+			var dir = Path.Combine(Path.GetTempPath(), "geap-tc-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				File.WriteAllBytes(Path.Combine(dir, data.ID + ".gtcheck"), data.Compile());
+				File.WriteAllBytes(Path.Combine(dir, "copy.gtcheck"), data.Compile());
+				var manager = new FileTypeManager(dir, null);
+				Assert.Equal(new[] { "simple_expression" }, manager.TypeChecks.Keys.Where(k => k.StartsWith("simple_expression")));
+
+				data.ID = data.ID.RenameNextIfExists(manager.TypeChecks.Keys, 2);
+				File.WriteAllBytes(Path.Combine(dir, data.ID + ".gtcheck"), data.Compile());
+				manager.UpdateFileTypes();
+				Assert.Equal(new[] { "simple_expression", "simple_expression 2" }, manager.TypeChecks.Keys.Where(k => k.StartsWith("simple_expression")).OrderBy(k => k));
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		private static string findData()
+		{
+			for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+			{
+				string data = Path.Combine(dir.FullName, "tests", "GEAP.Tests", "data", "typecheck");
+				if (Directory.Exists(data))
+				{
+					return data;
+				}
+			}
+			throw new DirectoryNotFoundException("tests/GEAP.Tests/data/typecheck");
 		}
 
 		private static ValidationStatus run(TypeCheck check, string path)
