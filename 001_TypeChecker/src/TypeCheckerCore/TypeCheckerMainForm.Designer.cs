@@ -567,14 +567,13 @@ namespace TypeCheckerCore
             // lbOutput
             // 
             this.lbOutput.AutoSize = true;
-            this.lbOutput.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.lbOutput.Location = new System.Drawing.Point(146, 88);
             this.lbOutput.Name = "lbOutput";
             this.lbOutput.Text = LanguageManaging.Eng("Objeto R de saída:", "R output object:");
             // 
             // txtOutput
             // 
-            this.txtOutput.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.txtOutput.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.txtOutput.Location = new System.Drawing.Point(146, 104);
             this.txtOutput.Name = "txtOutput";
             this.txtOutput.Size = new System.Drawing.Size(138, 20);

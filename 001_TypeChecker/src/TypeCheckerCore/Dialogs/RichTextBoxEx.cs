@@ -59,7 +59,7 @@ namespace TypeChecker
                 text = FilterLinkText(text);
 
             _links.Add((TextLength, text.Length, key));
-            AppendText(text, color, FontStyle.Underline);
+            AppendText(text, color, FontStyle.Regular); // underlined, a link opening a line breaks Mono's text layout (kerning cache)
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
