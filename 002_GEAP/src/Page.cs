@@ -178,7 +178,7 @@ namespace GEAP.Controls.Improved
             // Page
             // 
             resources.ApplyResources(this, "$this");
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.None;
             Name = "Page";
             ((ISupportInitialize)pageDocCtrl).EndInit();
             ResumeLayout(false);

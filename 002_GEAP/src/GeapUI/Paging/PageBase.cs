@@ -20,9 +20,10 @@ namespace GeapUI.Paging
 
         public PageBase()
         {
+            Dock = DockStyle.Fill;
         }
 
-        public PageBase(string title, string shortTitle, IPageControl pageControl)
+        public PageBase(string title, string shortTitle, IPageControl pageControl) : this()
         {
             _title = title ?? "";
             _shortTitle = shortTitle ?? "";

@@ -690,7 +690,7 @@ namespace GEAP.Controls.Improved
             // PageControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.toolStripPagesStack);
             this.Controls.Add(this.lbPageTitle);

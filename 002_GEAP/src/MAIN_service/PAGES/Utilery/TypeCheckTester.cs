@@ -55,6 +55,7 @@ namespace GEAP.Pages.Utilery
             lsbTypeCheckTypes.DisplayMember = "Name";
 
             lsbFileCheckTypes.DataSource = _fileCheckTypes;
+            lsbFileCheckTypes.SelectionMode = SelectionMode.None; // after binding: Mono's ListBox selects the first item it is bound to
             lsbFileCheckTypes.DisplayMember = "Name";
 
             updateItems();
@@ -339,7 +340,7 @@ namespace GEAP.Pages.Utilery
             this.SetHelpTextEnglish(this.lsbFileCheckTypes, "");
             this.SetHelpTextPtBR(this.lsbFileCheckTypes, "");
             this.lsbFileCheckTypes.Name = "lsbFileCheckTypes";
-            this.lsbFileCheckTypes.SelectionMode = System.Windows.Forms.SelectionMode.None;
+            this.lsbFileCheckTypes.SelectionMode = System.Windows.Forms.SelectionMode.One;
             // 
             // lbFileCheck
             // 

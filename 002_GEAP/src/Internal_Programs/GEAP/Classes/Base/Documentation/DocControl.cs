@@ -1067,8 +1067,6 @@ namespace GEAP.Classes.Base.Documentation
                     CustomAttributes =
                     {
                         ["class"] = "geap-print-screen",
-                        ["width"] = string.Format("{0}", r.Width),
-                        ["height"] = string.Format("{0}", r.Height),
                     }
                 };
             }
