@@ -341,7 +341,7 @@ namespace GEAP {
 		}
 
 		private void bExit_Click(object sender, EventArgs e) {
-			Application.Exit();
+			Close(); // Mono's Application.Exit raises no FormClosed, where the settings are saved and R and the temp folder are ended
 		}
 
 		private void bMinimize_Click(object sender, EventArgs e) {

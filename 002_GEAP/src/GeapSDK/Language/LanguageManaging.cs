@@ -43,6 +43,7 @@ namespace GeapSDK.Language
                 var language = value;
                 SettingLanguage?.Invoke(ref language);
                 _currentLanguage = language;
+                CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo(language == Languages.English ? "en" : "pt-BR");
             }
         }
 

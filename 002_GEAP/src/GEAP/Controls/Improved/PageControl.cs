@@ -343,7 +343,7 @@ namespace GEAP.Controls.Improved
             DrawingForms.ResumeDrawing(targetPage, false);
             targetPage.ResumeLayout(false);
             DrawingForms.ResumeDrawing(panelPages, false);
-            panelPages.ResumeLayout(false);
+            panelPages.ResumeLayout();
             targetPage.Location = Point.Empty;
 
             FooterControlsVisible = targetPage.ShowHUD;
