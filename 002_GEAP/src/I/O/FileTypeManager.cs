@@ -144,7 +144,7 @@ namespace GEAP.Classes.Base.IO {
             foreach (string path in gtcheckPaths) {
                 try {
                     GEAP.TypeChecker.TypeCheck typeCheck = GEAP.TypeChecker.TypeCheck.CreateFromFile(path);
-                    if (!_typeChecks.ContainsKey(typeCheck.ID)) {
+                    if (typeCheck != null && !_typeChecks.ContainsKey(typeCheck.ID)) { // null: CreateFromFile showed why it could not read the file
                         _totalChecks.Add(typeCheck);
                         _typeChecks[typeCheck.ID] = typeCheck;
                     }
