@@ -21,7 +21,8 @@ namespace GEAP.Tests
     /// GEAP started as Program.Main starts it (<c>new MainWindow(splash)</c>), from its main folder (fixed by whichever
     /// test touches Directories first) laid out like the build output: Data/platform/bin/R (Debian's R),
     /// Data/platform/rdefines, Data/typecheck, User/typecheck, User/plugins, Data/docs (the documents the build lays out),
-    /// with a type check compiled into Data/typecheck and one into User/typecheck as the Type Checker compiles them.
+    /// with a type check compiled into Data/typecheck and one into User/typecheck as the Type Checker compiles them, and a
+    /// plugin (an assembly with a form) in User/plugins.
     /// MainWindow is internal, hence the reflection.
     /// </summary>
     public sealed class StartedGeap : IDisposable
@@ -44,6 +45,10 @@ namespace GEAP.Tests
             System.Diagnostics.Process.Start("ln", $"-sf /usr/lib/R/bin/R \"{Path.Combine(_dir, "Data/platform/bin/R")}\"").WaitForExit();
             foreach (var (sub, id) in new[] { ("Data/typecheck", "data_check"), ("User/typecheck", "user_check") })
                 File.WriteAllBytes(Path.Combine(_dir, sub, id + ".gtcheck"), new TypeCheckerData { ID = id, Name = id }.Compile());
+            var plugin = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(
+                new System.CodeDom.Compiler.CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll" }, Path.Combine(_dir, "User/plugins/plugin.dll")),
+                "public class PluginForm : System.Windows.Forms.Form { }");
+            Assert.Empty(plugin.Errors);
             string docs = Path.Combine(RepoDir, "002_GEAP/docs");
             foreach (var file in Directory.GetFiles(docs, "*", SearchOption.AllDirectories))
             {
@@ -161,6 +166,13 @@ namespace GEAP.Tests
         }
 
         [Fact]
+        public void TheStartFindsThePluginFormsOfTheUserPluginsFolder()
+        {
+            var plugins = (PluginManager)StartedGeap.Static("PluginManager");
+            Assert.Equal("PluginForm", plugins.Plugins.Single().Name);
+        }
+
+        [Fact]
         public void HelpShowsThePageDocumentationMadeFromItsLegends()
         {
             var menu = _geap.PageControl.CurrentPage;
@@ -196,6 +208,7 @@ namespace GEAP.Tests
                 var tutorials = Assert.IsType<Tutorials>(_geap.PageControl.CurrentPage);
                 var docs = (TreeView)StartedGeap.Get(tutorials, "tvDocs");
                 var node = docs.Nodes.Find("refguide", false).Single().Nodes.Find("initial", false).Single().Nodes.Cast<TreeNode>().Single();
+                Assert.Equal("Reference guide", docs.Nodes[0].Text);
                 Assert.Equal("Main menu", node.Text);
 
                 string shown = shownDocumentation(() => invoke(tutorials, "openDoc", node));
