@@ -343,7 +343,7 @@ namespace GEAP.Controls.Improved
             DrawingForms.ResumeDrawing(targetPage, false);
             targetPage.ResumeLayout(false);
             DrawingForms.ResumeDrawing(panelPages, false);
-            panelPages.ResumeLayout(false);
+            panelPages.ResumeLayout();
             targetPage.Location = Point.Empty;
 
             FooterControlsVisible = targetPage.ShowHUD;
@@ -690,7 +690,7 @@ namespace GEAP.Controls.Improved
             // PageControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.toolStripPagesStack);
             this.Controls.Add(this.lbPageTitle);
