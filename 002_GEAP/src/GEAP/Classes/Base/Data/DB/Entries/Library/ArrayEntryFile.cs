@@ -70,6 +70,7 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
             GeoID = geoId;
             EntryType = type;
             _sourceCheck = library.ArrayEntryLibCheck;
+            InfoType = type.TranslateInfo(out _);
         }
 
         /// <summary>
