@@ -661,11 +661,12 @@ namespace GEAP.RMachinery
 
         #region Sessions and files
 
-        /// <summary>Saves R variables into an .RData file; empty names are skipped, and no name saves them all.</summary>
+        /// <summary>Saves R variables into an .RData file; empty names and names not in R (a session without platform
+        /// matrix) are skipped, and no name saves them all.</summary>
         public static void SaveSession(string path, params string[] varNames)
         {
             var names = varNames.Where(n => !string.IsNullOrEmpty(n)).ToArray();
-            var list = names.Length == 0 ? "ls()" : StringVector.FormatCharacterVector(names);
+            var list = names.Length == 0 ? "ls()" : $"intersect({StringVector.FormatCharacterVector(names)}, ls())";
             RConsole.LongRunCommands($"save(list = {list}, file = {StringVector.FormatCharacterVector(path)})");
         }
 
