@@ -341,7 +341,7 @@ namespace GEAP {
 		}
 
 		private void bExit_Click(object sender, EventArgs e) {
-			Application.Exit();
+			Close(); // Mono's Application.Exit closes the window without FormClosed: the settings were not saved, nor R closed
 		}
 
 		private void bMinimize_Click(object sender, EventArgs e) {
