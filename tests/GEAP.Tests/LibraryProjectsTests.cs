@@ -1,0 +1,109 @@
+using System.Linq;
+using System.Windows.Forms;
+using GEAP.Classes.Base.Data.DB;
+using GEAP.Classes.Base.Data.DB.Entries.Projects;
+using GEAP.Classes.Base.IO;
+using GEAP.Classes.Base.Transcriptome;
+using GEAP.Forms.Dialog.Library;
+using GEAP.RMachinery;
+using GEAP.StaticMethods.Locals;
+using GEAP.StaticMethods.Locals.FileChecking;
+using REnvironment.Objects;
+using Xunit;
+
+namespace GEAP.Tests
+{
+    /// <summary>
+    /// The library (User/lib.geaplb) and the projects (User/projs.geappj) of a started GEAP, as the Overview's
+    /// 'Save in Library' and 'Save project' buttons and the Projects page use them, read back from their files.
+    /// </summary>
+    public class LibraryProjectsTests : IClassFixture<StartedGeap>
+    {
+        private static readonly string[] _probes = { "p1", "p2", "p3", "p4" };
+        private static readonly string[] _samples = { "GSM1", "GSM2", "GSM3" };
+
+        private readonly StartedGeap _geap;
+
+        public LibraryProjectsTests(StartedGeap geap) => _geap = geap;
+
+        // A session as a loaded series leaves it: its series information and its series matrix in R.
+        private AnalysisSession loadedSession(string seriesId)
+        {
+            _geap.PageControl.CreateNewSession();
+            var session = _geap.PageControl.CurrentSession;
+            session.SeriesID = seriesId;
+            session.Data.SeriesInfo[seriesId, "!Series_title"] = "Series " + seriesId;
+            session.Data.SeriesInfo[seriesId, "!Series_organism"] = "Homo sapiens";
+            RCommands.SetRObject(new NumericMatrix(Enumerable.Range(1, 12).Select(v => (double)v).ToArray(), 4, 3)
+            {
+                RowNames = _probes,
+                ColumnNames = _samples,
+            }, session.R_SeriesMatrix_Name);
+            session.ReorganizeRMatrices();
+            return session;
+        }
+
+        [Fact]
+        public void ASessionSavedInTheLibraryAsSeriesIsReadBackFromTheLibraryFile()
+        {
+            var session = loadedSession("GSE91001");
+            using (var dialog = new SaveInLib(session, _geap.PageControl))
+            {
+                ((TextBox)StartedGeap.Get(dialog, "txbGSEName")).Text = "fmt A";
+                _geap.PageControl.CurrentLibrary.SaveFromRToDB(session, dialog);
+            }
+
+            var library = Library.FromFile(Directories.DefaultLibPath);
+            var entry = library.ArrayEntries.Values.Single(e => e.EntryName == "GSE91001");
+            Assert.Equal("Series GSE91001", entry.Title);
+            Assert.Equal(FileCheck.InfoType.Series, entry.InfoType);
+            // Started from the library as the Library page's Open does: the library check loads the entry into a new session.
+            _geap.PageControl.CreateNewSession();
+            var newSession = _geap.PageControl.CurrentSession;
+            Assert.True(library.ArrayEntryLibCheck.LoadFiles(new[] { entry }, new FileLoadPars(newSession, _geap.PageControl)));
+            Assert.Equal(_samples, RCommands.GetSampleNames(newSession.R_ESet_Name));
+            Assert.Equal(_probes, RCommands.RowNames(newSession.R_ESet_Name, 10));
+            Assert.Equal("Series GSE91001", newSession.Data.SeriesInfo["GSE91001", "!Series_title"]);
+        }
+
+        [Fact]
+        public void ASessionWithoutPlatformSavedInANewProjectIsReadBackWithItsExpressionSet()
+        {
+            Assert.True(_geap.PageControl.LoadProjects(false));
+            var session = loadedSession("GSE91003");
+            Assert.False(session.HasPlatformMatrix);
+            var project = new Project(_geap.PageControl.CurrentProjects) { Title = "Project 1", Author = "Tester" };
+            project.SaveProject();
+            session.SessionName = "Session 1";
+            session.SaveSession(project);
+            RCommands.RemoveRVars(new[] { session.R_ESet_Name, session.R_SeriesMatrix_Name });
+
+            var readProject = ProjectManager.FromFile(Directories.DefaultProjsPath).Projects.Values.Single(p => p.Title == "Project 1");
+            readProject.LoadSessions();
+            var readSession = readProject.Sessions.Values.Single();
+            Assert.Equal("Session 1", readSession.SessionName);
+            Assert.Equal("GSE91003", readSession.SeriesID);
+            readSession.StartFullSessionFromDB();
+            Assert.Equal(_samples, RCommands.GetSampleNames(readSession.R_ESet_Name));
+            Assert.Equal(_probes, RCommands.RowNames(readSession.R_SeriesMatrix_Name, 10));
+        }
+
+        [Fact]
+        public void ADeletedProjectIsGoneFromTheProjectsFileWithItsSessions()
+        {
+            Assert.True(_geap.PageControl.LoadProjects(false));
+            var projects = _geap.PageControl.CurrentProjects;
+            var project = new Project(projects) { Title = "Project 2", Author = "Tester" };
+            project.SaveProject();
+            var session = loadedSession("GSE91004");
+            session.SessionName = "Session 2";
+            var sessionId = session.SaveSession(project);
+
+            project.Delete();
+
+            var reopened = ProjectManager.FromFile(Directories.DefaultProjsPath);
+            Assert.DoesNotContain(reopened.Projects.Values, p => p.Title == "Project 2");
+            Assert.Equal(0L, reopened.DBGetValue<long>($"SELECT COUNT(*) FROM geap_sessions WHERE session_id = {sessionId}"));
+        }
+    }
+}
