@@ -47,7 +47,7 @@ namespace GEAP.Pages.Library
                 foreach (var (name, text) in getInfo(value))
                 {
                     if (!string.IsNullOrEmpty(text))
-                        lvInfo.Items.Add(new ListViewItem(new[] { name, text }));
+                        lvInfo.Items.Add(new ListViewItem(new[] { name, text.Replace("\n", "; ") })); // a row holds one line
                 }
             }
         }
