@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using GEAP.Classes.Base.Data.DB;
+using GEAP.Classes.Base.Data.DB.Entries.Library;
 using GEAP.Classes.Base.Data.DB.Entries.Projects;
 using GEAP.Classes.Base.IO;
 using GEAP.Classes.Base.Transcriptome;
@@ -43,27 +44,52 @@ namespace GEAP.Tests
             return session;
         }
 
-        [Fact]
-        public void ASessionSavedInTheLibraryAsSeriesIsReadBackFromTheLibraryFile()
+        // As 'Save in Library' does with the dialog's defaults (as series, with its information) and a format name.
+        private void saveInLibrary(AnalysisSession session)
         {
-            var session = loadedSession("GSE91001");
             using (var dialog = new SaveInLib(session, _geap.PageControl))
             {
                 ((TextBox)StartedGeap.Get(dialog, "txbGSEName")).Text = "fmt A";
                 _geap.PageControl.CurrentLibrary.SaveFromRToDB(session, dialog);
             }
+        }
+
+        private AnalysisSession newSessionLoading(Library library, LibFile entry)
+        {
+            _geap.PageControl.CreateNewSession();
+            var session = _geap.PageControl.CurrentSession;
+            Assert.True(library.ArrayEntryLibCheck.LoadFiles(new[] { entry }, new FileLoadPars(session, _geap.PageControl)));
+            return session;
+        }
+
+        [Fact]
+        public void ASessionSavedInTheLibraryAsSeriesIsReadBackFromTheLibraryFile()
+        {
+            saveInLibrary(loadedSession("GSE91001"));
 
             var library = Library.FromFile(Directories.DefaultLibPath);
             var entry = library.ArrayEntries.Values.Single(e => e.EntryName == "GSE91001");
             Assert.Equal("Series GSE91001", entry.Title);
             Assert.Equal(FileCheck.InfoType.Series, entry.InfoType);
             // Started from the library as the Library page's Open does: the library check loads the entry into a new session.
-            _geap.PageControl.CreateNewSession();
-            var newSession = _geap.PageControl.CurrentSession;
-            Assert.True(library.ArrayEntryLibCheck.LoadFiles(new[] { entry }, new FileLoadPars(newSession, _geap.PageControl)));
+            var newSession = newSessionLoading(library, entry);
             Assert.Equal(_samples, RCommands.GetSampleNames(newSession.R_ESet_Name));
             Assert.Equal(_probes, RCommands.RowNames(newSession.R_ESet_Name, 10));
             Assert.Equal("Series GSE91001", newSession.Data.SeriesInfo["GSE91001", "!Series_title"]);
+        }
+
+        [Fact]
+        public void ALibraryEntryThatAClosedSessionLoadedLoadsAgainIntoTheNextSession()
+        {
+            saveInLibrary(loadedSession("GSE91005"));
+            var library = _geap.PageControl.CurrentLibrary;
+            var entry = library.ArrayEntries.Values.Single(e => e.EntryName == "GSE91005");
+            newSessionLoading(library, entry);
+            entry.Dispose(); // as a closed session does with the files it loaded
+
+            library.RenewChecking(); // as the next session's check of its input files does
+            var next = newSessionLoading(library, entry);
+            Assert.Equal(_samples, RCommands.GetSampleNames(next.R_ESet_Name));
         }
 
         [Fact]

@@ -56,6 +56,8 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
             Dependencies.Clear();
             ContentLoaded = false;
         }
+        // An entry belongs to its library and outlives the sessions that load it: a session done with it only unloads it.
+        public override void Dispose() => IsLoaded = false;
         public override bool Validate()
         {
             return true;
