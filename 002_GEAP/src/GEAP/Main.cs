@@ -245,6 +245,10 @@ namespace GEAP {
 					CurrentSettings.Add(e.SettingName, e.NewValue?.ToString() ?? "");
 				else CurrentSettings[e.SettingName].Value = e.NewValue?.ToString() ?? "";
 			};
+			Settings.Default.PropertyChanged += (s, e) => { // Configurations' 'Restore all' (Settings.Reset) changes values without SettingChanging
+				if (CurrentSettings[e.PropertyName] != null)
+					CurrentSettings[e.PropertyName].Value = Settings.Default[e.PropertyName]?.ToString() ?? "";
+			};
 		}
 
 		[System.Diagnostics.Conditional("DEBUG")]
