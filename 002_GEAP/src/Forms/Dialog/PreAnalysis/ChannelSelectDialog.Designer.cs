@@ -275,6 +275,11 @@ namespace GEAP.Forms.Dialog.PreAnalysis
 			// tlpForeBack
 			// 
 			resources.ApplyResources(tlpForeBack, "tlpForeBack");
+			tlpForeBack.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+			tlpForeBack.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 56F));
+			tlpForeBack.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+			tlpForeBack.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+			tlpForeBack.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 			tlpForeBack.Controls.Add(panelForeBack, 1, 1);
 			tlpForeBack.Controls.Add(lsbSamplesBackground, 2, 1);
 			tlpForeBack.Controls.Add(lbSamplesBackground, 2, 0);
@@ -446,6 +451,11 @@ namespace GEAP.Forms.Dialog.PreAnalysis
 			// tlpChannels
 			// 
 			resources.ApplyResources(tlpChannels, "tlpChannels");
+			tlpChannels.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+			tlpChannels.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 56F));
+			tlpChannels.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+			tlpChannels.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+			tlpChannels.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 			tlpChannels.Controls.Add(panelChannels, 1, 1);
 			tlpChannels.Controls.Add(lsbChannel2, 2, 1);
 			tlpChannels.Controls.Add(label1, 2, 0);

@@ -10,5 +10,19 @@ namespace GEAP.Classes.Base.DataFrames
             Alignment = StringAlignment.Far,
             LineAlignment = StringAlignment.Center
         };
+
+        public DataFrameView()
+        {
+            ValuesColor = Color.DarkGreen;
+            AttributesColor = Color.DarkRed;
+            InitializeComponent();
+            dataGridView.SelectionChanged += dataGridView_SelectionChanged;
+            dataGridView.CellFormatting += dataGridView_CellFormatting;
+            dataGridView.GotFocus += dataGridView_GotFocus;
+            dataGridView.LostFocus += dataGridView_LostFocus;
+            dataGridView.Click += dataGridView_Click;
+            dataGridView.MouseClick += dataGridView_MouseClick;
+            Disposed += DataFrameView_Disposed;
+        }
     }
 }
