@@ -224,7 +224,9 @@ namespace GEAP.Classes.Base.IO.DependencySystem
             if (targetFile is RAnnotPackageFile castedFile)
                 return PackageName.Equals(castedFile.PackageName, StringComparison.Ordinal);
 
-            return PackageName.Equals(targetFile.GroupName) || base.OnSolving(sourceFile, targetFile);
+            return PackageName.Equals(targetFile.GroupName)
+                || (targetFile.AttachedInfo.TryGetValue(PKGNAMEMETAKEY, out var pkg) && PackageName.Equals(pkg))
+                || base.OnSolving(sourceFile, targetFile);
         }
 
         protected override void OnSolved(InputFile sourceFile, InputFile targetFile)
