@@ -20,6 +20,7 @@ raw.list <- function(mats, genes) {
 # single channel reads the green channel only.
 read.maimages.files <- function(files, source = "agilent", value = "median", green.only = FALSE) {
     limma::read.maimages(files, source = paste(source, value, sep = "."),
+                         names = limma::removeExt(basename(files)),
                          green.only = green.only, verbose = FALSE)
 }
 
