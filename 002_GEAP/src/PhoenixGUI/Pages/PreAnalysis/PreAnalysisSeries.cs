@@ -24,7 +24,9 @@ using GEAP.Forms.Dialog.Library;
 using GEAP.Forms.Dialog.Options;
 using GEAP.Forms.Dialog.PreAnalysis;
 using GEAP.Pages.Analyses;
+using GEAP.StaticMethods.Extensions;
 using GEAP.StaticMethods.Locals;
+using GEAP.StaticMethods.Locals.Biobase;
 
 using Utils.MessageBoxExLib;
 using Lang = GeapSDK.Language.LanguageManaging;
@@ -569,7 +571,38 @@ namespace GEAP.Pages.PreAnalysis
                 switch (session.ArrayLoadMethod)
                 {
                     case LoadMethod.WEB:
-                        lw.AddWebWork(args => { groups = session.CheckInputFiles(args, lw); return DialogResult.OK; }, 100.0);
+                        lw.AddWebWork(args =>
+                        {
+                            try
+                            {
+                                args.ReportWorkProgress(5.0, Lang.Eng("Buscando diretório...", "Searching directory..."));
+                                string ftpDir = GeoWeb.GetFtpDirectoryLinkFromID(session.SeriesID, isRaw);
+                                var files = GeoWeb.ListFtpDirectory(ftpDir).ToDictionary(kv => ftpDir + kv.Key, kv => (name: kv.Key, size: kv.Value));
+                                if (session.PlatformLoadMethod == LoadMethod.WEB)
+                                {
+                                    string gplUrl = string.IsNullOrWhiteSpace(session.PlatformID)
+                                        ? GeoWeb.GetHttpLinkFromID(session.SeriesID, "gpl", true)
+                                        : GeoWeb.GetHttpLinkFromID(session.PlatformID, true);
+                                    GeoWeb.GetDownloadFileInfo(gplUrl, out string gplName, out long gplSize);
+                                    files[gplUrl] = (gplName, Math.Max(gplSize, 0L));
+                                }
+                                if (isRaw)
+                                {
+                                    args.ReportWorkProgress(5.0, Lang.Eng("Obtendo informações de série", "Gathering series info") + $" ({session.SeriesID})...");
+                                    GeoWeb.GetSamplesInfoFromID(session.SeriesID, session.Data);
+                                }
+                                args.ReportWorkProgress(25.0, Lang.Eng("Baixando série", "Downloading series") + $" ({session.SeriesID})...");
+                                WebOperations.ParallelDownloads(files.Select(kv => (kv.Key, session.ToInputDir(kv.Value.name), kv.Value.size)), args);
+                                foreach (var file in files.Values)
+                                    { session.InputFiles.Add(session.ToInputDir(file.name)); }
+                                return DialogResult.OK;
+                            }
+                            catch (Exception ex)
+                            {
+                                args.LastException = ex;
+                                return DialogResult.Abort;
+                            }
+                        }, 100.0);
                         break;
 
                     case LoadMethod.PC:

@@ -812,9 +812,8 @@ namespace GEAP.Classes.Base.IO
                 StreamReader reader, string fieldName)
             {
                 var type = reader.GetType();
-                var fieldInfo = type.GetField(
-                    fieldName,
-                    BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField);
+                var flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField;
+                var fieldInfo = type.GetField(fieldName, flags) ?? type.GetField("_" + fieldName, flags); // Mono names them "_charPos"...
 
                 if (fieldInfo == null)
                 {
