@@ -812,8 +812,9 @@ namespace GEAP.Classes.Base.IO
                 StreamReader reader, string fieldName)
             {
                 var type = reader.GetType();
-                var flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField;
-                var fieldInfo = type.GetField(fieldName, flags) ?? type.GetField("_" + fieldName, flags); // Mono names them "_charPos"...
+                var fieldInfo = type.GetField(
+                    fieldName,
+                    BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField);
 
                 if (fieldInfo == null)
                 {
