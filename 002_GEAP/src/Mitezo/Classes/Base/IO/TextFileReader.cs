@@ -814,7 +814,8 @@ namespace GEAP.Classes.Base.IO
                 var type = reader.GetType();
                 var fieldInfo = type.GetField(
                     fieldName,
-                    BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField);
+                    BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField)
+                    ?? type.GetField("_" + fieldName, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.NonPublic); // Mono's StreamReader names its fields _charBuffer, _charPos...
 
                 if (fieldInfo == null)
                 {
