@@ -329,7 +329,7 @@ namespace GEAP.Pages.PreAnalysis
                                 string calcPath = null;
                                 downLock.LockTaskTimed(() =>
                                 {
-                                    calcPath = InputFile.DefaultDownloadDirectory + "\\" + kv.Value + kv.Key.MinimizeSurroundingsPath(1) + (kv.Key.EndsWith(".tar") ? "" : "_family.soft") + (isRaw ? ".tar" : "");
+                                    calcPath = InputFile.DefaultDownloadDirectory + "/" + kv.Value + kv.Value.MinimizeSurroundingsPath(1, "/") + (kv.Key.EndsWith(".tar") ? "" : "_family.soft") + (isRaw ? ".tar" : "");
                                     if (GeoWeb.GetHttpFtpFiles(kv.Key, calcPath) == null)
                                     {
                                         throw new InvalidGEOSampleException(LanguageManaging.CurrentLanguage, kv.Value.MinimizeSurroundingsPath(1, LanguageManaging.Eng(@"A amostra ", @"The sample ")));
@@ -344,7 +344,7 @@ namespace GEAP.Pages.PreAnalysis
                                     seriesID = GeoWeb.GetNonRawSeriesIDForGSM(kv.Value);
                                     seriesLink = GeoWeb.GetHttpLinkFromID(seriesID, GeoRecordFormat.SOFT, GeoRecordAmount.Quick, GeoRecordTarget.Self);
                                 }, 1, TimeSpan.FromSeconds(5));
-                                string seriesPath = InputFile.DefaultDownloadDirectory + "\\" + seriesID + "_family.soft";
+                                string seriesPath = InputFile.DefaultDownloadDirectory + "/" + seriesID + "_family.soft";
                                 if (GeoWeb.GetHttpFtpFiles(seriesLink, seriesPath, false) == null)
                                 {
                                     throw new GeoDatabaseException($"GSE{seriesID} (GSM{kv.Value})");
@@ -359,13 +359,18 @@ namespace GEAP.Pages.PreAnalysis
                                     {
                                         // Replace *_family.soft for _family.soft with the appropriate GSE
                                         string platformIDString = PreAnalysisSeries.GetPlatformTagsFromSoft(seriesPath)[kv.Value][0];
-                                        File.Move(calcPath, Path.GetDirectoryName(calcPath) + "\\" + platformIDString + '_' + Path.GetFileName(calcPath).Substring(kv.Value.Length + 1));
+                                        File.Move(calcPath, Path.GetDirectoryName(calcPath) + "/" + platformIDString + '_' + Path.GetFileName(calcPath).Substring(kv.Value.Length + 1));
                                     }
                                 }
                                 args.ProgressReportStep(100.0 / (isRaw ? 100.0 : 120.0) / total);
                                 lock(infoLock) { args.ReportWorkProgress(100.0 / (isRaw ? 100.0 : 120.0), String.Format(LanguageManaging.Eng("Baixando amostras... [{0}/{1}]", "Downloading samples... [{0}/{1}]"), ++i, total)); }
 
                             });
+                            foreach (string gsm in inputWebGSMs)
+                            {
+                                foreach (string file in Directory.GetFiles(Path.Combine(InputFile.DefaultDownloadDirectory, gsm)))
+                                    session.InputFiles.Add(file);
+                            }
                             return DialogResult.OK;
                         }
                         catch (WebException we)

@@ -394,15 +394,20 @@ namespace GEAP.Pages.PreAnalysis
         }
 
         /// <summary>
-        /// Reads the platforms of each sample of a series SOFT file: sample ID → its '!Sample_platform_id' values.
+        /// Reads the platforms of each sample of a series SOFT file: sample ID → its '!Sample_platform_id' values (a record
+        /// without ^SAMPLE parts, as GEO's quick view, gives every '!Series_sample_id' the '!Series_platform_id' values).
         /// </summary>
         internal static Dictionary<string, string[]> GetPlatformTagsFromSoft(string softPath)
         {
             const string samplePrefix = "^SAMPLE = ", platformPrefix = "!Sample_platform_id = ";
             var tags = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
-            List<string> current = null;
+            List<string> current = null, seriesSamples = new List<string>(), seriesPlatforms = new List<string>();
             foreach (string line in System.IO.File.ReadLines(softPath))
             {
+                if (line.StartsWith("!Series_sample_id = ", StringComparison.Ordinal))
+                    seriesSamples.Add(line.Substring("!Series_sample_id = ".Length).Trim());
+                else if (line.StartsWith("!Series_platform_id = ", StringComparison.Ordinal))
+                    seriesPlatforms.Add(line.Substring("!Series_platform_id = ".Length).Trim());
                 if (line.StartsWith(samplePrefix, StringComparison.Ordinal))
                 {
                     string sampleID = line.Substring(samplePrefix.Length).Trim();
@@ -414,6 +419,8 @@ namespace GEAP.Pages.PreAnalysis
                 else if (current != null && line.StartsWith(platformPrefix, StringComparison.Ordinal))
                     current.Add(line.Substring(platformPrefix.Length).Trim());
             }
+            foreach (string sampleID in seriesSamples.Where(id => !tags.ContainsKey(id)))
+                tags[sampleID] = seriesPlatforms;
             return tags.ToDictionary(kv => kv.Key, kv => kv.Value.ToArray(), StringComparer.OrdinalIgnoreCase);
         }
 
