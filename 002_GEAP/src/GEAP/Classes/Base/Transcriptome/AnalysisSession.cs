@@ -639,7 +639,9 @@ namespace GEAP.Classes.Base.Transcriptome {
                 args.ReportWorkProgress(checkArgs.ProgressPercentage, Eng("Verificando arquivo: " + f, "Checking file: " + f));
             };
             pars.ProgressNotifier = args;
-            return manager.CheckFiles(InputFiles, InputLibFiles, pars);
+            var groups = manager.CheckFiles(InputFiles, InputLibFiles, pars);
+            AllCheckedInputFiles = new HashSet<InputFile>(groups.Values.SelectMany(g => g));
+            return groups;
         }
 
         public void CopyFilesToInputDir() {
