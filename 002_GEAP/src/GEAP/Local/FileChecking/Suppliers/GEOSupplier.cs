@@ -236,11 +236,11 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                         }
                         softDesc.DataRowCount++;
                     }
+                    reader.SkipLines(1); //Separator line (the table's end; records without a table are not followed by one)
                 }
 
                 softDesc.Update();
 
-                reader.SkipLines(1); //Separator line
                 var nextMatchNull = reader.ReadWhileMatch(objSoftType).LastOrDefault();
                 if (nextMatchNull is null) break;
                 if (toAddProbes && softDesc.HasFullContent && addingProbesFinished())
@@ -373,7 +373,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
 
                 void assignSoftData(GeoInputFile file, string varSoft, string targetObj, string geoID)
                 {
-                    switch (file.InfoType)
+                    switch (file.Descriptors.FirstOrDefault(d => d.GeoID == geoID)?.InfoType ?? file.InfoType) // a family SOFT holds platform and sample tables
                     {
                         case FileCheck.InfoType.Series:
                             loadPars.AppendSeriesData(varSoft, false);
