@@ -46,6 +46,7 @@ namespace GEAP.Forms.Dialog.Options
 
             Controls.Add(gbDownloads);
             ClientSize = new Size(ClientSize.Width, ClientSize.Height + gbDownloads.Height + 6);
+            bDefaults.Top = bClose.Top = gbDownloads.Bottom + 12;
             Name = "SamplesOptions";
             ((System.ComponentModel.ISupportInitialize)nudMaxDownloads).EndInit();
             gbDownloads.ResumeLayout(false);

@@ -78,6 +78,8 @@ namespace GEAP.Forms.Dialog.Options
             // 
             this.Controls.Add(this.gbAffy);
             this.Name = "SeriesOptions";
+            this.ClientSize = new Size(284, 174);
+            this.bDefaults.Top = this.bClose.Top = this.gbAffy.Bottom + 12;
             this.gbAffy.ResumeLayout(false);
             this.gbAffy.PerformLayout();
             this.ResumeLayout(false);
