@@ -24,7 +24,9 @@ using GEAP.Forms.Dialog.Library;
 using GEAP.Forms.Dialog.Options;
 using GEAP.Forms.Dialog.PreAnalysis;
 using GEAP.Pages.Analyses;
+using GEAP.StaticMethods.Extensions;
 using GEAP.StaticMethods.Locals;
+using GEAP.StaticMethods.Locals.Biobase;
 
 using Utils.MessageBoxExLib;
 using Lang = GeapSDK.Language.LanguageManaging;
@@ -392,15 +394,20 @@ namespace GEAP.Pages.PreAnalysis
         }
 
         /// <summary>
-        /// Reads the platforms of each sample of a series SOFT file: sample ID → its '!Sample_platform_id' values.
+        /// Reads the platforms of each sample of a series SOFT file: sample ID → its '!Sample_platform_id' values (a record
+        /// without ^SAMPLE parts, as GEO's quick view, gives every '!Series_sample_id' the '!Series_platform_id' values).
         /// </summary>
         internal static Dictionary<string, string[]> GetPlatformTagsFromSoft(string softPath)
         {
             const string samplePrefix = "^SAMPLE = ", platformPrefix = "!Sample_platform_id = ";
             var tags = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
-            List<string> current = null;
+            List<string> current = null, seriesSamples = new List<string>(), seriesPlatforms = new List<string>();
             foreach (string line in System.IO.File.ReadLines(softPath))
             {
+                if (line.StartsWith("!Series_sample_id = ", StringComparison.Ordinal))
+                    seriesSamples.Add(line.Substring("!Series_sample_id = ".Length).Trim());
+                else if (line.StartsWith("!Series_platform_id = ", StringComparison.Ordinal))
+                    seriesPlatforms.Add(line.Substring("!Series_platform_id = ".Length).Trim());
                 if (line.StartsWith(samplePrefix, StringComparison.Ordinal))
                 {
                     string sampleID = line.Substring(samplePrefix.Length).Trim();
@@ -412,6 +419,8 @@ namespace GEAP.Pages.PreAnalysis
                 else if (current != null && line.StartsWith(platformPrefix, StringComparison.Ordinal))
                     current.Add(line.Substring(platformPrefix.Length).Trim());
             }
+            foreach (string sampleID in seriesSamples.Where(id => !tags.ContainsKey(id)))
+                tags[sampleID] = seriesPlatforms;
             return tags.ToDictionary(kv => kv.Key, kv => kv.Value.ToArray(), StringComparer.OrdinalIgnoreCase);
         }
 
@@ -569,7 +578,38 @@ namespace GEAP.Pages.PreAnalysis
                 switch (session.ArrayLoadMethod)
                 {
                     case LoadMethod.WEB:
-                        lw.AddWebWork(args => { groups = session.CheckInputFiles(args, lw); return DialogResult.OK; }, 100.0);
+                        lw.AddWebWork(args =>
+                        {
+                            try
+                            {
+                                args.ReportWorkProgress(5.0, Lang.Eng("Buscando diretório...", "Searching directory..."));
+                                string ftpDir = GeoWeb.GetFtpDirectoryLinkFromID(session.SeriesID, isRaw);
+                                var files = GeoWeb.ListFtpDirectory(ftpDir).ToDictionary(kv => ftpDir + kv.Key, kv => (name: kv.Key, size: kv.Value));
+                                if (session.PlatformLoadMethod == LoadMethod.WEB)
+                                {
+                                    string gplUrl = string.IsNullOrWhiteSpace(session.PlatformID)
+                                        ? GeoWeb.GetHttpLinkFromID(session.SeriesID, "gpl", true)
+                                        : GeoWeb.GetHttpLinkFromID(session.PlatformID, true);
+                                    GeoWeb.GetDownloadFileInfo(gplUrl, out string gplName, out long gplSize);
+                                    files[gplUrl] = (gplName, Math.Max(gplSize, 0L));
+                                }
+                                if (isRaw)
+                                {
+                                    args.ReportWorkProgress(5.0, Lang.Eng("Obtendo informações de série", "Gathering series info") + $" ({session.SeriesID})...");
+                                    GeoWeb.GetSamplesInfoFromID(session.SeriesID, session.Data);
+                                }
+                                args.ReportWorkProgress(25.0, Lang.Eng("Baixando série", "Downloading series") + $" ({session.SeriesID})...");
+                                WebOperations.ParallelDownloads(files.Select(kv => (kv.Key, session.ToInputDir(kv.Value.name), kv.Value.size)), args);
+                                foreach (var file in files.Values)
+                                    { session.InputFiles.Add(session.ToInputDir(file.name)); }
+                                return DialogResult.OK;
+                            }
+                            catch (Exception ex)
+                            {
+                                args.LastException = ex;
+                                return DialogResult.Abort;
+                            }
+                        }, 100.0);
                         break;
 
                     case LoadMethod.PC:
