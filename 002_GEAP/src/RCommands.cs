@@ -661,11 +661,11 @@ namespace GEAP.RMachinery
 
         #region Sessions and files
 
-        /// <summary>Saves R variables into an .RData file; empty names are skipped, and no name saves them all.</summary>
+        /// <summary>Saves R variables into an .RData file; empty names and absent variables are skipped, and no name saves them all.</summary>
         public static void SaveSession(string path, params string[] varNames)
         {
             var names = varNames.Where(n => !string.IsNullOrEmpty(n)).ToArray();
-            var list = names.Length == 0 ? "ls()" : StringVector.FormatCharacterVector(names);
+            var list = names.Length == 0 ? "ls()" : $"Filter(exists, {StringVector.FormatCharacterVector(names)})";
             RConsole.LongRunCommands($"save(list = {list}, file = {StringVector.FormatCharacterVector(path)})");
         }
 
