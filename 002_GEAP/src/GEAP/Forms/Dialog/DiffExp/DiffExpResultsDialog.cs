@@ -517,6 +517,7 @@ namespace GEAP.Forms.Dialog.DiffExp
             this.tsbSplitColumn});
             resources.ApplyResources(this.bExport, "bExport");
             resources.ApplyResources(this.dataFrameView, "dataFrameView");
+            resources.ApplyResources(this.splitContainer, "splitContainer");
             // 
             // splitContainer.Panel1
             // 
