@@ -16,14 +16,14 @@ namespace GEAP.Tests
 {
     /// <summary>
     /// Differential expression (issue 18) on data/diffexp/GSE99000_series_matrix.txt: 3 time points x 3 samples;
-    /// day 0 -> day 1: P01-P04 up, P05-P08 down; day 1 -> day 2: P09-P12 up, P13-P16 down (2 log2 units each).
+    /// 120 probes; day 0 -> day 1: P001-P004 up, P005-P008 down; day 1 -> day 2: P009-P012 up, P013-P016 down (2 log2 units each).
     /// Comparisons are built and run as the comparison pages build and run them.
     /// </summary>
     public class DiffExpTests : IClassFixture<RCommandsConsole>
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private static readonly string[] _day1Up = { "P01", "P02", "P03", "P04" }, _day1Down = { "P05", "P06", "P07", "P08" };
-        private static readonly string[] _day2Up = { "P09", "P10", "P11", "P12" }, _day2Down = { "P13", "P14", "P15", "P16" };
+        private static readonly string[] _day1Up = { "P001", "P002", "P003", "P004" }, _day1Down = { "P005", "P006", "P007", "P008" };
+        private static readonly string[] _day2Up = { "P009", "P010", "P011", "P012" }, _day2Down = { "P013", "P014", "P015", "P016" };
         private readonly AnalysisSession _session = new AnalysisSession(false);
 
         public DiffExpTests(RCommandsConsole r)
@@ -38,7 +38,7 @@ namespace GEAP.Tests
 
             var result = ComparisonResult.GetResultsFrom(comp, new ComparisonParameters(), _session);
 
-            Assert.Equal(40, result.ProbeCount);
+            Assert.Equal(120, result.ProbeCount);
             assertChanged(result, _day1Up, _day1Down);
         }
 
@@ -91,7 +91,7 @@ namespace GEAP.Tests
             result.GetExpressionLevels(true, out int up, out int down, out int other);
 
             Assert.Equal(_day2Up.Concat(_day2Down), result.ResultsData.DisplayedRowIndexes.Select(i => result.ResultsData.RowNames[i]));
-            Assert.Equal((4, 4, 32), (up, down, other));
+            Assert.Equal((4, 4, 112), (up, down, other));
         }
 
         private static void assertChanged(ComparisonResult result, IEnumerable<string> up, IEnumerable<string> down)
