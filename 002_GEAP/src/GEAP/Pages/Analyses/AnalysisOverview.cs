@@ -238,6 +238,9 @@ namespace GEAP.Pages.Analyses
 				this.tbctrlActionsInfos.TabPages.Add(this.tpgStoredFiles);
 			}
 
+			//Plugins tab
+			this.moveTabPage(MainWindow.PluginManager?.Plugins.Any() == true, this.tpgPlugins);
+
 			this.tbctrlActionsInfos.ResumeLayout();
 		}
 
