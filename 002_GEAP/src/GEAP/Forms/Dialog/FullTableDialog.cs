@@ -937,7 +937,7 @@ namespace GEAP.Forms.Dialog
             // FullTableDialog
             // 
             resources.ApplyResources(this, "$this");
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.None;
             CancelButton = bClose;
             Controls.Add(tspResults);
             Controls.Add(splitContainer);
