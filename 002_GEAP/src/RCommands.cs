@@ -217,7 +217,7 @@ namespace GEAP.RMachinery
 
         public static void SaveRObject(string objectName, string fileName)
         {
-            if (!RVarExists(objectName))
+            if (!RVarExists(objectName.Split('[')[0])) // an object or a subset of it (a sample's column)
             {
                 throw new KeyNotFoundException(LanguageManaging.Eng($"Não foi possível encontrar o objeto '{objectName}' no R", $"Could not find the R object named '{objectName}'"));
             }
