@@ -313,7 +313,8 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                     {
                         loadPars.CodeBuildMethodForFileNames(file, "ReadGEOSeriesMatrix");
                         ReadGSEMatrix(tempEset, file.FilePath, true);
-                        loadPars.AppendSeriesData(tempEset, false);
+                        using (loadPars.CodeBuilder.LockAutoAppend())
+                            loadPars.AppendSeriesData(tempEset, false);
                     }
                 currProg++;
             }
