@@ -8,6 +8,7 @@ namespace GEAP.Controls.Improved
     public class ReadOnlyPropertyGrid : PropertyGrid
     {
         private bool _readOnly;
+        private bool _marking;
 
         /// <summary>Whether the properties shown can't be edited.</summary>
         public bool ReadOnly
@@ -28,7 +29,7 @@ namespace GEAP.Controls.Improved
 
         private void markSelectedObjects()
         {
-            if (!_readOnly || SelectedObjects == null)
+            if (!_readOnly || SelectedObjects == null || _marking)
                 return;
 
             foreach (var obj in SelectedObjects)
@@ -36,7 +37,15 @@ namespace GEAP.Controls.Improved
                 if (obj != null)
                     TypeDescriptor.AddAttributes(obj, new ReadOnlyAttribute(true));
             }
-            Refresh();
+            _marking = true; // Mono's Refresh sets the selected objects again, which comes back here
+            try
+            {
+                Refresh();
+            }
+            finally
+            {
+                _marking = false;
+            }
         }
     }
 }

@@ -52,8 +52,6 @@ namespace GEAP.Forms.Dialog
             resources.ApplyResources(this.propertyGrid, "propertyGrid");
             this.propertyGrid.Name = "propertyGrid";
             this.propertyGrid.ReadOnly = true;
-            this.propertyGrid.SelectedItemWithFocusBackColor = System.Drawing.SystemColors.ControlDark;
-            this.propertyGrid.SelectedItemWithFocusForeColor = System.Drawing.SystemColors.WindowText;
             // 
             // docControlProps
             // 

@@ -26,9 +26,11 @@ namespace GEAP.Forms.Dialog
 
             if (StaticMethods.Locals.Compatibility.IsWindows)
             {
-                propertyGrid.DisabledItemForeColor = SystemColors.ControlText;
+                setDisabledItemForeColor(); // in a method of its own, which Mono (whose PropertyGrid lacks the property) never compiles
             }
         }
+
+        private void setDisabledItemForeColor() => propertyGrid.DisabledItemForeColor = SystemColors.ControlText;
 
         public DocControl PrimaryDocumentation => docControlProps;
 
