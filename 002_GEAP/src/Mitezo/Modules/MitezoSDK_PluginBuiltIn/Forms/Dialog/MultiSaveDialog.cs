@@ -443,6 +443,7 @@ namespace GEAP.Forms.Dialog
         private void txbOutDir_TextChanged(object sender, EventArgs e)
         {
             _selDirPath = txbOutDir.Text;
+            dgvSaveFileTable.Invalidate(); // the output paths shown follow the folder
         }
 
         #endregion Methods
