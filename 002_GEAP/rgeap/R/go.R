@@ -37,19 +37,15 @@ go.enrichment <- function(genes, go2genes, universe = NULL, ontology = "BP",
     ancestors <- switch(ontology, BP = GO.db::GOBPANCESTOR, MF = GO.db::GOMFANCESTOR,
                         CC = GO.db::GOCCANCESTOR)
     anc <- AnnotationDbi::mget(names(go2genes), ancestors, ifnotfound = NA)
-    term <- rep(names(go2genes), lengths(go2genes))
-    gene <- unlist(go2genes, use.names = FALSE)
-    for (t in names(anc)) {
+    terms <- lapply(names(go2genes), function(t) {
         a <- anc[[t]]
-        a <- a[!is.na(a) & a != "all"]
-        if (length(a)) {
-            term <- c(term, rep(a, each = length(go2genes[[t]])))
-            gene <- c(gene, rep(go2genes[[t]], times = length(a)))
-        }
-    }
-    sets <- lapply(split(gene, term), unique)
+        c(t, a[!is.na(a) & a != "all"])
+    })
+    term <- unlist(mapply(rep, terms, each = lengths(go2genes), SIMPLIFY = FALSE), use.names = FALSE)
+    gene <- unlist(mapply(rep, go2genes, times = lengths(terms), SIMPLIFY = FALSE), use.names = FALSE)
     if (is.null(universe)) universe <- unique(gene)
-    sets <- lapply(sets, intersect, universe)
+    keep <- gene %in% universe
+    sets <- lapply(split(gene[keep], term[keep]), unique)
     sets <- sets[lengths(sets) >= min.size]
     genes <- intersect(unique(genes), universe)
     size <- lengths(sets)
@@ -78,4 +74,49 @@ orgdb2genelist <- function(orgdb, idtype = "symbol") {
     attr(go2genes, "ontology") <- tab$ONTOLOGY[match(names(go2genes), tab$GO)]
     names(attr(go2genes, "ontology")) <- names(go2genes)
     go2genes
+}
+
+# Draws the first `n` terms of `res` (go.enrichment's table) with their ancestors
+# as a layered graph (GO.db parent relations, roots on top) into the PNG `file`;
+# the terms of `res` are coloured by p-value.
+go.graph <- function(res, file, ontology = "BP", n = 10L) {
+    parents <- switch(ontology, BP = GO.db::GOBPPARENTS, MF = GO.db::GOMFPARENTS, CC = GO.db::GOCCPARENTS)
+    ancestors <- switch(ontology, BP = GO.db::GOBPANCESTOR, MF = GO.db::GOMFANCESTOR,
+                        CC = GO.db::GOCCANCESTOR)
+    top <- utils::head(res$GO.ID, n)
+    nodes <- unique(c(top, unlist(AnnotationDbi::mget(top, ancestors, ifnotfound = NA), use.names = FALSE)))
+    nodes <- nodes[!is.na(nodes) & nodes != "all"]
+    par <- AnnotationDbi::mget(nodes, parents, ifnotfound = NA)
+    edges <- data.frame(from = unlist(par, use.names = FALSE), to = rep(names(par), lengths(par)),
+                        stringsAsFactors = FALSE)
+    edges <- unique(edges[edges$from %in% nodes, , drop = FALSE])
+    depth <- stats::setNames(integer(length(nodes)), nodes)
+    repeat {
+        d <- pmax(depth, c(tapply(depth[edges$from] + 1L, factor(edges$to, nodes), max, default = 0L)))
+        if (identical(d, depth)) break
+        depth <- d
+    }
+    x <- stats::setNames(numeric(length(nodes)), nodes)
+    for (l in sort(unique(depth))) {
+        lv <- nodes[depth == l]
+        key <- vapply(lv, function(t) mean(c(x[edges$from[edges$to == t]], 0)), numeric(1L))
+        x[lv[order(key)]] <- (seq_along(lv) - 0.5) / length(lv)
+    }
+    p <- res$pvalue[match(nodes, res$GO.ID)]
+    ramp <- grDevices::colorRampPalette(c("#FFFFB2", "#F03B20"))(10)
+    fill <- ifelse(nodes %in% top, ramp[pmin(10L, 1L + floor(-log10(pmax(p, 1e-10))))], "white")
+    labels <- paste(nodes, substr(AnnotationDbi::Term(nodes), 1L, 24L), sep = "\n")
+    grDevices::png(file, width = 1400, height = 1000, res = 110)
+    on.exit(grDevices::dev.off())
+    graphics::par(mar = c(1, 1, 2, 1))
+    graphics::plot.new()
+    graphics::plot.window(xlim = c(0, 1), ylim = c(-max(depth) - 0.5, 0.5))
+    graphics::title(paste("GO graph (", ontology, ")", sep = ""))
+    graphics::segments(x[edges$from], -depth[edges$from], x[edges$to], -depth[edges$to], col = "grey50")
+    cex <- 0.55
+    w <- graphics::strwidth(labels, cex = cex) / 2 + 0.005
+    h <- graphics::strheight(labels, cex = cex) / 2 + 0.08
+    graphics::rect(x - w, -depth - h, x + w, -depth + h, col = fill, border = "grey30")
+    graphics::text(x, -depth, labels, cex = cex)
+    invisible(file)
 }

@@ -3,6 +3,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using GeapCommon.Extensions;
+using GEAP.Classes.Base.Data.DB.Serializables;
 using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.Transcriptome;
 using GEAP.Enums.GO;
@@ -29,18 +31,29 @@ namespace GEAP.Classes.Base.SysBio
         {
             using (RTempVar res = RCommands.CreateTempVar("gores"))
             {
+                string universe = pars.IdReferenceSet == IdentifierRefSet.SelectedGenesOnly
+                    ? GOResultsCollection.ReferenceGenes(pars, resTitle).Distinct().AsRVector() : "NULL";
                 RCommands.AssignVariable(res, $"rgeap::go.enrichment({genes.AsRVector()}, {go2genels ?? GOResultsCollection.ORGLSOBJ}, " +
+                    $"universe = {universe}, " +
                     $"ontology = \"{pars.OntologySubset.GetValueText()}\", algorithm = \"{pars.AlgorithmType.GetValueText()}\", " +
                     $"test = \"{pars.TestType.GetValueText()}\", min.size = {pars.MinReqGenesPerGOTerm}, " +
                     $"adjust.method = \"{pars.PValAdjustMethod.GetValueText()}\")");
                 RCommands.AssignVariable(res, $"{res}[{res}$pvalue <= {pars.PValCutoff.ToString(CultureInfo.InvariantCulture)}, , drop = FALSE]");
                 if (RCommands.RowCount(res) == 0)
                     return;
-                gores.Results.Add(new GOResult
+                var result = new GOResult
                 {
                     Name = resTitle,
                     ResultsTable = DataFrame.FromRDataFrame(RCommands.GetRObject<RDataFrame>(res))
-                });
+                };
+                if (pars.GenerateResultsPlot)
+                {
+                    string plotOutFile = Path.Combine(Directories.TempDir, $"{res}.png");
+                    RCommands.AssignVariable(res, $"rgeap::go.graph({res}, \"{plotOutFile.Replace('\\', '/')}\", " +
+                        $"ontology = \"{pars.OntologySubset.GetValueText()}\")");
+                    result.Image = SerialImage.FromFile(plotOutFile);
+                }
+                gores.Results.Add(result);
             }
         }
     }
@@ -48,6 +61,15 @@ namespace GEAP.Classes.Base.SysBio
     partial class GOResultsCollection
     {
         internal const string ORGLSOBJ = "go2genels.org";
+
+        /// <summary>The genes of all the rows of the comparison result titled <paramref name="resTitle"/>.</summary>
+        internal static IEnumerable<string> ReferenceGenes(GOParameters pars, string resTitle)
+        {
+            DataFrame data = pars.Results.First(r => r.Title.OrIfEmpty(r.Name, r.ID) == resTitle).ResultsData;
+            return data.ColumnNames.Contains(pars.IDColumn)
+                ? getFilteredGenes(Enumerable.Range(0, data.RowCount), data[pars.IDColumn])
+                : data.RowNames;
+        }
 
         /// <summary>
         /// Reads the GO annotation of the organism package into R, downloading and loading the package from
