@@ -476,7 +476,7 @@ namespace GEAP.Pages.PreAnalysis
 
         private void paintRb(object sender, PaintEventArgs pe)
         {
-            if (sender is RadioButton rb && rb.ImageList is ImageList il)
+            if (sender is RadioButton rb && rb.ImageList is ImageList il && rb.ImageIndex >= 0)
             {
                 Size imgSize = il.ImageSize;
                 Rectangle bounds = rb.ClientRectangle;

@@ -81,6 +81,10 @@ namespace GEAP.Classes.Base.DataFrames {
 		private int _firstDisplayedColumnIndex;
 		#endregion
 
+		public DataFrameView() {
+			InitializeComponent();
+		}
+
 		public void BindToSource(IFormattedTable dataFrame) {
 			var e = new HandledEventArgs();
 			BindingToSource?.Invoke(this, e);
