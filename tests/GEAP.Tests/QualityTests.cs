@@ -52,8 +52,9 @@ namespace GEAP.Tests
 
             var summary = analyze("qeset", false);
 
-            Assert.Equal(new[] { 4 }, summary["Distances between arrays"]);
-            Assert.Equal(new[] { 4 }, summary["Boxplots"]);
+            // One row per array, with the tests that mark it (0: distances between arrays, 1: boxplots, 2: MA plots).
+            Assert.Equal(new[] { 0, 1 }, summary["GSM90015"]);
+            Assert.All(summary.Where(row => row.Key != "GSM90015"), row => Assert.Empty(row.Value));
         }
 
         [Fact]

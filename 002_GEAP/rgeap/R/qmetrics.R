@@ -4,8 +4,9 @@
 # Writes nine PNG plots of `x` (ExpressionSet or matrix) into `outdir` and
 # finds outlier arrays by three tests. `intgroup` names sample columns that
 # colour the arrays; near/far colours span the distance heat map.
-# Returns list(summary = data.frame(index, title, outliers (0-based, comma
-# separated)), images = named paths hm, outhm, pca, box, outbox, dens, ma, outma, msd).
+# Returns list(summary = data.frame(index, title, outliers: one row per array,
+# the 0-based tests that mark it, comma separated: 0 distances, 1 boxplots,
+# 2 MA plots), images = named paths hm, outhm, pca, box, outbox, dens, ma, outma, msd).
 qmetrics.analyze <- function(x, outdir, do.log = TRUE, intgroup = character(0),
                              near.color = "#FFFFFF", far.color = "#08306B") {
     samples <- NULL
@@ -104,10 +105,9 @@ qmetrics.analyze <- function(x, outdir, do.log = TRUE, intgroup = character(0),
                         col = "red", lwd = 2)
     })
 
-    outl <- function(v, fence) paste(which(v > fence) - 1L, collapse = ",")
-    summary <- data.frame(index = 0:2,
-                          title = c("Distances between arrays", "Boxplots", "MA plots"),
-                          outliers = c(outl(dscore, dfence), outl(ks, kfence), outl(hd, 0.15)),
+    flags <- cbind(dscore > dfence, ks > kfence, hd > 0.15)
+    summary <- data.frame(index = seq_len(n) - 1L, title = names,
+                          outliers = apply(flags, 1L, function(f) paste(which(f) - 1L, collapse = ",")),
                           stringsAsFactors = FALSE)
     list(summary = summary, images = images)
 }
