@@ -208,11 +208,9 @@ namespace GEAP.Classes.Base.Data
             return HasIndex(index);
         }
 
+        // A list's enumerator: Mono's BindingSource resets the enumerator it is given.
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
-        {
-            for (int i = 0; i < _keys.Count; i++)
-                yield return new KeyValuePair<TKey, TValue>(_keys[i], _values[i]);
-        }
+            => _keys.Select((key, i) => new KeyValuePair<TKey, TValue>(key, _values[i])).ToList().GetEnumerator();
 
         /// <summary>A copy of a dictionary, in the dictionary's enumeration order and with its comparer.</summary>
         public static implicit operator OrderedDictionary<TKey, TValue>(Dictionary<TKey, TValue> dictionary)
