@@ -330,16 +330,19 @@ namespace GEAP.StaticMethods.Locals.Biobase
 
         private static void downloadFile(string link, string targetPath, bool overwrite)
         {
-            if (!overwrite && File.Exists(targetPath))
-                return;
-            DoWebConnection(() =>
+            lock (string.Intern(Path.GetFullPath(targetPath))) // the samples of one series fetch its SOFT file in parallel
             {
-                using (var client = new Classes.Helpers.GeoWebClient())
+                if (!overwrite && File.Exists(targetPath))
+                    return;
+                DoWebConnection(() =>
                 {
-                    ConfigureProxy(client);
-                    client.DownloadFile(link, targetPath);
-                }
-            });
+                    using (var client = new Classes.Helpers.GeoWebClient())
+                    {
+                        ConfigureProxy(client);
+                        client.DownloadFile(link, targetPath);
+                    }
+                });
+            }
         }
 
         /// <summary>
