@@ -1,4 +1,7 @@
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using GEAP.Classes.Base.Data.DB;
 using GEAP.Classes.Base.Data.DB.Entries.Library;
@@ -130,6 +133,34 @@ namespace GEAP.Tests
             var reopened = ProjectManager.FromFile(Directories.DefaultProjsPath);
             Assert.DoesNotContain(reopened.Projects.Values, p => p.Title == "Project 2");
             Assert.Equal(0L, reopened.DBGetValue<long>($"SELECT COUNT(*) FROM geap_sessions WHERE session_id = {sessionId}"));
+        }
+
+        private static string qualityFile(string name, [CallerFilePath] string source = "")
+            => Path.Combine(Path.GetDirectoryName(source), "data", "quality", name).Replace('\\', '/');
+
+        [Fact]
+        public void QualityResultsOfASessionSavedInAProjectAreReadBackWithTheSession()
+        {
+            Assert.True(_geap.PageControl.LoadProjects(false));
+            var session = loadedSession("GSE91006");
+            // GSE90010's six arrays, as quality metrics need more than the four probes above.
+            string matrix = qualityFile("GSE90010_outlier_series_matrix.txt");
+            RCommands.AssignVariable(session.R_SeriesMatrix_Name, $"as.matrix(read.delim('{matrix}', comment.char = '!', row.names = 1))");
+            session.ReorganizeRMatrices();
+            // As the Overview's 'Quality metrics' leaves them: on the session that the results page saves in a project.
+            session.QualityResults = RCommands.QMetricsAnalyze(null, session.R_ESet_Name, session.QualityFolder, false,
+                new string[0], Color.Yellow, Color.Blue);
+            var project = new Project(_geap.PageControl.CurrentProjects) { Title = "Project 3", Author = "Tester" };
+            project.SaveProject();
+            session.SessionName = "Session 3";
+            session.SaveSession(project);
+
+            var readProject = ProjectManager.FromFile(Directories.DefaultProjsPath).Projects.Values.Single(p => p.Title == "Project 3");
+            readProject.LoadSessions();
+            var results = readProject.Sessions.Values.Single().QualityResults;
+            Assert.Equal(new[] { "GSM90011", "GSM90012", "GSM90013", "GSM90014", "GSM90015", "GSM90016" }, results.SummaryTable.Select(row => row.Title));
+            Assert.Equal(new[] { 0, 1 }, results.SummaryTable.Single(row => row.Title == "GSM90015").Outliers);
+            Assert.NotNull(results.ImageHeatMap);
         }
     }
 }
