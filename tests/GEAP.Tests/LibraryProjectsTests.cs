@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using GEAP.Classes.Base.Data.DB;
@@ -9,6 +11,7 @@ using GEAP.Classes.Base.Data.DB.Entries.Projects;
 using GEAP.Classes.Base.IO;
 using GEAP.Classes.Base.Transcriptome;
 using GEAP.Forms.Dialog.Library;
+using GEAP.Pages.Projects;
 using GEAP.RMachinery;
 using GEAP.StaticMethods.Locals;
 using GEAP.StaticMethods.Locals.FileChecking;
@@ -161,6 +164,27 @@ namespace GEAP.Tests
             Assert.Equal(new[] { "GSM90011", "GSM90012", "GSM90013", "GSM90014", "GSM90015", "GSM90016" }, results.SummaryTable.Select(row => row.Title));
             Assert.Equal(new[] { 0, 1 }, results.SummaryTable.Single(row => row.Title == "GSM90015").Outliers);
             Assert.NotNull(results.ImageHeatMap);
+        }
+
+        [Fact]
+        public void DeletingTheSelectedSessionOfAnOpenedProjectLeavesNoSessionToLoad()
+        {
+            Assert.True(_geap.PageControl.LoadProjects(false));
+            var project = new Project(_geap.PageControl.CurrentProjects) { Title = "Project 4", Author = "Tester" };
+            project.SaveProject();
+            var session = loadedSession("GSE91007");
+            session.SessionName = "Session 4";
+            session.SaveSession(project);
+            using (var page = new OpenedProject("Project 4", "Project 4", _geap.PageControl) { CurrentProject = project })
+            {
+                page.SelectedSession = session;
+
+                typeof(OpenedProject).GetMethod("bDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+
+                // 'Load session' and 'Delete' act on the selected session: the deleted one is no longer it.
+                Assert.Null(page.SelectedSession);
+                Assert.Empty(project.Sessions);
+            }
         }
     }
 }

@@ -374,6 +374,7 @@ namespace GEAP.Pages.Projects
             if (_selectedSession != null && WaitWindow.DoAsync(() => _selectedSession.DeleteInDB(true)) == DialogResult.OK)
             {
                 lsbSessions.Items.Remove(_selectedSession);
+                SelectedSession = null;
             }
         }
 
