@@ -203,8 +203,8 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
             {
                 if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    loadPars.Append("normMethod", f.NormMethod);
-                    loadPars.Append("transfMethod", f.TransfMethod);
+                    loadPars.SetTreatmentOption("normMethod", f.NormMethod);
+                    loadPars.SetTreatmentOption("transfMethod", f.TransfMethod);
                     return true;
                 }
                 else return false;
@@ -237,6 +237,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
         {
             foreach(var file in files)
             {
+                loadPars.GeoData.RawInfo[file.DisplayName] = new Dictionary<string, string>(file.AttachedInfo);
                 if (loadPars.IsLoadRequired(file)) continue;
                 using (var bgxdf = RCommands.CreateTempVar("bgxdf"))
                 using(loadPars.CodeBuilder.LockAutoAppend())

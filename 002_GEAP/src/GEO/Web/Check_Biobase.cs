@@ -43,14 +43,14 @@ namespace GEAP.StaticMethods.Locals.Biobase {
             try {
                 exists = GeoWeb.DoWebConnection(() => {
                     var webRequest = WebRequest.Create(url);
-                    webRequest.Method = "HEAD";
+                    webRequest.Method = webRequest is FtpWebRequest ? WebRequestMethods.Ftp.GetFileSize : "HEAD";
                     using (WebResponse response = webRequest.GetResponse()) {
                         switch (response) {
                             case HttpWebResponse httpRes:
                                 return httpRes.StatusCode == HttpStatusCode.OK;
                             case FtpWebResponse ftpRes:
                                 // Unlikely but possible
-                                return ftpRes.StatusCode == FtpStatusCode.CommandOK;
+                                return ftpRes.StatusCode == FtpStatusCode.FileStatus;
                         }
                     }
                     return false;
