@@ -2,7 +2,7 @@
 """Writes data/, the files the GEO and Bioconductor stand-in serves, in the real GEO and Bioconductor formats.
 
 Stand-in records (numbers no real GEO record of this kind uses as a set):
-  GPL90001  Illumina-style BeadChip, 130 probes; GPL90002  a second one, 60 probes (for the multi-platform case)
+  GPL90001  Illumina-style BeadChip, 130 probes; GPL90002  a second one, 108 probes (for the multi-platform case)
   GSE90010  6 samples on GPL90001 (GSM90011-13 vehicle, GSM90014-16 treated); raw: non-normalized matrix
   GSE90021  4 samples on GPL90002 (GSM90022-23 vehicle, GSM90024-25 treated); raw: GSE90021_RAW.tar
   GSE90020  SuperSeries of GSE90010 and GSE90021 (two platforms)
@@ -154,7 +154,7 @@ def write(url_or_path, text_or_bytes, gz=None):
 
 # ---------- platforms ----------
 class Platform:
-    def __init__(self, acc, first_id, genes, dup):
+    def __init__(self, acc, first_id, genes, dup, extra=()):
         self.acc, self.probes = acc, []
         n = first_id
         for i, g in enumerate(genes):
@@ -163,6 +163,9 @@ class Platform:
         for k in range(4 if dup else 2):                         # negative controls: no gene
             self.probes.append((f"ILMN_{n}", None)); n += 1
         self.base = {p: rnd.uniform(6.5, 12.5) for p, g in self.probes}
+        xr = random.Random(29)                                   # extra probes draw apart: GSE90010 keeps its values
+        for g in extra:
+            self.probes.append((f"ILMN_{n}", g)); self.base[f"ILMN_{n}"] = xr.uniform(6.5, 12.5); n += 1
         self.title = f"GEAP stand-in Illumina-style expression BeadChip {acc[3:]} ({len(self.probes)} probes)"
         self.bgx = f"{folder(acc)}/suppl/{acc}_StandIn_BeadChip.bgx.gz"
         self.samples, self.series = [], []
@@ -339,7 +342,7 @@ def main():
     if os.path.isdir(OUT):
         shutil.rmtree(OUT)
     gpl1 = Platform("GPL90001", 9000001, GENES, 20)
-    gpl2 = Platform("GPL90002", 9100001, GENES[:58], 0)
+    gpl2 = Platform("GPL90002", 9100001, GENES[:58], 0, GENES[58:])
     s10 = [Sample(f"GSM9001{i + 1}", gpl1, i >= 3, i % 3 + 1, ["GSE90010", "GSE90020"]) for i in range(6)]
     s21 = [Sample(f"GSM9002{i + 2}", gpl2, i >= 2, i % 2 + 1, ["GSE90021", "GSE90020"]) for i in range(4)]
     gpl1.samples, gpl1.series = s10, ["GSE90010", "GSE90020"]
