@@ -46,14 +46,13 @@ namespace GEAP.Tests
         }
 
         [Fact]
-        public void ASeriesRawMatrixIsTreatedWithThePlatformManifestAndItsInfoKept()
+        public void ASeriesRawMatrixIsTreatedWithThePlatformManifest()
         {
             loadSeries("GSE90010", getRaw: true);
 
             var data = _geap.PageControl.CurrentSession.Data;
             Assert.Equal("quantile", data.TreatmentInfo["normMethod"]);
             Assert.Equal("log2", data.TreatmentInfo["transfMethod"]);
-            Assert.Equal("126", data.RawInfo["GPL90001_StandIn_BeadChip.bgx", "Number of Probes"]);
             Assert.Equal("[1] 6", r("ncol(Biobase::exprs(SeriesExpressionSet))"));
         }
 

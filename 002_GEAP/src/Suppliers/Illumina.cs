@@ -237,7 +237,6 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
         {
             foreach(var file in files)
             {
-                loadPars.GeoData.RawInfo[file.DisplayName] = new Dictionary<string, string>(file.AttachedInfo);
                 if (loadPars.IsLoadRequired(file)) continue;
                 using (var bgxdf = RCommands.CreateTempVar("bgxdf"))
                 using(loadPars.CodeBuilder.LockAutoAppend())
