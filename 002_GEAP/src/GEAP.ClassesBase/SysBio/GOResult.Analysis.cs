@@ -33,6 +33,7 @@ namespace GEAP.Classes.Base.SysBio
             {
                 string universe = pars.IdReferenceSet == IdentifierRefSet.SelectedGenesOnly
                     ? GOResultsCollection.ReferenceGenes(pars, resTitle).Distinct().AsRVector() : "NULL";
+                pars.CurrentSession?.CodeBuilder.FireOnCallingMethodName(nameof(RCommands.AssignVariable), codeBuildHandler);
                 RCommands.AssignVariable(res, $"rgeap::go.enrichment({genes.AsRVector()}, {go2genels ?? GOResultsCollection.ORGLSOBJ}, " +
                     $"universe = {universe}, " +
                     $"ontology = \"{pars.OntologySubset.GetValueText()}\", algorithm = \"{pars.AlgorithmType.GetValueText()}\", " +

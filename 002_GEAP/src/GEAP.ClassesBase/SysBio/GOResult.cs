@@ -69,6 +69,7 @@ namespace GEAP.Classes.Base.SysBio
                     ldwnd.AddWork(args =>
                     {
                         args.ReportWorkProgress(0, LanguageManaging.Eng("Lendo anotação", "Reading annotation"));
+                        session.CodeBuilder.FireOnCallingMethodName(nameof(RCommands.GAF2GeneList));
                         go2genels = getGO2GeneMapObj(pars);
                         return System.Windows.Forms.DialogResult.OK;
                     }, false, 50);
