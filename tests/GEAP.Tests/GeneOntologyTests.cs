@@ -5,8 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using GEAP.Classes.Base.DataFrames;
+using GEAP.Classes.Base.Transcriptome;
 using GEAP.RMachinery;
 using GEAP.StaticMethods.Locals;
+using RGeapAPI.CodeGeneration;
 using Xunit;
 
 namespace GEAP.Tests
@@ -29,12 +31,12 @@ namespace GEAP.Tests
         private static string dataFile(string name, [CallerFilePath] string source = "")
             => Path.Combine(Path.GetDirectoryName(source), "data", "go", name);
 
-        private static object enrich(string[] genes)
+        private static object enrich(string[] genes, AnalysisSession session = null)
         {
             Directories.CreateTempDir();
             RCommands.GAF2GeneList("go2genels", dataFile("p53_standin.gaf"), "symbol");
             object results = Activator.CreateInstance(_geap.GetType("GEAP.Classes.Base.Data.DB.Entries.Projects.DiffExpResultCollection"));
-            object pars = Activator.CreateInstance(_geap.GetType("GEAP.Classes.Base.SysBio.GOParameters"), null, results);
+            object pars = Activator.CreateInstance(_geap.GetType("GEAP.Classes.Base.SysBio.GOParameters"), session, results);
             object gores = Activator.CreateInstance(_collection, true);
             _geap.GetType("GEAP.Classes.Base.SysBio.GOResult").GetMethod("GetResults", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new[] { gores, pars, null, "go2genels", "treated vs vehicle", genes });
@@ -69,6 +71,18 @@ namespace GEAP.Tests
             DataFrame table = tableOf(enrich(_p53Targets));
 
             Assert.Equal(-1, rowOf(table, "GO:0006915"));
+        }
+
+        [Fact]
+        public void TheEnrichmentGoesIntoTheSessionsRCode()
+        {
+            // The builder records only what is fired for: GetResults fires GOResult's handler for the enrichment.
+            var session = new AnalysisSession(false);
+            enrich(_p53Targets, session);
+            object builder = typeof(AnalysisSession).GetProperty("CodeBuilder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(session);
+
+            Assert.Contains(((RCodeBuilder)builder).CodeLines,
+                l => l.Tag == "goanalysis" && l.ToString().Contains("rgeap::go.enrichment(c('CDKN1A', 'MDM2'"));
         }
     }
 }
