@@ -28,7 +28,7 @@ namespace GEAP.Tests
 
         public DiffExpTests(RCommandsConsole r)
         {
-            RCommands.ReadGSEMatrix(_session.R_ESet_Name, findData("GSE99000_series_matrix.txt"), true);
+            RCommands.ReadGSEMatrix(_session.R_ESet_Name, Path.Combine(StartedGeap.RepoDir, "tests/GEAP.Tests/data/diffexp/GSE99000_series_matrix.txt"), true);
         }
 
         [Fact]
@@ -111,19 +111,6 @@ namespace GEAP.Tests
                 g.Samples.Add(new Sample($"GSM9900{s}", $"GSM9900{s}", null, "GSE99000"));
             }
             return g;
-        }
-
-        private static string findData(string file)
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string path = Path.Combine(dir.FullName, "tests", "GEAP.Tests", "data", "diffexp", file);
-                if (File.Exists(path))
-                {
-                    return path;
-                }
-            }
-            throw new FileNotFoundException(file);
         }
     }
 }

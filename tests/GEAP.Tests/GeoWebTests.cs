@@ -2,10 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using GEAP.StaticMethods.Extensions;
 using GEAP.StaticMethods.Locals.Biobase;
-using GeoStandIn;
 using Xunit;
 
 namespace GEAP.Tests
@@ -15,25 +13,9 @@ namespace GEAP.Tests
     /// </summary>
     public sealed class GeoWebTests : IDisposable
     {
-        private static readonly string _data = findData();
-        private readonly GeoServer _server;
-        private readonly string _httpAddress = Properties.Settings.Default.GeoHttpAddress;
-        private readonly string _ftpAddress = Properties.Settings.Default.GeoFtpAddress;
+        private readonly GeoStandInServer _server = new GeoStandInServer();
 
-        public GeoWebTests()
-        {
-            int httpPort = freePort(), ftpPort = freePort();
-            _server = new GeoServer(_data, httpPort, ftpPort);
-            Properties.Settings.Default.GeoHttpAddress = "http://127.0.0.1:" + httpPort;
-            Properties.Settings.Default.GeoFtpAddress = "ftp://127.0.0.1:" + ftpPort;
-        }
-
-        public void Dispose()
-        {
-            Properties.Settings.Default.GeoHttpAddress = _httpAddress;
-            Properties.Settings.Default.GeoFtpAddress = _ftpAddress;
-            _server.Dispose();
-        }
+        public void Dispose() => _server.Dispose();
 
         [Fact]
         public void ReadsTheSeriesInfoFromTheBriefPage()
@@ -56,31 +38,9 @@ namespace GEAP.Tests
             var raw = GeoWeb.ListFtpDirectory(GeoWeb.GetFtpDirectoryLinkFromID("GSE90021", true));
 
             Assert.Equal(new[] { "GSE90010_series_matrix.txt.gz" }, matrix.Keys);
-            Assert.Equal(new FileInfo(Path.Combine(_data, "geo/series/GSE90nnn/GSE90010/matrix/GSE90010_series_matrix.txt.gz")).Length,
+            Assert.Equal(new FileInfo(Path.Combine(GeoStandInServer.Data, "geo/series/GSE90nnn/GSE90010/matrix/GSE90010_series_matrix.txt.gz")).Length,
                          matrix["GSE90010_series_matrix.txt.gz"]);
             Assert.Equal(new[] { "GSE90021_RAW.tar", "filelist.txt" }, raw.Keys.OrderBy(k => k, StringComparer.Ordinal));
-        }
-
-        private static int freePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        private static string findData()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string data = Path.Combine(dir.FullName, "stubs", "geo-server", "data");
-                if (Directory.Exists(data))
-                {
-                    return data;
-                }
-            }
-            throw new DirectoryNotFoundException("stubs/geo-server/data");
         }
     }
 }

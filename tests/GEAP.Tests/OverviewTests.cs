@@ -26,7 +26,7 @@ namespace GEAP.Tests
     /// </summary>
     public class OverviewTests : IClassFixture<RCommandsConsole>
     {
-        private static readonly string _seriesMatrix = Path.Combine(findData(), "GSE90010_series_matrix.txt");
+        private static readonly string _seriesMatrix = Path.Combine(StartedGeap.RepoDir, "tests/GEAP.Tests/data/overview/GSE90010_series_matrix.txt");
 
         private readonly RCommandsConsole _r;
         private readonly AnalysisSession _session;
@@ -160,18 +160,5 @@ namespace GEAP.Tests
 
         private object codeBuilder() =>
             typeof(AnalysisSession).GetProperty("CodeBuilder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_session);
-
-        private static string findData()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string data = Path.Combine(dir.FullName, "tests", "GEAP.Tests", "data", "overview");
-                if (Directory.Exists(data))
-                {
-                    return data;
-                }
-            }
-            throw new DirectoryNotFoundException("tests/GEAP.Tests/data/overview");
-        }
     }
 }

@@ -2,15 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using GEAP.Controls.Improved;
 using GEAP.Forms.Dialog.PreAnalysis;
+using GEAP.Forms.Dialog.RawTreatment;
 using GEAP.Pages.PreAnalysis;
+using GEAP.StaticMethods.Locals.Biobase;
 using GeapUI.Paging;
-using GeoStandIn;
 using Utils.MessageBoxExLib;
 using Xunit;
 
@@ -19,32 +18,18 @@ namespace GEAP.Tests
     /// <summary>
     /// The series and samples pre-analyses (issues 13, 14) as their pages run them on Load, from GEAP started as
     /// Program.Main starts it, against the GEO stand-in (stubs/geo-server, its data folder reused): each ends with an
-    /// ExpressionSet in R whose values are those of the input. The platform is not asked for, so that one group of
-    /// files is found and no platform selection dialog waits for a click.
+    /// ExpressionSet in R whose values are those of the input. The dialogs that follow are answered as by a user
+    /// pressing OK/Start (see <see cref="confirmDialogs"/>).
     /// </summary>
     public sealed class PreAnalysisTests : IClassFixture<StartedGeap>, IDisposable
     {
-        private static readonly string _data = findData();
+        private static readonly string _data = GeoStandInServer.Data;
         private readonly StartedGeap _geap;
-        private readonly GeoServer _server;
-        private readonly string _httpAddress = Properties.Settings.Default.GeoHttpAddress;
-        private readonly string _ftpAddress = Properties.Settings.Default.GeoFtpAddress;
+        private readonly GeoStandInServer _server = new GeoStandInServer();
 
-        public PreAnalysisTests(StartedGeap geap)
-        {
-            _geap = geap;
-            int httpPort = freePort(), ftpPort = freePort();
-            _server = new GeoServer(_data, httpPort, ftpPort);
-            Properties.Settings.Default.GeoHttpAddress = "http://127.0.0.1:" + httpPort;
-            Properties.Settings.Default.GeoFtpAddress = "ftp://127.0.0.1:" + ftpPort;
-        }
+        public PreAnalysisTests(StartedGeap geap) => _geap = geap;
 
-        public void Dispose()
-        {
-            Properties.Settings.Default.GeoHttpAddress = _httpAddress;
-            Properties.Settings.Default.GeoFtpAddress = _ftpAddress;
-            _server.Dispose();
-        }
+        public void Dispose() => _server.Dispose();
 
         [Fact]
         public void ALocalSeriesMatrixFileGivesItsValues()
@@ -81,23 +66,8 @@ namespace GEAP.Tests
         [Fact]
         public void ASeriesFromTheWebIsDownloadedAndGivesItsValues()
         {
-            var saved = (Dictionary<string, string>)typeof(MessageBoxExManager)
-                .GetField("_savedResponses", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            saved["confirmGSE"] = "yes"; // "Is this the correct array entry?" answered once with "don't ask me again"
-            try
-            {
-                using (var page = new PreAnalysisSeries("Series", "Series", _geap.PageControl))
-                {
-                    field<MaskedTextBox>(page, "mtxbWeb").Text = "GSE90010";
-                    field<CheckBox>(page, "chbGetGPL").Checked = false;
+            loadWebSeries("GSE90010", page => field<CheckBox>(page, "chbGetGPL").Checked = false);
 
-                    load(page);
-                }
-            }
-            finally
-            {
-                saved.Remove("confirmGSE");
-            }
             Assert.Equal("[1] 6", r("ncol(Biobase::exprs(SeriesExpressionSet))"));
             Assert.Equal("[1] 13.1702", r("Biobase::exprs(SeriesExpressionSet)['ILMN_9000002', 'GSM90016']"));
         }
@@ -118,50 +88,82 @@ namespace GEAP.Tests
             Assert.Equal("[1] 10.6826", r("Biobase::exprs(SeriesExpressionSet)['ILMN_9000001', 'GSM90014']"));
         }
 
+        [Fact]
+        public void ASeriesRawMatrixIsTreatedWithThePlatformManifest()
+        {
+            loadWebSeries("GSE90010", page => field<CheckBox>(page, "chbGetRaw").Checked = true);
+
+            var data = _geap.PageControl.CurrentSession.Data;
+            Assert.Equal("quantile", data.TreatmentInfo["normMethod"]);
+            Assert.Equal("log2", data.TreatmentInfo["transfMethod"]);
+            Assert.Equal("[1] 6", r("ncol(Biobase::exprs(SeriesExpressionSet))"));
+        }
+
+        [Fact]
+        public void AnFtpFileIsFoundByItsSizeAndAMissingOneIsNot()
+        {
+            string ftp = Properties.Settings.Default.GeoFtpAddress + "/geo/platforms/GPL90nnn/GPL90001/suppl/";
+
+            Assert.True(GeoWeb.CheckURLExists(ftp + "GPL90001_StandIn_BeadChip.bgx.gz"));
+            Assert.False(GeoWeb.CheckURLExists(ftp + "GPL90001_missing.bgx.gz"));
+        }
+
+        [Fact]
+        public void TheSubSeriesOnTheSecondPlatformLoadsItsFullTable()
+        {
+            loadWebSeries("GSE90021", page => field<CheckBox>(page, "chbGetRaw").Checked = false);
+
+            Assert.Equal("[1] 108   4", r("dim(Biobase::exprs(SeriesExpressionSet))"));
+        }
+
+        private void loadWebSeries(string gse, Action<PreAnalysisSeries> setOptions)
+        {
+            var saved = (Dictionary<string, string>)typeof(MessageBoxExManager)
+                .GetField("_savedResponses", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            saved["confirmGSE"] = "yes"; // "Is this the correct array entry?" answered once with "don't ask me again"
+            try
+            {
+                using (var page = new PreAnalysisSeries("Series", "Series", _geap.PageControl))
+                {
+                    field<MaskedTextBox>(page, "mtxbWeb").Text = gse;
+                    setOptions(page);
+
+                    load(page);
+                }
+            }
+            finally
+            {
+                saved.Remove("confirmGSE");
+            }
+        }
+
         private void load(Page page)
         {
             var e = new PageChangeEventArgs(null, false);
-            Application.Idle += confirmPlatformSelection;
+            Application.Idle += confirmDialogs;
             try
             {
                 page.GetType().GetMethod("bLoad_SettingPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, e });
             }
             finally
             {
-                Application.Idle -= confirmPlatformSelection;
+                Application.Idle -= confirmDialogs;
             }
             Assert.False(e.Cancel);
         }
 
-        // The user presses OK on the platform selection dialog (all files checked), as for the samples' file group.
-        private static void confirmPlatformSelection(object sender, EventArgs e)
+        // The user presses OK on the platform selection dialog (all files checked) and Start on the Illumina
+        // treatment dialog (its default options).
+        private static void confirmDialogs(object sender, EventArgs e)
         {
             foreach (var dialog in Application.OpenForms.OfType<PlatformSelectionDialog>().Where(d => d.Visible).ToList())
                 field<Button>(dialog, "bOK").PerformClick();
+            foreach (var dialog in Application.OpenForms.OfType<TreatmentIlluminaMatrix>().Where(d => d.Visible).ToList())
+                field<Button>(dialog, "bStartTreat").PerformClick();
         }
 
         private string r(string command) => string.Join("\n", _geap.RConsole.GetCommandOutputLines(command));
 
         private static T field<T>(object owner, string name) => (T)StartedGeap.Get(owner, name);
-
-        private static int freePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        private static string findData()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string data = Path.Combine(dir.FullName, "stubs", "geo-server", "data");
-                if (Directory.Exists(data))
-                    return data;
-            }
-            throw new DirectoryNotFoundException("stubs/geo-server/data");
-        }
     }
 }

@@ -26,7 +26,7 @@ namespace GEAP.Tests
     /// </summary>
     public class RawDataTests : IClassFixture<StartedGeap>
     {
-        private static readonly string _data = findData();
+        private static readonly string _data = Path.Combine(StartedGeap.RepoDir, "tests/GEAP.Tests/data/raw");
 
         private readonly StartedGeap _geap;
 
@@ -187,16 +187,5 @@ namespace GEAP.Tests
 
         private static double value(string expression)
             => double.Parse(RCommands.GetStringArray(expression, 1).Single(), CultureInfo.InvariantCulture);
-
-        private static string findData()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string data = Path.Combine(dir.FullName, "tests", "GEAP.Tests", "data", "raw");
-                if (Directory.Exists(data))
-                    return data;
-            }
-            throw new DirectoryNotFoundException("tests/GEAP.Tests/data/raw");
-        }
     }
 }

@@ -15,6 +15,8 @@ namespace GEAP.Tests
 {
 	public class TypeCheckerTests
 	{
+		private static readonly string _data = Path.Combine(StartedGeap.RepoDir, "tests/GEAP.Tests/data/typecheck");
+
 		// The check is written to a .gtcheck file, read back as FileTypeManager loads the User folder's type checks, and
 		// run on each file as FileTypeManager runs a type check under test (FileCheckPars with TestingTypeCheck).
 		[Fact]
@@ -78,8 +80,8 @@ namespace GEAP.Tests
 		[Fact]
 		public void TheFileCheckerRecognisesAFileOfATypeCompiledIntoTheUserFolderAfterUpdatingTheFileTypes()
 		{
-			var data = TypeCheckerData.FromFile(Path.Combine(findData(), "simple_expression.xml"));
-			var sample = Path.Combine(findData(), "study1.sxp");
+			var data = TypeCheckerData.FromFile(Path.Combine(_data, "simple_expression.xml"));
+			var sample = Path.Combine(_data, "study1.sxp");
 			var dataDir = Path.Combine(Path.GetTempPath(), "geap-tc-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dataDir);
 			Directory.CreateDirectory(Directories.UserTypeCheckerDir);
@@ -108,7 +110,7 @@ namespace GEAP.Tests
 		[Fact]
 		public void ATypeCompiledUnderALoadedIdCountsOnlyOnceItsIdIsRenamed()
 		{
-			var data = TypeCheckerData.FromFile(Path.Combine(findData(), "simple_expression.xml"));
+			var data = TypeCheckerData.FromFile(Path.Combine(_data, "simple_expression.xml"));
 			var dir = Path.Combine(Path.GetTempPath(), "geap-tc-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			try
@@ -129,18 +131,6 @@ namespace GEAP.Tests
 			}
 		}
 
-		private static string findData()
-		{
-			for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-			{
-				string data = Path.Combine(dir.FullName, "tests", "GEAP.Tests", "data", "typecheck");
-				if (Directory.Exists(data))
-				{
-					return data;
-				}
-			}
-			throw new DirectoryNotFoundException("tests/GEAP.Tests/data/typecheck");
-		}
 
 		private static ValidationStatus run(TypeCheck check, string path)
 		{
