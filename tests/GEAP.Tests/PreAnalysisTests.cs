@@ -4,11 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using GEAP.Classes.Base.IO;
+using GEAP.Classes.Base.IO.SpecialChecks;
 using GEAP.Controls.Improved;
 using GEAP.Forms.Dialog.PreAnalysis;
 using GEAP.Forms.Dialog.RawTreatment;
 using GEAP.Pages.PreAnalysis;
 using GEAP.StaticMethods.Locals.Biobase;
+using GEAP.StaticMethods.Locals.FileChecking;
 using GeapUI.Paging;
 using Utils.MessageBoxExLib;
 using Xunit;
@@ -46,6 +49,24 @@ namespace GEAP.Tests
             Assert.Equal("[1] 6", r("ncol(Biobase::exprs(SeriesExpressionSet))"));
             Assert.Equal("[1] 7.9303", r("Biobase::exprs(SeriesExpressionSet)['ILMN_9000001', 'GSM90011']"));
             Assert.Equal("[1] \"treated, replicate 1\"", r("as.character(Biobase::pData(SeriesExpressionSet)['GSM90014', 'title'])"));
+            // The file's last series line, as the Overview's Series tab shows it.
+            Assert.Equal("SubSeries of: GSE90020", _geap.PageControl.CurrentSession.Data.SeriesInfo["GSE90010", "!Series_relation"]);
+        }
+
+        [Fact]
+        public void ASeriesMatrixOfFewProbesIsCheckedAsItsSeries()
+        {
+            // GSE90010's series matrix cut to its first 12 probes (no table of over 100 rows), tested as Utilities'
+            // File Format Checking tests a file.
+            var lines = File.ReadAllLines(Path.Combine(StartedGeap.RepoDir, "tests/GEAP.Tests/data/overview/GSE90010_series_matrix.txt"));
+            string small = Path.Combine(Path.GetTempPath(), "GSE90010_series_matrix.txt");
+            File.WriteAllLines(small, lines.Take(Array.IndexOf(lines, "!series_matrix_table_begin") + 14).Concat(new[] { "!series_matrix_table_end" }));
+
+            Assert.True(MainWindow.FileTypeManager.CheckFile(small, new FileCheckPars(null), out var file));
+
+            var series = (GeoInputFile)file;
+            Assert.Equal(("GSE90010", FileCheck.InfoType.Series), (series.AccessionID, series.InfoType));
+            Assert.Equal(12, series.Descriptors.Single(d => d.InfoType == FileCheck.InfoType.Series).DataRowCount);
         }
 
         [Fact]

@@ -135,6 +135,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
             var infoValue = seriesInfo.SelectMany(kv => kv.Value);
             foreach (var inf in infoValue)
                 seriesDesc.AppendInfo(inf.InfoKey, inf.InfoValue);
+            seriesDesc.Update();
 
             var matchSampleInfo = new Regex(@"^(?<key>!Sample_.+?)\t(?<value>\"".*?\"")$");
 

@@ -70,7 +70,7 @@ namespace GEAP.Classes.Base.IO.SpecialChecks
             }
             else
             {
-                if (Descriptors.Where(desc => desc.HasFullContent).HasAtMost(1))//curated file most likely
+                if (Descriptors.Count(desc => desc.HasFullContent) == 1)//curated file most likely
                 {
                     updateFromDescriptor(Descriptors.First(desc => desc.HasFullContent));
                     return;
