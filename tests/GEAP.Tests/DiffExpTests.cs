@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.Transcriptome;
 using GEAP.Pages.Comparisons;
@@ -43,20 +42,20 @@ namespace GEAP.Tests
         }
 
         [Fact]
-        public void MultipleComparisonWithTheFirstControlComparesEveryGroupWithIt()
+        public void MultipleComparisonInTheModeThePageStartsWithComparesEachGroupWithItsOwnControl()
         {
             var page = new ComparisonMultiple(null, null, null);
             var groups = (BindingList<Comparison>)typeof(ComparisonMultiple).GetField("_groups", Private).GetValue(page);
             groups.Add(new Comparison("Day 1", _session.R_ESet_Name, group("d1", 4, 5, 6), group("d0", 1, 2, 3)));
-            groups.Add(new Comparison("Day 2", _session.R_ESet_Name, group("d2", 7, 8, 9), group("none")));
-            ((Button)typeof(ComparisonMultiple).GetField("bMode", Private).GetValue(page)).ImageIndex = (int)ComparisonMultiple.ComparisonMode.FirstControl;
+            groups.Add(new Comparison("Day 2", _session.R_ESet_Name, group("d2", 7, 8, 9), group("d1", 4, 5, 6)));
 
             var comps = (List<Comparison>)typeof(ComparisonMultiple).GetMethod("prepareComparisons", Private).Invoke(page, new object[] { groups });
             var results = comps.Select(c => ComparisonResult.GetResultsFrom(c, new ComparisonParameters(), _session)).ToList();
 
             Assert.Equal(new[] { "Day 1", "Day 2" }, results.Select(r => r.Name));
+            Assert.All(results, r => Assert.True(RCommands.RVarExists(r.ID), r.ID)); // as the platform columns are read for them
             assertChanged(results[0], _day1Up, _day1Down);
-            assertChanged(results[1], _day1Up.Concat(_day2Up), _day1Down.Concat(_day2Down));
+            assertChanged(results[1], _day2Up, _day2Down);
         }
 
         [Fact]

@@ -149,6 +149,7 @@ namespace GEAP.Pages.Comparisons
                     }
                 }
             }
+            completeComparisons.ForEach(comp => comp.UpdateID());
             
             return completeComparisons;
         }
