@@ -14,6 +14,7 @@ using GEAP.Controls.Improved;
 using GEAP.Forms.Dialog;
 using GEAP.RMachinery;
 using GEAP.StaticMethods.Locals;
+using GeapSDK.Language;
 using Microsoft.CSharp;
 using REnvironment.Objects;
 using Xunit;
@@ -86,6 +87,20 @@ namespace GEAP.Tests
             Assert.Equal(131, lines.Length);
             Assert.Equal("\"\"\t\"GSM90011\"\t\"GSM90012\"\t\"GSM90013\"\t\"GSM90014\"\t\"GSM90015\"\t\"GSM90016\"", lines[0]);
             Assert.Equal("\"ILMN_9000001\"\t7.9303\t8.156\t8.0855\t10.6826\t10.641\t10.3766", lines[1]);
+        }
+
+        [Fact]
+        public void ATableExportedFromTheDataTableExplorerKeepsItsNumbers()
+        {
+            // A platform table with Entrez gene IDs, written as the explorer's Export all writes each table.
+            RCommands.AssignVariable("platform", "data.frame(ENTREZ_GENE_ID = c(100001, 100101), VALUE = c(7.9303, 8.156), row.names = c('ILMN_9000001', 'ILMN_9000002'))");
+            var save = (Action<string>)typeof(FullTableDialog).GetMethod("getSaveTableHandler", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { _session.LoadTableFromR("platform"), CultureOptions.DefaultFormatProvider });
+            var file = Path.Combine(_r.Dir, "platform.txt");
+
+            save(file);
+
+            Assert.Equal(new[] { "ID\tENTREZ_GENE_ID\tVALUE", "ILMN_9000001\t100001\t7.9303", "ILMN_9000002\t100101\t8.156" }, File.ReadAllLines(file));
         }
 
         [Fact]

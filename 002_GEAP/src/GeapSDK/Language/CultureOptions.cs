@@ -11,8 +11,8 @@ namespace GeapSDK.Language
         public static IFormatProvider DefaultFormatProvider => CultureInfo.InvariantCulture;
 
         /// <summary>
-        /// Short numeric format for table cells (four significant digits).
+        /// Numeric format for table cells and exported tables: each number as it reads back (round-trip).
         /// </summary>
-        public static string NumericStringFormat => "G4";
+        public static string NumericStringFormat => "R";
     }
 }
