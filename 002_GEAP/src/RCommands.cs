@@ -450,12 +450,12 @@ namespace GEAP.RMachinery
 
         /// <summary>
         /// Treats raw data (RGList, EListRaw, or an ExpressionSet of intensities) into an ExpressionSet with limma:
-        /// background correction, then normalisation between arrays.
+        /// background correction, then normalisation between arrays; of two-colour arrays, the matrix <paramref name="optionMA"/> ("M" or "A").
         /// </summary>
         public static void TreatLimma(RProcessToken token, string target, string raw, string bgMethod, string normExpMethod,
-                                      double offset = 0, string normMethod = "quantile", string cyclicMethod = "fast")
+                                      double offset = 0, string normMethod = "quantile", string cyclicMethod = "fast", string optionMA = "M")
             => runTracked(token, nameof(TreatLimma), assign(target, "rgeap::treat.limma", arg(raw), ("bg", bgMethod),
-                ("normexp", normExpMethod), number("offset", offset), ("norm", normMethod), ("cyclic", cyclicMethod)), "limma", "Biobase");
+                ("normexp", normExpMethod), number("offset", offset), ("norm", normMethod), ("cyclic", cyclicMethod), ("ma", optionMA)), "limma", "Biobase");
 
         /// <summary>Reads tab-separated expression tables (first column: probes) into one ExpressionSet.</summary>
         public static void ReadTXT2ESet(RProcessToken token, string target, IEnumerable<string> files)

@@ -58,7 +58,7 @@ namespace GEAP.Tests
         [Fact]
         public void CelFilesWithTheirCdfAreTreatedWithAffyRma()
         {
-            var session = loadFiles(new[] { "ctrl1.CEL", "ctrl2.CEL", "trt1.CEL", "trt2.CEL", "tiny.cdf" }, pars =>
+            var session = loadFiles(new[] { "ctrl1.CEL", "ctrl2.CEL", "trt1.CEL", "trt2.CEL", "tiny.cdf" }, (pars, files) =>
             {
                 // As Affymetrix.DialogCEL hands on the Expresso tab set to RMA.
                 pars.SetTreatmentOption("treatmentPackage", Affy.RawTreatmentPackage.Expresso, true);
@@ -78,29 +78,29 @@ namespace GEAP.Tests
         public void AgilentFilesAreTreatedWithLimmaAsSingleChannel()
         {
             var session = loadFiles(new[] { "agilent_ctrl1.txt", "agilent_ctrl2.txt", "agilent_trt1.txt", "agilent_trt2.txt" },
-                                    pars => limmaOptions(pars, new TreatmentLimmaSingle(), ChannelType.Single, Manufacturer.Agilent));
+                                    limmaDialog(dialog => { }));
 
             Assert.Equal(new[] { "agilent_ctrl1", "agilent_ctrl2", "agilent_trt1", "agilent_trt2" }, RCommands.GetSampleNames(session.R_ESet_Name));
-            // A_01-A_04 are 6 times higher in trt: 2.6 on the log2 scale.
-            Assert.InRange(change(session, "A_01", "agilent_ctrl1", "agilent_ctrl2", "agilent_trt1", "agilent_trt2"), 2.2, 3);
+            // A_01-A_04 are 6 times higher in trt: 2.6 on the log2 scale (a little less after the dialog's quantile normalisation).
+            Assert.InRange(change(session, "A_01", "agilent_ctrl1", "agilent_ctrl2", "agilent_trt1", "agilent_trt2"), 1.9, 3);
             Assert.InRange(change(session, "A_20", "agilent_ctrl1", "agilent_ctrl2", "agilent_trt1", "agilent_trt2"), -0.4, 0.4);
         }
 
         [Fact]
-        public void GenePixFilesAreTreatedWithLimmaAsTwoColourArrays()
+        public void GenePixFilesAreTreatedWithLimmaAsTwoColourArraysIntoTheMatrixChosen()
         {
             var session = loadFiles(new[] { "genepix_array1.gpr", "genepix_array2.gpr" },
-                                    pars => limmaOptions(pars, new TreatmentLimmaDual(), ChannelType.Dual, Manufacturer.GenePix));
+                                    limmaDialog(dialog => ((TreatmentLimmaDual)dialog).OptionMA = "A"));
 
-            // Red (635) is 5 times green (532) for G_01-G_03: log-ratios M near log2(5) = 2.3; G_10 near 0.
-            Assert.InRange(value($"mean(Biobase::exprs({session.R_ESet_Name})['G_01', ])"), 1.8, 2.8);
-            Assert.InRange(value($"mean(Biobase::exprs({session.R_ESet_Name})['G_10', ])"), -0.5, 0.5);
+            // Red (635) is 5 times green (532) for G_01-G_03 (log-ratio M near log2(5) = 2.3): A, the mean of the
+            // channels' log2 intensities (about 2300 and 400), near 9.9.
+            Assert.InRange(value($"mean(Biobase::exprs({session.R_ESet_Name})['G_01', ])"), 9, 11);
         }
 
         [Fact]
         public void AnIlluminaMatrixWithItsManifestIsNormalisedAndLogTransformed()
         {
-            var session = loadFiles(new[] { "illumina_matrix.txt", "illumina_manifest.txt" }, pars =>
+            var session = loadFiles(new[] { "illumina_matrix.txt", "illumina_manifest.txt" }, (pars, files) =>
             {
                 // As Illumina.DialogIlluminaMatrix hands on the choices its dialog opens with (quantile, log2).
                 pars.Append("normMethod", "quantile");
@@ -112,19 +112,30 @@ namespace GEAP.Tests
             Assert.InRange(change(session, "ILMN_1000001", "C1", "C2", "T1", "T2"), 1.6, 2.4);
         }
 
-        private static void limmaOptions(FileLoadPars pars, TreatmentLimmaSingle dialog, ChannelType channels, Manufacturer manufacturer)
+        /// <summary>
+        /// The limma treatment dialog that the files' check shows (Agilent.DialogLimma), answered with Start after
+        /// <paramref name="choose"/>.
+        /// </summary>
+        private static Action<FileLoadPars, List<InputFile>> limmaDialog(Action<TreatmentLimmaSingle> choose) => (pars, files) =>
         {
-            // As Agilent.DialogLimma and the supplier's dialog hand on the dialog's choices.
-            using (dialog)
+            void answer(object sender, EventArgs e)
             {
-                pars.SetEnumParameter(channels);
-                pars.SetTreatmentOption("bgMethod", dialog.BgCorrection, true);
-                pars.SetTreatmentOption("normMethod", dialog.NormMethod, true);
-                pars.SetTreatmentOption("normExpMethod", dialog.NormExpMethod, true);
-                pars.SetTreatmentOption("cyclicMethod", dialog.CyLoessMethod, true);
-                pars.SetEnumParameter(manufacturer);
+                foreach (var dialog in Application.OpenForms.OfType<TreatmentLimmaSingle>().Where(d => d.Visible).ToList())
+                {
+                    choose(dialog);
+                    ((Button)StartedGeap.Get(dialog, "bStartTreat")).PerformClick();
+                }
             }
-        }
+            Application.Idle += answer;
+            try
+            {
+                Assert.True(MainWindow.FileTypeManager.ShowLoadFilesDialog(files, pars));
+            }
+            finally
+            {
+                Application.Idle -= answer;
+            }
+        };
 
         private AnalysisSession newSession()
         {
@@ -134,9 +145,9 @@ namespace GEAP.Tests
 
         /// <summary>
         /// As PreAnalysisSamples loads local files: checked in a LoadingWindow, then (after the treatment dialog,
-        /// whose options <paramref name="treatment"/> sets) loaded by the session in the order it gives them.
+        /// which <paramref name="treatment"/> answers or whose options it sets) loaded by the session in the order it gives them.
         /// </summary>
-        private AnalysisSession loadFiles(IEnumerable<string> files, Action<FileLoadPars> treatment)
+        private AnalysisSession loadFiles(IEnumerable<string> files, Action<FileLoadPars, List<InputFile>> treatment)
         {
             var session = newSession();
             session.PreAnalysisType = PreAnalysisType.BySamples;
@@ -160,7 +171,7 @@ namespace GEAP.Tests
             Assert.All(inputFiles, f => Assert.True(f.Validated && f.RequiredDependenciesSolved, f.FilePath));
 
             var pars = new FileLoadPars(session, _geap.PageControl);
-            treatment(pars);
+            treatment(pars, inputFiles);
             var e = new PageChangeEventArgs(null, false);
             typeof(AnalysisSession).GetMethod("loadInputFiles", BindingFlags.Instance | BindingFlags.NonPublic)
                                    .Invoke(session, new object[] { inputFiles, e, pars });

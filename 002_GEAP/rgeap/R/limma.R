@@ -27,9 +27,10 @@ read.maimages.files <- function(files, source = "agilent", value = "median", gre
 # Treats raw data into an ExpressionSet with limma: background correction
 # (normexp method and offset), then normalisation between arrays. Takes an
 # RGList, EListRaw, or an ExpressionSet or matrix of raw intensities.
-# Two-colour data give log-ratios (M), single-channel data log2 intensities.
+# Two-colour data give log-ratios (M) or mean log2 intensities (A), as ma asks;
+# single-channel data log2 intensities.
 treat.limma <- function(raw, bg = "normexp", normexp = "saddle", offset = 0,
-                        norm = "quantile", cyclic = "fast") {
+                        norm = "quantile", cyclic = "fast", ma = "M") {
     if (methods::is(raw, "ExpressionSet")) {
         genes <- Biobase::fData(raw)
         raw <- create.elistraw(Biobase::exprs(raw), genes = if (ncol(genes)) genes)
@@ -45,7 +46,7 @@ treat.limma <- function(raw, bg = "normexp", normexp = "saddle", offset = 0,
                                        cyclic.method = cyclic)
     idcol <- intersect(c("ProbeName", "ID"), names(x$genes))
     if (length(idcol)) x <- limma::avereps(x, ID = x$genes[[idcol[1L]]])
-    values <- if (methods::is(x, "MAList")) x$M else x$E
+    values <- if (methods::is(x, "MAList")) x[[toupper(ma)]] else x$E
     if (!is.null(x$genes) && is.null(rownames(values)) ) rownames(values) <- rownames(x$genes)
     eset.build(values, features = x$genes, samples = x$targets)
 }

@@ -139,6 +139,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                     normExpMethod = dialog.NormExpMethod;
                     cyLoessMethod = dialog.CyLoessMethod;
                     string maPlots = dialog.OptionMA;
+                    loadPars.SetTreatmentOption("optionMA", maPlots, true);
                 }
 
             loadPars.SetTreatmentOption("bgMethod", backgroundMethod, true);
@@ -253,6 +254,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
             string normMethodIndex = loadPars.GetTreatmentOption("normMethod", "");
             string normExpMethodIndex = loadPars.GetTreatmentOption("normExpMethod", "");
             string cyclicMethodIndex = loadPars.GetTreatmentOption("cyclicMethod", "");
+            string optionMA = loadPars.GetTreatmentOption("optionMA", "M");
 
             using (var rName = RCommands.CreateTempVar("eset"))
             using (var builder = loadPars.CodeBuilder.LockAutoAppend())
@@ -261,7 +263,8 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                                                                          normExpMethodIndex,
                                                                          0,
                                                                          normMethodIndex,
-                                                                         cyclicMethodIndex);
+                                                                         cyclicMethodIndex,
+                                                                         optionMA);
                 loadPars.AppendSeriesData(rName);
             }
 
