@@ -11,8 +11,9 @@ namespace GeapSDK.Language
         public static IFormatProvider DefaultFormatProvider => CultureInfo.InvariantCulture;
 
         /// <summary>
-        /// Numeric format for table cells and exported tables: each number as it reads back (round-trip).
+        /// Numeric format for table cells and exported tables: fifteen significant digits, as R writes its text tables
+        /// (no rounding of identifiers or values).
         /// </summary>
-        public static string NumericStringFormat => "R";
+        public static string NumericStringFormat => "G15";
     }
 }
