@@ -29,9 +29,9 @@ namespace GEAP.RMachinery.Dialogs
                 Name = "bOk", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(385, 172), Size = new Size(75, 25),
                 Anchor = AnchorStyles.Bottom | AnchorStyles.Right,
             };
+            ClientSize = new Size(472, 208);
             Controls.AddRange(new Control[] { pbIcon, txbMessage, bOk });
             AcceptButton = CancelButton = bOk;
-            ClientSize = new Size(472, 208);
             FormBorderStyle = FormBorderStyle.Sizable;
             MinimizeBox = MaximizeBox = false;
             ShowInTaskbar = false;
