@@ -644,7 +644,7 @@ namespace GEAP.Forms.Dialog
 
         /* ##### DESIGNER ##### */
         private IContainer components;
-        private Button bClose;
+        protected Button bClose;
         protected InheritableToolStrip tspResults;
         protected InheritableToolStrip toolStrip;
         protected ToolStripButton tsbSort;

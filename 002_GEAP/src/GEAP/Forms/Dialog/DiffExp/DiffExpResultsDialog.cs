@@ -518,6 +518,7 @@ namespace GEAP.Forms.Dialog.DiffExp
             resources.ApplyResources(this.bExport, "bExport");
             resources.ApplyResources(this.dataFrameView, "dataFrameView");
             resources.ApplyResources(this.splitContainer, "splitContainer");
+            resources.ApplyResources(this.bClose, "bClose");
             // 
             // splitContainer.Panel1
             // 
