@@ -84,6 +84,8 @@ namespace TypeChecker
 
             // the index of the nearest character: make sure the point is on it
             Point charPos = GetPositionFromCharIndex(index);
+            if (location.X < charPos.X && index > 0) // Mono gives the nearest boundary: the point is on the character before it
+                charPos = GetPositionFromCharIndex(--index);
             if (location.X < charPos.X - 1 || location.Y < charPos.Y - 1) return null;
 
             foreach (var link in _links)
