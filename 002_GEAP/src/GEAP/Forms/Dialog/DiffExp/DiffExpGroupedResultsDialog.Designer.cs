@@ -68,6 +68,7 @@ namespace GEAP.Forms.Dialog.DiffExp
             resources.ApplyResources(this.bExport, "bExport");
             resources.ApplyResources(this.dataFrameView, "dataFrameView");
             resources.ApplyResources(this.splitContainer, "splitContainer");
+            resources.ApplyResources(this.bClose, "bClose");
             resources.ApplyResources(this.splitContainer.Panel1, "splitContainer.Panel1");
             resources.ApplyResources(this.splitContainer.Panel2, "splitContainer.Panel2");
             this.docControlDlg.DocTitle.English = "Differential Expression Results - Full Table";
