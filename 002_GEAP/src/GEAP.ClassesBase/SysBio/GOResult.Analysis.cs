@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using GeapCommon.Extensions;
 using GEAP.Classes.Base.Data.DB.Serializables;
 using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.Transcriptome;
@@ -66,7 +65,7 @@ namespace GEAP.Classes.Base.SysBio
         /// <summary>The genes of all the rows of the comparison result titled <paramref name="resTitle"/>.</summary>
         internal static IEnumerable<string> ReferenceGenes(GOParameters pars, string resTitle)
         {
-            DataFrame data = pars.Results.First(r => r.Title.OrIfEmpty(r.Name, r.ID) == resTitle).ResultsData;
+            DataFrame data = pars.Results.First(r => r.DisplayName == resTitle).ResultsData;
             return data.ColumnNames.Contains(pars.IDColumn)
                 ? getFilteredGenes(Enumerable.Range(0, data.RowCount), data[pars.IDColumn])
                 : data.RowNames;
