@@ -161,15 +161,8 @@ namespace GEAP.Tests
         private void load(Page page)
         {
             var e = new PageChangeEventArgs(null, false);
-            Application.Idle += confirmDialogs;
-            try
-            {
-                page.GetType().GetMethod("bLoad_SettingPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, e });
-            }
-            finally
-            {
-                Application.Idle -= confirmDialogs;
-            }
+            StartedGeap.WhileIdle(confirmDialogs, () =>
+                page.GetType().GetMethod("bLoad_SettingPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, e }));
             Assert.False(e.Cancel);
         }
 

@@ -126,15 +126,7 @@ namespace GEAP.Tests
                     ((Button)StartedGeap.Get(dialog, "bStartTreat")).PerformClick();
                 }
             }
-            Application.Idle += answer;
-            try
-            {
-                Assert.True(MainWindow.FileTypeManager.ShowLoadFilesDialog(files, pars));
-            }
-            finally
-            {
-                Application.Idle -= answer;
-            }
+            StartedGeap.WhileIdle(answer, () => Assert.True(MainWindow.FileTypeManager.ShowLoadFilesDialog(files, pars)));
         };
 
         private AnalysisSession newSession()

@@ -74,6 +74,23 @@ namespace GEAP.Tests
             }
         }
 
+        /// <summary>
+        /// Runs <paramref name="run"/> while <paramref name="onIdle"/> handles Application.Idle, as a user answering the
+        /// modal dialogs that <paramref name="run"/> opens.
+        /// </summary>
+        public static void WhileIdle(EventHandler onIdle, Action run)
+        {
+            Application.Idle += onIdle;
+            try
+            {
+                run();
+            }
+            finally
+            {
+                Application.Idle -= onIdle;
+            }
+        }
+
         public static object Static(string property) => _mainWindowType.GetProperty(property).GetValue(null);
 
         public static object Get(object owner, string field)
@@ -276,15 +293,7 @@ namespace GEAP.Tests
                     viewer.Close();
                 }
             };
-            Application.Idle += read;
-            try
-            {
-                open();
-            }
-            finally
-            {
-                Application.Idle -= read;
-            }
+            StartedGeap.WhileIdle(read, open);
             return shown;
         }
     }
