@@ -36,10 +36,13 @@ namespace TypeCheckerCore
 			this._currentID = _startingBlock.ID;
 			this._currentEnumList = _startingBlock.RespectiveList;
 			
-			foreach (string item in this._currentEnumList.Alternatives)
-				this.comboBox.Items.Add(item);
-			
-			this.comboBox.SelectedIndex = _startingBlock.SelectedIndex;
+			if (this._currentEnumList != null)
+			{
+				foreach (string item in this._currentEnumList.Alternatives)
+					this.comboBox.Items.Add(item);
+				
+				this.comboBox.SelectedIndex = _startingBlock.SelectedIndex;
+			}
 			this.Text = _startingBlock.Name;
 		}
 		
@@ -48,13 +51,16 @@ namespace TypeCheckerCore
 			this._currentID = _startingBlock.ID;
 			this._currentEnumList = _startingBlock.RespectiveList;
 			
-			foreach (string item in this._currentEnumList.Alternatives)
-				this.comboBox.Items.Add(item);
-			
-			if (MathHelper.IsBetween(blockIndex, 0, _startingBlock.BlockIndexes.Count - 1))
-				this.comboBox.SelectedIndex = _startingBlock.BlockIndexes[blockIndex];
-			else
-				this.comboBox.SelectedIndex = 0;
+			if (this._currentEnumList != null)
+			{
+				foreach (string item in this._currentEnumList.Alternatives)
+					this.comboBox.Items.Add(item);
+				
+				if (MathHelper.IsBetween(blockIndex, 0, _startingBlock.BlockIndexes.Count - 1))
+					this.comboBox.SelectedIndex = _startingBlock.BlockIndexes[blockIndex];
+				else
+					this.comboBox.SelectedIndex = 0;
+			}
 			
 			this.Text = _startingBlock.Name;
 		}
