@@ -166,13 +166,13 @@ namespace TypeCheckerCore
 		private void refreshVarList()
 		{
 			var aux = this.OnGetVariableList();
+			cmbVar.Items.Clear();
 			if (rbVar.Enabled = cmbVar.Enabled = aux.Length > 0)
 			{
-				cmbVar.Items.Clear();
 				cmbVar.Items.AddRange(aux);
+				this.cmbVar_SelectedIndexChanged(null, null);
 			}
-
-			this.cmbVar_SelectedIndexChanged(null, null);
+			else if (rbVar.Checked) bOK.Enabled = false;
 		}
 		private void refreshTextBox()
 		{
