@@ -186,10 +186,12 @@ namespace TypeChecker
                 {
                     _editMode = true;
 
+                    var current = cmbInput.SelectedItem as CheckerBlock;
+
                     cmbInput.DataSource = group.Blocks;
                     cmbInput.DisplayMember = cmbCats.SelectedIndex == 0 ? "NameWithCategory" : "Name";
 
-                    if (cmbInput.SelectedItem is CheckerBlock current && group.Blocks.Any())
+                    if (current != null && group.Blocks.Any())
                     {
                         if (_editMode = group.Blocks.Contains(current))
                         {
@@ -197,6 +199,8 @@ namespace TypeChecker
                         }
                         else
                         {
+                            CurrentBlock = group.Blocks[0];
+                            refreshTextBox();
                             cmbInput.SelectedIndex = 0;
                         }
                     }
