@@ -48,7 +48,7 @@ namespace TypeCheckerCore
             set
             {
                 base.Text = value;
-                TextChanged.Invoke(this, value);
+                TextChanged?.Invoke(this, value);
             }
         }
 
