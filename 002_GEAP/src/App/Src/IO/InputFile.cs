@@ -378,7 +378,7 @@ namespace GEAP.Classes.Base.IO
             _probeIdListNames = null;
             _dependencies = null;
 
-            Disposed(this, null);
+            Disposed?.Invoke(this, null);
         }
 
         public bool IsDisposed => _isDisposed;
