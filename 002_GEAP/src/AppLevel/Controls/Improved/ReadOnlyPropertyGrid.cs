@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -9,6 +10,7 @@ namespace GEAP.Controls.Improved
     {
         private bool _readOnly;
         private bool _marking;
+        private readonly List<KeyValuePair<object, TypeDescriptionProvider>> _providers = new List<KeyValuePair<object, TypeDescriptionProvider>>();
 
         /// <summary>Whether the properties shown can't be edited.</summary>
         public bool ReadOnly
@@ -29,14 +31,27 @@ namespace GEAP.Controls.Improved
 
         private void markSelectedObjects()
         {
-            if (!_readOnly || SelectedObjects == null || _marking)
+            if (_marking)
                 return;
 
-            foreach (var obj in SelectedObjects)
+            bool changed = _providers.Count > 0;
+            foreach (var entry in _providers)
+                TypeDescriptor.RemoveProvider(entry.Value, entry.Key);
+            _providers.Clear();
+
+            if (_readOnly && SelectedObjects != null)
             {
-                if (obj != null)
-                    TypeDescriptor.AddAttributes(obj, new ReadOnlyAttribute(true));
+                foreach (var obj in SelectedObjects)
+                {
+                    if (obj != null)
+                    {
+                        _providers.Add(new KeyValuePair<object, TypeDescriptionProvider>(obj, TypeDescriptor.AddAttributes(obj, new ReadOnlyAttribute(true))));
+                        changed = true;
+                    }
+                }
             }
+            if (!changed)
+                return;
             _marking = true; // Mono's Refresh sets the selected objects again, which comes back here
             try
             {
