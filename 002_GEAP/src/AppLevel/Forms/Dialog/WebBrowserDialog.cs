@@ -94,7 +94,9 @@ namespace GEAP.Forms.Dialog
         /// <summary>Shows the page at the given path or address.</summary>
         protected void showUrl(string url)
         {
-            if (_browser != null) _browser.Url = new Uri(Path.GetFullPath(url));
+            bool isWeb = Uri.TryCreate(url, UriKind.Absolute, out var web) && !web.IsFile;
+            if (_browser != null) _browser.Url = isWeb ? web : new Uri(Path.GetFullPath(url));
+            else if (isWeb) using (var client = new WebClient()) showText(client.DownloadString(web));
             else showText(File.ReadAllText(url));
         }
     }
