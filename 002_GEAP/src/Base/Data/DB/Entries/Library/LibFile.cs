@@ -47,7 +47,7 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
             else
             {
                 byte[] b = GetRDSContents();
-                System.IO.File.WriteAllBytes(targetPath, b);
+                if (b != null) System.IO.File.WriteAllBytes(targetPath, b);
             }
 
         }
