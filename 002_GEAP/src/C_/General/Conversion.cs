@@ -9,7 +9,7 @@ namespace GEAP.StaticMethods.Extensions
         public static Image Base64ToImage(this string base64String)
         {
             byte[] imageBytes = Convert.FromBase64String(base64String);
-            using MemoryStream _mem = new MemoryStream(imageBytes, 0, imageBytes.Length);
+            MemoryStream _mem = new MemoryStream(imageBytes, 0, imageBytes.Length);
             return Image.FromStream(_mem, true);
         }
         public static string ImageToBase64(this Image image, ImageFormat format)
