@@ -721,7 +721,7 @@ namespace GEAP.Data
                     var smpId = from kv in arrayId
                         select new
                         {
-                            Smp = session.Data.Samples.FirstOrDefault(smp => smp.ID.StartsWith($"GSM{kv.Key}")),
+                            Smp = session.Data.Samples.FirstOrDefault(smp => Regex.IsMatch(smp.ID, $"^GSM{kv.Key}(?![0-9])")),
                             ArrayID = kv.Value
                         } into smp
                         where smp.Smp != null

@@ -727,7 +727,7 @@ namespace GEAP.Classes.Base.Data.DB
                     session.SeriesID, session.PlatformID);
             }
 
-            var lwSmpd = existingIds.Select(kv => (smp: session.Data.Samples.FirstOrDefault(smp => smp.ColumnID.StartsWith($"GSM{kv.Key}")), arrayId: kv.Value)).Where(smp => smp.smp != null);
+            var lwSmpd = existingIds.Select(kv => (smp: session.Data.Samples.FirstOrDefault(smp => Regex.IsMatch(smp.ColumnID, $"^GSM{kv.Key}(?![0-9])")), arrayId: kv.Value)).Where(smp => smp.smp != null);
 
             // Now, create local formats as R matrices so we can recover it later...
             foreach (var smpd in lwSmpd)
