@@ -59,7 +59,7 @@ namespace GEAP.Classes.Base.Data.DB.Serializables
         {
             // Saving with specific dimensions (resizing raster type, new metafile type)
             var sizeExt = base.SaveImage(outputFile, format, size);
-            if (sizeExt) return false;
+            if (sizeExt) return true;
             
             // Soporte only metafile types
             if (Image == null) return false;
@@ -73,6 +73,7 @@ namespace GEAP.Classes.Base.Data.DB.Serializables
                 // Saving default file
                 var mtRData = serializeEmf();
                 File.WriteAllBytes(outputFile, mtRData);
+                return true;
             }
             return false;
         }
