@@ -11,7 +11,7 @@ namespace GEAP.RMachinery
     /// <summary>
     /// R property attribute base class.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field)]
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     internal class RPropertyAttribute : Attribute
     {
         /// <summary>
