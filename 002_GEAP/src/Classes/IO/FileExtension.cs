@@ -197,6 +197,7 @@ namespace GEAP.Classes.Base.IO
           spObj = RCommands.ESetHasMatrixData(rObjName);
           spEset = RCommands.ESetHasMatrixData(this.ESetRName);
           if(spObj && !spEset) RCommands.DataFrameToESet(this.ESetRName, rObjName);
+          else throw;
         }
       }
       else RCommands.DataFrameToESet(this.ESetRName, rObjName);
