@@ -441,10 +441,16 @@ namespace DataTables.DataFrames {
                 }
 
                 if(_attributeCols.ContainsKey(col)) {
+                    if(!_displayRowNames && _currentDisplayColumn.IsAttribute && _attributeColNames.IndexOf(col) < _currentDisplayColumn.Index) {
+                        _currentDisplayColumn = new ColOrder(true, _currentDisplayColumn.Index - 1);
+                    }
                     _attributeColsByIndex.Remove(_attributeCols[col]);
                     _attributeCols.Remove(col);
                     _attributeColNames.Remove(col);
                 } else if(_valueCols.ContainsKey(col)) {
+                    if(!_displayRowNames && !_currentDisplayColumn.IsAttribute && _valueColNames.IndexOf(col) < _currentDisplayColumn.Index) {
+                        _currentDisplayColumn = new ColOrder(false, _currentDisplayColumn.Index - 1);
+                    }
                     _valueColsByIndex.Remove(_valueCols[col]);
                     _valueCols.Remove(col);
                     _valueColNames.Remove(col);

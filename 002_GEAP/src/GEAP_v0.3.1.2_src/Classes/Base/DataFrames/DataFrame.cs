@@ -316,7 +316,9 @@ namespace GEAP.Classes.Base.DataFrames
         public void RemoveColumns(IEnumerable<string> cols)
         {
             beginEdit();
+            var displayCol = _currentDisplayColumnIndex == -1 ? null : _columns.Keys[_currentDisplayColumnIndex];
             foreach (var col in cols) _columns.Remove(col);
+            _currentDisplayColumnIndex = displayCol == null ? -1 : _columns.IndexOf(displayCol);
             endEdit();
         }
 
