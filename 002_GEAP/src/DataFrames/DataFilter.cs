@@ -49,7 +49,7 @@ namespace DataTables.DataFrames
                 result = (T)converter.ConvertFrom(input);
                 return true;
             }
-            catch (NotSupportedException)
+            catch (Exception)
             {
                 return false;
             }
