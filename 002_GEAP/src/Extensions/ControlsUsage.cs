@@ -112,7 +112,7 @@ namespace GEAP.StaticMethods.Extensions {
 		public static IEnumerable<Control> RecurseParents(this Control ctrl) => ctrl.Recurse(currCtrl => currCtrl.Parent);
 
 		public static void ScreenShotControl(this Control ctrl, Bitmap bmp) {
-			var ctrlBounds = ctrl.Bounds;
+			var ctrlBounds = ctrl.Parent?.RectangleToScreen(ctrl.Bounds) ?? ctrl.Bounds;
 
 			using (var g = Graphics.FromImage(bmp))
 			using (var sshotBmp = Clipboard.ContainsImage() ? Clipboard.GetImage() : null) {
@@ -206,7 +206,16 @@ namespace GEAP.StaticMethods.Extensions {
 
 			ctrl.Visible = true;
 
-			ctrl.DrawToBitmap(bmp, DrawingForms.ToRectangle(ctrl.Bounds.Size));
+			try {
+				ctrl.DrawToBitmap(bmp, DrawingForms.ToRectangle(ctrl.Bounds.Size));
+			}
+			finally {
+				ctrl.ResumeDrawing(false);
+
+				ctrl.Visible = false;
+
+				ctrl.ResumeLayout();
+			}
 		}
 
 		private static void setCtrlState(Control ctrl, int state, bool set) {
