@@ -79,11 +79,14 @@ namespace GEAP.Controls.Improved
             }
         }
 
-        private void textBox_TextChanged(object sender, EventArgs e)
+        private void textBox_Click(object sender, EventArgs e)
         {
             if (textBoxClickedEvents > 0)
                 textBoxClicked(this, new EventArgs());
+        }
 
+        private void textBox_TextChanged(object sender, EventArgs e)
+        {
             TextBoxChanged(sender, e);
         }
 
@@ -113,7 +116,7 @@ namespace GEAP.Controls.Improved
             textBox.Name = "textBox";
             textBox.Size = new System.Drawing.Size(170, 20);
             textBox.TabIndex = 0;
-            textBox.Click += new EventHandler(textBox_TextChanged);
+            textBox.Click += new EventHandler(textBox_Click);
             textBox.TextChanged += new EventHandler(textBox_TextChanged);
             // 
             // openFileDialog

@@ -1293,6 +1293,7 @@ namespace GEAP.Pages.PreAnalysis
             this.fileDirectoryBar.Name = "fileDirectoryBar";
             this.fileDirectoryBar.OpenFileDialogResultsOK += new System.EventHandler(this.fileDirectoryBar_FileSelected);
             this.fileDirectoryBar.TextBoxClicked += new System.EventHandler(this.fileDirectoryBar_TextBoxClicked);
+            this.fileDirectoryBar.TextBoxChanged += new System.EventHandler(this.fileDirectoryBar_TextBoxClicked);
             this.fileDirectoryBar.Click += new System.EventHandler(this.fileDirectoryBar_TextBoxClicked);
             this.fileDirectoryBar.DragDrop += new System.Windows.Forms.DragEventHandler(this.fileDirectoryBar_DragDrop);
             this.fileDirectoryBar.DragEnter += new System.Windows.Forms.DragEventHandler(this.fileDirectoryBar_DragEnter);
