@@ -421,7 +421,7 @@ namespace MITEZO
         {
             if (this._currentWorkWeight > 0)
             {
-                double newWorkProg = progress + this._workProgressFullfiled;
+                double newWorkProg = progress * this._currentWorkWeight / 100.0 + this._workProgressFullfiled;
 
                 pbWork.Value = (int)MathHelper.Clamp(newWorkProg, pbWork.Minimum, pbWork.Maximum);
             }

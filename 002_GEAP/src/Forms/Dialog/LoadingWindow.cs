@@ -279,7 +279,7 @@ namespace GEAP.Forms.Dialog
             if (_currentWorkWeight == 0.0)
                 return;
             /* Calculo do peso progresso parcial*/
-            double perc = progress;
+            double perc = progress * _currentWorkWeight / 100.0;
             /* Converte o peso progresso parcial em progresso total */
             double prog = perc + _workProgressFullfiled;
             int max = pbWork.Maximum;
