@@ -279,7 +279,7 @@ namespace GEAP
             Clipboard.SetText(string.Join(Environment.NewLine,
                     gridView.Rows.Cast<DataGridViewRow>()
                         .Select(r => string.Format(
-                            "{0}\t{1}\t{2}", r.Cells[colIndex.Index], r.Cells[colTitle.Index], r.Cells[colResult.Index]))
+                            "{0}\t{1}\t{2}", r.Cells[colIndex.Index].Value, r.Cells[colTitle.Index].Value, r.Cells[colResult.Index].Value))
                     ));
         }
     }
