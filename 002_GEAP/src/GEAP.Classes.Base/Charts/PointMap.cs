@@ -155,12 +155,12 @@ namespace GEAP.Classes.Base.Charts
 
         private void countIncrement()
         {
-            _totalCount = (_totalCount ?? calcCount()) + 1;
+            _totalCount = _totalCount.HasValue ? _totalCount + 1 : calcCount();
         }
 
         private int calcCount()
         {
-            return _data?.Sum(hs => hs.Value.Count) ?? 0;
+            return _data?.Sum(hs => hs.Value.Sum(c => c.Value.Count)) ?? 0;
         }
     }
 }
