@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using GEAP.Classes.Base.Data.DB.Entries.Projects;
 using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.Transcriptome;
 using GEAP.Pages.Comparisons;
@@ -91,6 +92,26 @@ namespace GEAP.Tests
 
             Assert.Equal(_day2Up.Concat(_day2Down), result.ResultsData.DisplayedRowIndexes.Select(i => result.ResultsData.RowNames[i]));
             Assert.Equal((4, 4, 112), (up, down, other));
+        }
+
+        [Fact]
+        public void TheSingleComparisonSummaryShowsEachGeneBesideItsOwnLogFC()
+        {
+            // P001 has no values (NA in its series matrix), so it has no logFC; the summary of the results page leaves it out.
+            string matrix = Path.Combine(Path.GetTempPath(), "GSE99000_series_matrix.txt");
+            File.WriteAllLines(matrix, File.ReadLines(Path.Combine(StartedGeap.RepoDir, "tests/GEAP.Tests/data/diffexp/GSE99000_series_matrix.txt"))
+                                           .Select(l => l.StartsWith("\"P001\"") ? "\"P001\"" + string.Concat(Enumerable.Repeat("\tNA", 9)) : l));
+            RCommands.ReadGSEMatrix(_session.R_ESet_Name, matrix, true);
+            var result = ComparisonResult.GetResultsFrom(
+                new Comparison("Results: Experiment VS Control", _session.R_ESet_Name, group("exp", 4, 5, 6), group("ctrl", 1, 2, 3)), new ComparisonParameters(), _session);
+            var collection = new DiffExpResultCollection();
+            collection.Results[result.ID] = result;
+
+            var data = result.ResultsData;
+            var rows = collection.SummaryTable.Skip(1).ToList();
+            Assert.Equal(12, rows.Count);
+            Assert.All(rows, row => Assert.Equal(row[1], data.GetValue(data.RowNames.ToList().IndexOf(row[0].Trim('(', ')')), result.GetLogFCColumnIndex())
+                                                             .ToString(System.Globalization.CultureInfo.InvariantCulture)));
         }
 
         private static void assertChanged(ComparisonResult result, IEnumerable<string> up, IEnumerable<string> down)

@@ -253,9 +253,9 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Projects
                 double percentFirst = 6;
                 int topN = (int)Math.Floor(percentFirst),
                     bottomN = (int)Math.Ceiling(percentFirst);
-                var valsCol = result.ResultsData.GetValuesColumn("logFC").Where(v => !Double.IsNaN(v)).ToArray();
-                var valsOrder = valsCol.Select((v, i) => (v, i)).OrderBy(vi => vi.v).Select(vi => vi.i);
-                var bothEnds = valsOrder.Take(topN).Concat(valsOrder.Skip(valsCol.Length - bottomN)).ToArray();
+                var valsCol = result.ResultsData.GetValuesColumn("logFC").ToArray();
+                var valsOrder = valsCol.Select((v, i) => (v, i)).Where(vi => !Double.IsNaN(vi.v)).OrderBy(vi => vi.v).Select(vi => vi.i).ToArray();
+                var bothEnds = valsOrder.Take(topN).Concat(valsOrder.Skip(valsOrder.Length - bottomN)).ToArray();
                 string attrColName;
                 var colAttr = result.GetSymbolsColumn(out attrColName);
                 var rowNms = result.ResultsData.RowNames;
