@@ -185,7 +185,7 @@ namespace GEAP.Classes.Base.DataFrames
                 result = (T)converter.ConvertFrom(input);
                 return true;
             }
-            catch (NotSupportedException)
+            catch (Exception)
             {
                 return false;
             }
