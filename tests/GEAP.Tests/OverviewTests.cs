@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GEAP.Classes.Base.Data;
+using GEAP.Classes.Base.DataFrames;
 using GEAP.Classes.Base.IO;
 using GEAP.Classes.Base.Transcriptome;
 using GEAP.Controls.Improved;
@@ -101,6 +102,26 @@ namespace GEAP.Tests
             save(file);
 
             Assert.Equal(new[] { "ID\tENTREZ_GENE_ID\tVALUE", "ILMN_9000001\t100001\t7.9303", "ILMN_9000002\t100101\t8.156" }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void TheDataTableExplorerExportsTheColumnsShownInTheOrderShown()
+        {
+            // The explorer's Export writes its table view's header and rows, here after the user hid B, moved A last and C first.
+            RCommands.AssignVariable("platform", "data.frame(A = c(1, 2), B = c(3, 4), C = c(5, 6), row.names = c('p1', 'p2'))");
+            using (var form = new Form())
+            using (var view = new DataFrameView { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.BindToSource(_session.LoadTableFromR("platform"));
+                view.Columns[2].Visible = false;
+                view.Columns[1].DisplayIndex = 3;
+                view.Columns[3].DisplayIndex = 1;
+
+                Assert.Equal(new[] { "ID", "C", "A" }, view.DisplayedColNames);
+                Assert.Equal(new[] { "p1", "5", "1" }, view.GetDisplayedCellValuesEnumerable().First());
+            }
         }
 
         [Fact]

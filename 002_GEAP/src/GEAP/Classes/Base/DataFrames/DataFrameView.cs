@@ -33,11 +33,12 @@ namespace GEAP.Classes.Base.DataFrames {
 		public DataGridViewColumnCollection Columns => dataGridView.Columns;
 
 		public IEnumerable<string> DisplayedColNames => dataGridView.Columns.Cast<DataGridViewColumn>()
+																	.Where(c => c.Visible).OrderBy(c => c.DisplayIndex)
 																	.Select(c => c.HeaderText);
 		public IEnumerable<string> HiddenColNames {
 			get {
 				foreach (DataGridViewColumn c in
-					dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => !c.Displayed)) {
+					dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => !c.Visible)) {
 					if (c is DataFrameViewColumn col)
 						yield return col.RawName;
 					else
@@ -53,9 +54,9 @@ namespace GEAP.Classes.Base.DataFrames {
 		[Category("DataFrame")]
 		[Description("Define se primeira coluna está congelada")]
 		public bool FreezeFirstColumn {
-			get => dataGridView.ColumnCount > 0 && dataGridView.Columns[_firstDisplayedColumnIndex].Frozen;
+			get => dataGridView.ColumnCount > _firstDisplayedColumnIndex && dataGridView.Columns[_firstDisplayedColumnIndex].Frozen;
 			set {
-				if (dataGridView.ColumnCount > 0) {
+				if (dataGridView.ColumnCount > _firstDisplayedColumnIndex) {
 					dataGridView.Columns[_firstDisplayedColumnIndex].Frozen = value;
 					FrozenStateChanged.Invoke(this, value);
 				}
@@ -158,7 +159,7 @@ namespace GEAP.Classes.Base.DataFrames {
 		}
 
 		public IEnumerable<IEnumerable<string>> GetDisplayedCellValuesEnumerable() {
-			var colInds = dataGridView.Columns.Cast<DataGridViewColumn>().Select(c => c.DisplayIndex).OrderBy(c => c);
+			var colInds = dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Index);
 			int rowCount = dataGridView.RowCount;
 			for (int i = 0; i < rowCount; i++) {
 				int row = i;
@@ -215,7 +216,7 @@ namespace GEAP.Classes.Base.DataFrames {
 					dataGridView.FirstDisplayedScrollingRowIndex = rowIndex - displayedRows + 1;
 					return;
 				}
-				if (rowIndex < dataGridView.FirstDisplayedScrollingRowIndex - displayedRows) {
+				if (rowIndex < dataGridView.FirstDisplayedScrollingRowIndex) {
 					dataGridView.FirstDisplayedScrollingRowIndex = rowIndex;
 				}
 			}
