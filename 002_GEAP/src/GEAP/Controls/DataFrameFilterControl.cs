@@ -106,7 +106,7 @@ namespace GEAP.Controls.Features
                 _compResults = value;
                 if (_currentCompResult == null)
                 {
-                    _currentCompResult = value.FirstOrDefault();
+                    _currentCompResult = value?.FirstOrDefault();
                 }
 
                 if (_compResults != null && _compResults.HasFilters)
