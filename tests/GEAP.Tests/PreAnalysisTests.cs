@@ -70,6 +70,27 @@ namespace GEAP.Tests
         }
 
         [Fact]
+        public void TheCustomTableOptionsKeepTheDecimalCommaWithAnotherColumnSeparator()
+        {
+            // As the custom table page opens its options on a comma decimal and ';' columns, and the user closes them.
+            using (var page = new PreAnalysisCustom("Custom", "Custom", _geap.PageControl))
+            {
+                var decSeparator = typeof(PreAnalysisCustom).GetField("_decSeparator", BindingFlags.Instance | BindingFlags.NonPublic);
+                decSeparator.SetValue(page, ',');
+                typeof(PreAnalysisCustom).GetField("_tabSeparator", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, ";");
+                void close(object sender, EventArgs e)
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<CustomTableOptions>().Where(d => d.Visible).ToList())
+                        field<Button>(dialog, "bClose").PerformClick();
+                }
+                StartedGeap.WhileIdle(close, () =>
+                    typeof(PreAnalysisCustom).GetMethod("bOptions_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, EventArgs.Empty }));
+
+                Assert.Equal(',', decSeparator.GetValue(page));
+            }
+        }
+
+        [Fact]
         public void AFamilySoftFileGivesTheValuesOfItsSampleTablesNotOfItsPlatformTable()
         {
             using (var page = new PreAnalysisSeries("Series", "Series", _geap.PageControl))

@@ -56,7 +56,7 @@ namespace GEAP
             set => txbIgnoredPrefixes.Text = value;
         }
 
-        private int _prevDecSep;
+        private int _prevDecSep = -1;
 
         public CustomTableOptions()
         {
@@ -78,9 +78,10 @@ namespace GEAP
                 _prevDecSep = cmbDecSep.SelectedIndex;
                 cmbDecSep.SelectedIndex = 0;
             }
-            else
+            else if (_prevDecSep >= 0)
             {
                 cmbDecSep.SelectedIndex = _prevDecSep;
+                _prevDecSep = -1;
             }
 
             txbTabSep.Enabled = cmbTabSep.SelectedIndex == 2;
