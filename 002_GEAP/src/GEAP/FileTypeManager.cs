@@ -100,7 +100,7 @@ namespace GEAP.IO
                     {
                         lf.PreLoadContent(loadPars);
                     }
-                    groups.Add(lfGroup.Key, lfGroup.Cast<InputFile>().ToList());
+                    foreach (var lfFile in lfGroup) addToGroup(groups, lfGroup.Key, lfFile);
                 }
             }
 
@@ -174,7 +174,7 @@ namespace GEAP.IO
             var fileGroups = files.GroupBy(f => f.SourceCheck);
             foreach (var fileGroup in fileGroups)
             {
-                if (!fileGroup.Key.ShowLoadDialog(files, loadPars)) return false;
+                if (!fileGroup.Key.ShowLoadDialog(fileGroup, loadPars)) return false;
             }
             return true;
         }
@@ -651,7 +651,7 @@ namespace GEAP.IO
 
             foreach (var fileGroup in newGroups)
             {
-                groups[fileGroup.Key] = fileGroup.Value.Cast<InputFile>().ToList();
+                foreach (var libFile in fileGroup.Value) addToGroup(groups, fileGroup.Key, libFile);
             }
         }
 
