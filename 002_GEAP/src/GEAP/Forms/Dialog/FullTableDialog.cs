@@ -633,9 +633,6 @@ namespace GEAP.Forms.Dialog
 
         private void tspResultsButtons_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            if (!HasCurrentTable)
-                return;
-
             if (!(e.ClickedItem is ToolStripButton tspButton))
                 return;
 
