@@ -334,7 +334,7 @@ namespace GEAP
                         probeLines++;
                         probeSensor--;
                     }
-                    if (probeLines > 50)
+                    if (probeLines > 50 && probes.Count >= 10)
                         break;
                 }
 
