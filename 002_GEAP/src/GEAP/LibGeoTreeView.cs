@@ -147,7 +147,7 @@ namespace GEAP.Controls.Improved
             {
                 var samplesEntries = entries.Where(arr => arr.EntryType == ArrayEntryType.Sample);
 
-                if (platforms)
+                if (platforms && series)
                 {
                     samplesEntries = samplesEntries.Where(en => !en.ParentEntries.Values.Any(pe => pe.EntryType == ArrayEntryType.Platform));
                 }
