@@ -870,7 +870,7 @@ namespace GEAP.Data
 
             long arrayId = DBInsOrReplace(TB_ARRAYS, colArrayId, colTitle, colGeoType, colGeoId, colDateSub, colDateUp, colOrg, colCompl,
                     colDesc, colInfos);
-            addToArrayEntries(arrayId, 0, title, datesub, dateup, orgs, compl, desc, entryType, session.PlatformID);
+            addToArrayEntries(arrayId, customTable ? 0 : int.Parse(geoIdVal), title, datesub, dateup, orgs, compl, desc, entryType, session.PlatformID);
             return arrayId;
         }
 
