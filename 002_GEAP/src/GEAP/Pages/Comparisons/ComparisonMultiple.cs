@@ -264,9 +264,9 @@ namespace GEAP.Pages.Comparisons
             lsbGroups.BeginUpdate();
             lsbControl.BeginUpdate();
             lsbExperiment.BeginUpdate();
-            foreach (var comparison in groups.Keys.Select(getOrCreateGroup))
+            foreach (var (groupKey, comparison) in groups.Keys.Select(k => (k, getOrCreateGroup(k))))
             {
-                IEnumerable<(int index, bool isExpGroup)> groupSamples = groups[comparison.Name];
+                IEnumerable<(int index, bool isExpGroup)> groupSamples = groups[groupKey];
                 if (moveConstrainedSamples)
                 {
                     groupSamples = groupSamples.OrderBy(g => g.isExpGroup ? 0 : 1);
