@@ -133,9 +133,10 @@ namespace GEAP.Pages.Comparisons
 
 			lsbGroups.BeginUpdate();
 			lsbControl.BeginUpdate();
-			foreach (var (currGroup, num) in groups.Keys.Select(getOrCreateGroup))
+			foreach (var groupKey in groups.Keys)
 			{
-				IEnumerable<(int ind, bool experiment)> targetItems = groups[currGroup.Name];
+				var (currGroup, num) = getOrCreateGroup(groupKey);
+				IEnumerable<(int ind, bool experiment)> targetItems = groups[groupKey];
 				if (dualChannelPriority)
 					targetItems = targetItems.OrderBy(g => g.experiment ? 0 : 1);
 
