@@ -535,10 +535,12 @@ namespace GEAP.Pages.PreAnalysis
 		private void convertToNumeric(IDataFrameColumn<string> dfCol)
 		{
 			double[] elms = new double[dfCol.Count];
+			var nfi = new NumberFormatInfo { NumberDecimalSeparator = $"{_decSeparator}", NumberGroupSeparator = _decSeparator == '.' ? "," : "." };
 			int i = 0;
 			foreach (string v in dfCol.Elements)
 			{
-				if (!double.TryParse(v, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out double elm))
+				if (!double.TryParse(v, NumberStyles.Float, nfi, out double elm)
+					&& !double.TryParse(v, NumberStyles.Float, NumberFormatInfo.InvariantInfo, out elm))
 					throw new FormatException(LanguageManaging.Eng($"Não foi possível converter: texto na linha {i + 1} não representa um valor numérico", $"Could not convert: text in line {i + 1} does not represent a numeric value"));
 				elms[i] = elm;
 				++i;
