@@ -345,7 +345,7 @@ namespace DataTables.Charts
 
         protected virtual void OnPointsSelectionChanged(IEnumerable<int> selectedPts)
         {
-            PointsSelectionChanged.Invoke(this, selectedPts);
+            PointsSelectionChanged?.Invoke(this, selectedPts);
         }
 
         protected override void Dispose(bool disposing)
@@ -433,7 +433,7 @@ namespace DataTables.Charts
 
         protected virtual void OnToolTipValuesRequired(ChartToolTipFormatHandledArgs e)
         {
-            ToolTipValuesRequired(this, e);
+            ToolTipValuesRequired?.Invoke(this, e);
         }
 
         /// <summary>
