@@ -45,7 +45,7 @@ namespace GEAP.StaticMethods.Locals
 
         public static string RDirExe { get; private set; } = getRBinPath();
 
-        public static string RDefinesDir { get; } = Compatibility.IsWindows ? DataDir + "rdefines/" : _rDir + "rdefines/";
+        public static string RDefinesDir => Compatibility.IsWindows ? DataDir + "rdefines/" : _rDir + "rdefines/";
 
         private static string getRBinPath() => $"{_rDir}bin/" + ( Compatibility.IsWindows ? GeapRuntime.ArchitectureTerm + "/Rterm.exe" : "/R" );
 
