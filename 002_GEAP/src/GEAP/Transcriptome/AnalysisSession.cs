@@ -341,7 +341,7 @@ namespace GEAP.Transcriptome {
                             "Number of samples available for analysis in this microarray.")]
         public int SamplesCount {
             get {
-                return Data.Samples.Count;
+                return Samples.Count;
             }
         }
 
