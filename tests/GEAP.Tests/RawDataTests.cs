@@ -35,7 +35,7 @@ namespace GEAP.Tests
         [Fact]
         public void ACustomTableBecomesAnExpressionSetTreatedWithLimma()
         {
-            // As PreAnalysisCustom reads its value and attribute files ("#" lines ignored) and loads them (single channel, no background).
+            // As PreAnalysisCustom reads its value and attribute files ("#" lines ignored) and loads them (single channel, no background, scale normalisation).
             var table = new DataFrame();
             table.AppendData(File.ReadLines(Path.Combine(_data, "custom_values.txt")), new[] { "\t" }, false, true, true, false);
             table.AppendData(File.ReadLines(Path.Combine(_data, "custom_attributes.txt")).Where(l => !l.StartsWith("#")),
@@ -44,7 +44,7 @@ namespace GEAP.Tests
             RCommands.SetRObject(table.ToRDataFrame(), session.R_ESet_Name);
             RCommands.DataFrameToESet(session.R_ESet_Name, session.R_ESet_Name);
             RCommands.AssignPlatformData(session.R_PlatformMatrix_Name, session.R_ESet_Name);
-            using (var dialog = TreatmentLimmaSingle.CreateDialogForMatrix())
+            using (var dialog = TreatmentLimmaSingle.CreateDialogForMatrix("none", "scale", "saddle", "fast"))
                 runLoading(args => RCommands.TreatLimma(args, session.R_ESet_Name, session.R_ESet_Name, dialog.BgCorrection,
                                                         dialog.NormExpMethod, 0, dialog.NormMethod, dialog.CyLoessMethod));
 

@@ -34,6 +34,11 @@ namespace GEAP.Forms.Dialog.RawTreatment
         protected BindingList<KeyValuePair<string, string>> _cyclicList;
 
         /// <summary>
+        /// Whether options were given when the dialog was created
+        /// </summary>
+        private bool _optionsGiven;
+
+        /// <summary>
         /// Background correction method
         /// </summary>
         public virtual string BgCorrection
@@ -44,7 +49,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
             }
             set
             {
-                cmbBgCorrect.SelectedValue = _bgCorrectList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase));
+                cmbBgCorrect.SelectedValue = _bgCorrectList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase)).Key ?? string.Empty;
             }
         }
 
@@ -59,7 +64,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
             }
             set
             {
-                cmbNorm.SelectedValue = _normalizeList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase));
+                cmbNorm.SelectedValue = _normalizeList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase)).Key ?? string.Empty;
             }
         }
 
@@ -74,7 +79,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
             }
             set
             {
-                cmbNormExp.SelectedValue = _normExpList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase));
+                cmbNormExp.SelectedValue = _normExpList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase)).Key ?? string.Empty;
             }
         }
 
@@ -89,7 +94,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
             }
             set
             {
-                cmbCyclic.SelectedValue = _cyclicList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase));
+                cmbCyclic.SelectedValue = _cyclicList.FirstOrDefault(opt => opt.Key.Equals(value, StringComparison.InvariantCultureIgnoreCase)).Key ?? string.Empty;
             }
         }
 
@@ -124,6 +129,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
                 NormExpMethod = normExp,
                 CyLoessMethod= cycLoess
             };
+            dialog._optionsGiven = true;
             dialog.bStartTreat.Text = "OK";
             dialog.Text = Eng("Tratamento Estatístico de Arranjos", "Statistical Treatment Between Arrays");
             return dialog;
@@ -146,6 +152,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
             dialog._bgCorrectList.Clear();
             dialog.AddToList(dialog._bgCorrectList, ("none", Eng("Nenhum", "None")),
                 ("normexp", Eng("Modelo de Convolução Normal+Exponencial (normexp)", "Normal+Exponential Convolution (normexp)")));
+            dialog.BgCorrection = bgCorrect;
             return dialog;
         }
 
@@ -192,6 +199,10 @@ namespace GEAP.Forms.Dialog.RawTreatment
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            if (_optionsGiven)
+            {
+                return;
+            }
             cmbBgCorrect.SelectedItem = _bgCorrectList.FirstOrDefault();
             cmbNorm.SelectedItem = _normalizeList.Skip(1).FirstOrDefault();
             cmbNormExp.SelectedItem = _normExpList.FirstOrDefault();
