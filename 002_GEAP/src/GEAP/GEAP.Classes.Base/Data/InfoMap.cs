@@ -200,11 +200,12 @@ namespace GEAP.Classes.Base.Data
 		{
             for( int row = 0; row < dgv.RowCount; row++ )
             {
-                string ikey = dgv.Rows[row].Cells[0].Value.ToString();
+                string ikey = dgv.Rows[row].Cells[0].Value?.ToString();
+                if( ikey == null ) continue;
                 for( int col = 1; col < dgv.ColumnCount; col++ )
                 {
                     string gkey = dgv.Columns[col].Name.Remove( 0, 3 );
-                    string iinfo = dgv.Rows[row].Cells[col].Value.ToString();
+                    string iinfo = dgv.Rows[row].Cells[col].Value?.ToString();
                     if( !string.IsNullOrWhiteSpace( iinfo ) )
                         this[gkey, ikey] = iinfo;
                 }

@@ -55,11 +55,12 @@ namespace GEAP
         {
             for (int r = 0; r < dgv.RowCount; r++)
             {
-                var k = dgv.Rows[r].Cells[0].Value.ToString();
+                var k = dgv.Rows[r].Cells[0].Value?.ToString();
+                if (k == null) continue;
                 for (int c = 1; c < dgv.ColumnCount; c++)
                 {
                     var e = dgv.Columns[c].Name.Remove(0, 3);
-                    var o = dgv.Rows[r].Cells[c].Value.ToString();
+                    var o = dgv.Rows[r].Cells[c].Value?.ToString();
                     if (!string.IsNullOrWhiteSpace(o)) this[e, k] = o;
                 }
             }
