@@ -353,6 +353,7 @@ namespace GEAP.Classes.Base.DataFrames
             if (!filters.Any())
             {
                 _displayedRowIndexes = _rowNames.Select((r, i) => i).ToList();
+                makeDisplayedRowsRemap();
                 return;
             }
 
@@ -513,7 +514,10 @@ namespace GEAP.Classes.Base.DataFrames
                     foreach (var datum in rows[_rowNames[i]].Select((cell, j) => new {j, c = cell}))
                     {
                         if (types[datum.j])
-                            valuesData[d++][i] = double.Parse(datum.c, NumberStyles.Float, CultureInfo.CurrentCulture);
+                            valuesData[d++][i] = datum.c.Equals("Inf") ? double.PositiveInfinity
+                                : datum.c.Equals("-Inf") ? double.NegativeInfinity
+                                : datum.c.Equals("NA") ? double.NaN
+                                : double.Parse(datum.c, NumberStyles.Float, CultureInfo.CurrentCulture);
                         else
                             attributesData[c++][i] = datum.c;
                     }
@@ -650,6 +654,7 @@ namespace GEAP.Classes.Base.DataFrames
 
         private void initializeStart()
         {
+            _currentDisplayColumnIndex = -1;
             _displayedRowIndexes = new List<int>();
             _displayedRowIndexesRemap = new int[0];
             _valueColNames = new string[0];
