@@ -205,6 +205,7 @@ namespace GEAP.Forms.Dialog.Overview
                             break;
                         default:
                             cmbFileFormat.SelectedIndex = 0;
+                            _saveMode = (FilesSaveMode)dialog.FilterIndex;
                             break;
                     }
                 }
@@ -223,6 +224,7 @@ namespace GEAP.Forms.Dialog.Overview
             switch (cmbFileFormat.SelectedIndex)
             {
                 case 0: // Text
+                    _saveMode = FilesSaveMode.Text;
                     if (concatenateFiles)
                     {
                         lbFormatDescription.Text =
@@ -238,6 +240,7 @@ namespace GEAP.Forms.Dialog.Overview
 
                     break;
                 case 1: // Soft
+                    _saveMode = FilesSaveMode.Soft;
                     lbFormatDescription.Text =
                         "Formato padrão de arquivos GEO. Informações adicionais podem estar anexadas ao topo de cada tabela."
                         .Eng("Default format for GEO files. Additional info may be attached on top of each table.");
@@ -249,6 +252,7 @@ namespace GEAP.Forms.Dialog.Overview
 
                     break;
                 case 2: // R object
+                    _saveMode = FilesSaveMode.RFile;
                     if (concatenateFiles)
                     {
                         lbFormatDescription.Text =
@@ -286,7 +290,7 @@ namespace GEAP.Forms.Dialog.Overview
             {
                 void enableCtrlGroup(Label lb, TextBox tx)
                 {
-                    lb.Enabled = tx.Enabled = chbConcat.Checked;
+                    lb.Enabled = tx.Enabled = !chbConcat.Checked;
                 }
 
                 enableCtrlGroup(lbFileNameSeries, txbFileNameSeries);
@@ -337,7 +341,7 @@ namespace GEAP.Forms.Dialog.Overview
                 {
                     var fileName = fileNamePrefix + extension;
 
-                    using (var fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                    using (var fileStream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                     using (var writer = new StreamWriter(fileStream))
                     {
                         switch (_saveMode)
