@@ -27,7 +27,7 @@ namespace GEAP.StaticMethods.Locals.Biobase {
             if (_entryPattern == null)
                 _entryPattern = new Regex(@"^(?<key>\w+?)\:\ (?<value>.+?$)", RegexOptions.Compiled);
             if (_relationPattern == null)
-                _relationPattern = new Regex(@"(?<name>[\w\.]+?)(?:\,|\ \(>\=\ (?<version>[0-9\.]+?)\))", RegexOptions.Compiled);
+                _relationPattern = new Regex(@"(?<name>[\w\.]+?)(?:\,|\ \(>\=\ (?<version>[0-9\.]+?)\)|\s*$)", RegexOptions.Compiled);
             // As we want to support all URLs that are extant, we need control on how these are considered
             _urlValidation = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
         }
