@@ -233,7 +233,9 @@ namespace GeapCommon.Extensions
         public static IEnumerable<T> DistinctBy<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector)
         {
             var seen = new HashSet<TKey>();
-            return source.Where(x => seen.Add(keySelector(x)));
+            foreach (var item in source)
+                if (seen.Add(keySelector(item)))
+                    yield return item;
         }
 
         /// <summary>
