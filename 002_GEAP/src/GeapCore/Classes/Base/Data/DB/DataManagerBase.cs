@@ -121,7 +121,10 @@ namespace GEAP.Classes.Base.Data.DB
                 cn.Open();
                 using (var cmd = new SQLiteCommand(sql, cn))
                 {
-                    return (T)(cmd.ExecuteScalar() ?? default(T));
+                    var value = cmd.ExecuteScalar();
+                    if (value == null || value is DBNull) { return default(T); }
+                    if (value is T) { return (T)value; }
+                    return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
                 }
             }
         }
