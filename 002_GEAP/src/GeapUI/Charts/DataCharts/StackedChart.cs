@@ -257,7 +257,7 @@ namespace GeapUI.Charts.DataCharts
                 case LabelOrientation.Vertical:
                     return true;
                 default:
-                    return _xLabels.Any(label => label.Split(XAxisWordBreak ? new[] { ' ' } : new char[0])
+                    return _xLabels.Any(label => (XAxisWordBreak ? label.Split(' ') : new[] { label })
                                                       .Any(word => handler.MeasureString(word, font, new Size(int.MaxValue / 2, font.Height)).Width > slotWidth));
             }
         }
