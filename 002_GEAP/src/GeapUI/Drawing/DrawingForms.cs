@@ -253,6 +253,11 @@ namespace GeapUI.Drawing
             {
                 int diameter = radius * 2;
                 var path = new GraphicsPath();
+                if (radius == 0)
+                {
+                    path.AddRectangle(new Rectangle(x, y, width, height));
+                    return path;
+                }
                 path.AddArc(x, y, diameter, diameter, 180, 90);
                 path.AddArc(x + width - diameter, y, diameter, diameter, 270, 90);
                 path.AddArc(x + width - diameter, y + height - diameter, diameter, diameter, 0, 90);
