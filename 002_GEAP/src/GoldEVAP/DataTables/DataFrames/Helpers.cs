@@ -17,7 +17,7 @@ namespace DataTables.DataFrames {
             if (existingNames.Any()) {
                 while (existingNames.Any(n => n.Equals(baseName, StringComparison.OrdinalIgnoreCase))) {
                     if(_newNameIndexer.TryMatch(baseName, out var newNameMatches)) {
-                        baseName = newNameMatches.Groups["body"].Value + (int.Parse(newNameMatches.Groups["ind"].Value) + 1).ToString("D2");
+                        baseName = baseName.Substring(0, newNameMatches.Index) + newNameMatches.Groups["body"].Value + (int.Parse(newNameMatches.Groups["ind"].Value) + 1).ToString("D2");
                     } else { baseName += "01"; }
                 }
             }

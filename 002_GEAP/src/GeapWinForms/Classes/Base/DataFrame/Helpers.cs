@@ -20,7 +20,7 @@ namespace GEAP.Classes.Base.DataFrames
                     {
                         var body = match.Groups["body"].Value;
                         var ind = int.Parse(match.Groups["ind"].Value) + 1;
-                        baseName = body + ind.ToString("D2");
+                        baseName = baseName.Substring(0, match.Index) + body + ind.ToString("D2");
                     }
                     else
                     {
