@@ -69,7 +69,11 @@ namespace GEAP.Classes.Base.IO {
                     foreach (var lf in lfGroup.OfType<Data.DB.Entries.Library.GeoEntryFile>().Where(lf => lf.EntryType.HasAny(Data.DB.Entries.Library.ArrayEntryType.Series, Data.DB.Entries.Library.ArrayEntryType.Sample))) {
                         lf.PreLoadContent(loadPars);
                     }
-                    groups.Add(lfGroup.Key, lfGroup.Cast<InputFile>().ToList());
+                    if (groups.ContainsKey(lfGroup.Key)) {
+                        groups[lfGroup.Key].AddRange(lfGroup.Cast<InputFile>());
+                    } else {
+                        groups.Add(lfGroup.Key, lfGroup.Cast<InputFile>().ToList());
+                    }
                 }
             }
             if (pars.MustSolveDependencies) {
@@ -119,7 +123,7 @@ namespace GEAP.Classes.Base.IO {
         public bool ShowLoadFilesDialog(IEnumerable<InputFile> files, FileLoadPars loadPars) {
             IEnumerable<IGrouping<GEAP.StaticMethods.Locals.FileChecking.FileCheck, InputFile>> checkedInputs = files.GroupBy(f => f.SourceCheck);
             foreach (IGrouping<GEAP.StaticMethods.Locals.FileChecking.FileCheck, InputFile> checkedInput in checkedInputs) {
-                if (!checkedInput.Key.ShowLoadDialog(files, loadPars)) {
+                if (!checkedInput.Key.ShowLoadDialog(checkedInput, loadPars)) {
                     return false;
                 }
             }
