@@ -308,7 +308,7 @@ namespace GEAP.Pages.Comparisons
             resources.ApplyResources(this.autodistributeDualChannelsToolStripMenuItem, "autodistributeDualChannelsToolStripMenuItem");
             this.autodistributeDualChannelsToolStripMenuItem.Checked = global::GEAP.Properties.Settings.Default.AutoDistribDualChannelSamples;
             this.autodistributeDualChannelsToolStripMenuItem.CheckOnClick = true;
-            this.autodistributeDualChannelsToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.autodistributeDualChannelsToolStripMenuItem.CheckState = global::GEAP.Properties.Settings.Default.AutoDistribDualChannelSamples ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
             this.autodistributeDualChannelsToolStripMenuItem.Name = "autodistributeDualChannelsToolStripMenuItem";
             // 
             // lsbSamples
