@@ -158,7 +158,7 @@ namespace GEAP.Classes.Base.Documentation
         const float DEFFONTSIZEVAL = 24f;
         Rectangle? _boundsBuffer;
         bool _canUpdate;
-        float _defFontSize;
+        float _defFontSize = DEFFONTSIZEVAL;
         int _gridSnapAmount;
         bool _isDefaultFont;
         bool _isDisposed;
@@ -635,15 +635,20 @@ namespace GEAP.Classes.Base.Documentation
             if (!(getParentContainer() is Control parentCtrl)) return htmlDoc;
 
             parentCtrl.SuspendLayout();
-
-            var args = new DocContentsExportingEventArgs(
-                this, parentCtrl, htmlDoc, htmlDoc.DocumentNode,
-                htmlDoc.CreateElement("div"),
-                htmlDoc.CreateElement("div"), provider
-            );
-            exportHtmlDoc(args);
-
-            parentCtrl.ResumeDrawing();
+            try
+            {
+                var args = new DocContentsExportingEventArgs(
+                    this, parentCtrl, htmlDoc, htmlDoc.DocumentNode,
+                    htmlDoc.CreateElement("div"),
+                    htmlDoc.CreateElement("div"), provider
+                );
+                exportHtmlDoc(args);
+            }
+            finally
+            {
+                parentCtrl.ResumeLayout();
+                parentCtrl.ResumeDrawing();
+            }
             return htmlDoc;
         }
 
