@@ -131,7 +131,7 @@ namespace GEAP.Forms.Dialog.PreAnalysis
                         MessageBoxButtons.OK, MessageBoxIcon.Error
                         );
 
-                    if(e.RowIndex == dgMetadata.NewRowIndex || !_metaData.HasIndex(e.RowIndex))
+                    if(e.RowIndex != dgMetadata.NewRowIndex && !dgMetadata.IsCurrentRowDirty && !_metaData.HasIndex(e.RowIndex))
                         {
                         dgMetadata.Rows.RemoveAt(e.RowIndex);
                         return;
