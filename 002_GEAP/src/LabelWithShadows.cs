@@ -79,7 +79,7 @@ namespace GEAP.Controls.Improved
                     // Draw shadow
                     var matrix = new Matrix();
                     matrix.Scale((1.0f / SHADOW_SIZE), (1.0f / SHADOW_SIZE));
-                    matrix.Translate((float)(SHADOW_DISTANCE * Math.Cos(SHADOW_ANGLE)), (float)(SHADOW_DISTANCE * Math.Sin(SHADOW_ANGLE)));
+                    matrix.Translate((float)(SHADOW_DISTANCE * Math.Cos(SHADOW_ANGLE * Math.PI / 180.0)), (float)(-SHADOW_DISTANCE * Math.Sin(SHADOW_ANGLE * Math.PI / 180.0)));
                     
                     pOffScreenGraphics.Transform = matrix;
 
