@@ -202,7 +202,10 @@ namespace GEAP.Controls.Improved {
 		[DefaultValue(null),Browsable(true),Category("Appearance"),Description("Imagem que aparece quando o mouse passa sobre o botão.")]
 		public Image MouseOverImage {
 			get { return _mouseOverImage; }
-			set { _mouseOverImage = value; }
+			set {
+				_mouseOverImage = value;
+				paintBufferedImage();
+			}
 		}
 		[Browsable(false)]
 		private Page ParentPage {
@@ -490,7 +493,7 @@ namespace GEAP.Controls.Improved {
 		protected override void OnPaint(PaintEventArgs pevent) {
 			if (_borderTexture != null && _bufferedTexture != null) {
 				SuspendLayout();
-				Rectangle r = new Rectangle(pevent.ClipRectangle.X + Padding.Left,pevent.ClipRectangle.Y + Padding.Top,Width - Padding.Left - Padding.Right,Height - Padding.Top - Padding.Bottom);
+				Rectangle r = new Rectangle(ClientRectangle.X + Padding.Left,ClientRectangle.Y + Padding.Top,Width - Padding.Left - Padding.Right,Height - Padding.Top - Padding.Bottom);
 				using (SolidBrush brush = new SolidBrush(BackColor)) {
 					pevent.Graphics.FillRectangle(brush,pevent.ClipRectangle);					
 				}
