@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using GEAP.Classes.Base.IO;
 using GEAP.Classes.Base.IO.SpecialChecks;
@@ -67,6 +68,11 @@ namespace GEAP.Tests
             var series = (GeoInputFile)file;
             Assert.Equal(("GSE90010", FileCheck.InfoType.Series), (series.AccessionID, series.InfoType));
             Assert.Equal(12, series.Descriptors.Single(d => d.InfoType == FileCheck.InfoType.Series).DataRowCount);
+
+            // The same file as Windows editors save it, with a UTF-8 byte order mark.
+            File.WriteAllLines(small, File.ReadAllLines(small), new UTF8Encoding(true));
+            Assert.True(MainWindow.FileTypeManager.CheckFile(small, new FileCheckPars(null), out file));
+            Assert.Equal("GSE90010", ((GeoInputFile)file).AccessionID);
         }
 
         [Fact]

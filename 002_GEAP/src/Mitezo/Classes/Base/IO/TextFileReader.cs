@@ -218,7 +218,7 @@ namespace GEAP.Classes.Base.IO
             {
                 if (!predicate(line))
                 {
-                    enqueueExtraLine(line, Position - lastPos);
+                    returnExtraLine(line, Position - lastPos);
                     break;
                 }
 
@@ -294,7 +294,7 @@ namespace GEAP.Classes.Base.IO
             {
                 if (!regex.TryMatch(line, out var match))
                 {
-                    enqueueExtraLine(line, Position - lastPos);
+                    returnExtraLine(line, Position - lastPos);
                     break;
                 }
 
@@ -417,6 +417,23 @@ namespace GEAP.Classes.Base.IO
         private void enqueueExtraLine(string line, long size)
         {
             _extraLines.Enqueue(line, size);
+        }
+
+        /// <summary>
+        /// Возвращает указанную строку в начало очереди, сохраняя порядок остальных строк.
+        /// </summary>
+        /// <param name="line">Строка для возврата в очередь.</param>
+        /// <param name="size">Размер строки в байтах.</param>
+        private void returnExtraLine(string line, long size)
+        {
+            var rest = _extraLines.ToList();
+            _extraLines.Clear();
+            _extraLines.Enqueue(line, size);
+
+            foreach (var extraLine in rest)
+            {
+                _extraLines.Enqueue(extraLine.Line, extraLine.Size);
+            }
         }
 
         /// <summary>
@@ -782,6 +799,12 @@ namespace GEAP.Classes.Base.IO
             {
                 if (!_hadReadLines)
                 {
+                    if (position == 0)
+                    {
+                        // Новый ридер уже стоит в начале, после прочитанной им метки порядка байтов
+                        return;
+                    }
+
                     _reader.Peek();
                     _reader.DiscardBufferedData();
                 }
