@@ -30,7 +30,7 @@ namespace GEAP
 			if (createNew)
 				#region createNew
 			{
-				File.WriteAllText(fileName, String.Empty);
+				File.WriteAllText(this.FileName, String.Empty);
 			}
 			#endregion
 		}
