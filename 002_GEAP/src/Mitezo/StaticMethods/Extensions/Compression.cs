@@ -95,6 +95,10 @@ namespace GEAP.StaticMethods.Extensions
             while (numBytes > 0)
             {
                 int read = stream.Read(data, currentOffset, numBytes);
+                if (read == 0)
+                {
+                    return false;
+                }
                 numBytes -= read;
                 currentOffset += read;
             }
