@@ -325,7 +325,7 @@ namespace GEAP.StaticMethods.Helpers
                     cons.Evaluate(value);
                 }
             }
-            catch (ArgumentException)
+            catch (Exception)
             {
                 if (_tolerateInvalidValues)
                 {
