@@ -226,10 +226,10 @@ namespace GEAP.Classes.Base.Charts
         {
             return SaveImageFormat.Defaults.GetAll()
                 .Where(fmt => !fmt.IsMemoryOnlyType)
-                .OrderBy(fmt => fmt.Name)
-                .ThenBy(fmt =>
+                .OrderBy(fmt =>
                 fmt.Equals(NativeImageFormat.Png) ? 0 :
-                fmt.Equals(NativeImageFormat.Jpeg) ? 1 : 2);
+                fmt.Equals(NativeImageFormat.Jpeg) ? 1 : 2)
+                .ThenBy(fmt => fmt.Name);
         }
 
 
