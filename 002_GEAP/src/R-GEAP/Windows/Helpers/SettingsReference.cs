@@ -156,6 +156,7 @@ namespace GEAP.Classes.Helpers
     {
         private T _bufferValue;
         private bool _isValueBuffered;
+        private object _bufferSource;
 
         /// <summary>
         /// Initializes a new instance of <see cref="SettingsReference"/> for a base <see cref="ApplicationSettingsBase"/>,
@@ -193,7 +194,7 @@ namespace GEAP.Classes.Helpers
         {
             get
             {
-                if (_isValueBuffered)
+                if (_isValueBuffered && Equals(_bufferSource, base.Value))
                     return _bufferValue;
                 else
                     return initBufferValue();
@@ -221,9 +222,11 @@ namespace GEAP.Classes.Helpers
 
         private T initBufferValue()
         {
-            if (!OnConvertingValue(base.Value, typeof(T), out object result))
+            object source = base.Value;
+            if (!OnConvertingValue(source, typeof(T), out object result))
                 throw new SettingsPropertyWrongTypeException("Cannot set or convert the value from this setting (" + Key + ")");
 
+            _bufferSource = source;
             _bufferValue = (T)result;
             _isValueBuffered = true;
             return _bufferValue;
