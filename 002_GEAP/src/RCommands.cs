@@ -267,7 +267,7 @@ namespace GEAP.RMachinery
         {
             if (asString)
             {
-                return $"c('{string.Join("', '", collection)}')";
+                return $"c('{string.Join("', '", collection.Select(EscapeRString))}')";
             }
             return $"c({string.Join(", ", collection)})";
         }

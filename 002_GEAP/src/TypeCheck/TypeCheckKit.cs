@@ -2610,7 +2610,7 @@ namespace GEAP.TypeChecker
                 return true;
             }
 
-            var concatPaths = RCommands.AsRVector( StringVector.EscapeCharacters( inputFiles.Select(f => f.FilePath ) ) );
+            var concatPaths = RCommands.AsRVector( inputFiles.Select(f => f.FilePath ) );
             OnLoadingFiles(unloadedFiles, loadPars);
 
             //Get treatment selected by the user on the CheckedFile

@@ -42,11 +42,6 @@ namespace REnvironment.Objects
             return quoted.Length == 1 ? quoted[0] : "c(" + string.Join(", ", quoted) + ")";
         }
 
-        /// <summary>
-        /// The strings escaped for use inside an R string literal (single or double quoted).
-        /// </summary>
-        public static IEnumerable<string> EscapeCharacters(IEnumerable<string> values) => values.Select(escape);
-
         private static string escape(string value)
         {
             var sb = new StringBuilder(value.Length);
