@@ -24,6 +24,9 @@ namespace REnvironment.Objects
             {
                 var values = vector.Array.Cast<object>().Select(v => v is int i && i == IntegerVector.NA
                     ? null
+                    : v is bool b ? (b ? "TRUE" : "FALSE")
+                    : v is double d && double.IsNaN(d) ? null
+                    : v is double inf && double.IsInfinity(inf) ? (inf > 0 ? "Inf" : "-Inf")
                     : Convert.ToString(v, CultureInfo.InvariantCulture));
                 return (T)(RObject)new StringVector(values.ToArray()) { Name = Name };
             }
