@@ -131,7 +131,7 @@ namespace GEAP.Forms.Dialog.RawTreatment
             {
                 var dependency = field.FieldDependency;
 
-                if (dependency != null && _fields.ContainsKey(dependency.ID))
+                if (dependency != null && _fields.ContainsKey(dependency.ID) && _fields.ContainsKey(field.ID))
                 {
                     bool inv = field.InverseDependency;
 
