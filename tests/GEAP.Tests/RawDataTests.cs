@@ -98,6 +98,21 @@ namespace GEAP.Tests
         }
 
         [Fact]
+        public void AGenePixFileWhoseHeaderCountIsWrongIsCorrectedAndLoaded()
+        {
+            // As a spreadsheet saves a GPR file: every line padded with tabs, and a header count (10) that is not the 8 lines it has.
+            var lines = File.ReadAllLines(Path.Combine(_data, "genepix_array1.gpr"));
+            int columns = lines[10].Split('\t').Length;
+            lines[1] = "10\t17";
+            string file = Path.Combine(Path.GetTempPath(), "genepix_padded.gpr");
+            File.WriteAllLines(file, lines.Select(l => l + new string('\t', columns - l.Split('\t').Length)));
+
+            var session = loadFiles(new[] { file }, limmaDialog(dialog => ((TreatmentLimmaDual)dialog).OptionMA = "A"));
+
+            Assert.InRange(value($"mean(Biobase::exprs({session.R_ESet_Name})['G_01', ])"), 9, 11);
+        }
+
+        [Fact]
         public void AnIlluminaMatrixWithItsManifestIsNormalisedAndLogTransformed()
         {
             var session = loadFiles(new[] { "illumina_matrix.txt", "illumina_manifest.txt" }, (pars, files) =>

@@ -219,13 +219,10 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                             var actualLinesSkip = reader.ReadLine().Split('\t');
                             if (actualLinesSkip.Length >= 2 && int.TryParse(actualLinesSkip[0], out int actualSkipCount) && actualSkipCount != skipLines)
                             {
-                                //If so, we need to fix it. Opening and performing inline edit will do the loop.
-                                using (var fs = File.OpenWrite(f.FilePath))
-                                using (var sw = new StreamWriter(fs))
-                                {
-                                    fs.Seek(pos, SeekOrigin.Begin);
-                                    sw.Write(skipLines);
-                                }
+                                //If so, we need to fix it. Writing the corrected count in place of the old one's digits will do the loop.
+                                var bytes = File.ReadAllBytes(f.FilePath);
+                                var count = System.Text.Encoding.ASCII.GetBytes(skipLines.ToString());
+                                File.WriteAllBytes(f.FilePath, bytes.Take((int)pos).Concat(count).Concat(bytes.Skip((int)pos + actualLinesSkip[0].Length)).ToArray());
                             }
                         }
                     }
