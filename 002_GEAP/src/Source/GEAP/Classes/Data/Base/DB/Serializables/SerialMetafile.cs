@@ -58,7 +58,7 @@ namespace GEAP.Classes.Base.Data.DB.Serializables {
 
         public override bool SaveImage(string outputFile, ImageFormat format, Size size) {
             if (base.SaveImage(outputFile, format, size))
-                return false;
+                return true;
 
             ImageFormat[] unique_fmts = {
                 ImageFormat.Emf,
@@ -76,6 +76,7 @@ namespace GEAP.Classes.Base.Data.DB.Serializables {
                 if (!format.Equals(ImageFormat.MemoryBmp)) {
                     var data = serializeEmf();
                     File.WriteAllBytes(outputFile, data);
+                    return true;
                 }
             }
 
