@@ -146,7 +146,7 @@ namespace GEAP.StaticMethods.Extensions
                 if (finfo.GetCustomAttributes().OfType<ILanguageDisplayAttribute>().OrderByParameters(attr => attr.GetType(), typeof(EnumOptionAttribute)).FirstOrDefault() is ILanguageDisplayAttribute langDisAttr)
                     dict[fval] = langDisAttr.DisplayLanguageText;
                 else if (finfo.GetCustomAttribute<DisplayAttribute>() is DisplayAttribute attrDiss)
-                    dict[fval] = attrDiss.ShortName;
+                    dict[fval] = attrDiss.GetShortName() ?? fval.ToString();
                 else if (finfo.GetCustomAttribute<DescriptionAttribute>() is DescriptionAttribute attrDesc)
                     dict[fval] = attrDesc.Description;
                 else
@@ -174,7 +174,7 @@ namespace GEAP.StaticMethods.Extensions
                 if (finfo.GetCustomAttribute<EnumOptionAttribute>() is EnumOptionAttribute seAttr)
                     dict[fval] = seAttr.Value;
                 else if (finfo.GetCustomAttribute<EnumMemberAttribute>() is EnumMemberAttribute attrEm)
-                    dict[fval] = attrEm.Value;
+                    dict[fval] = attrEm.Value ?? finfo.Name;
                 else
                     dict[fval] = fval.ToString();
             }
@@ -232,7 +232,7 @@ namespace GEAP.StaticMethods.Extensions
         /// <typeparam name="TEnum">The enum type.</typeparam>
         private static IEnumerable<(FieldInfo FieldInfo, TEnum EnumValue)> getEnumFields<TEnum>(System.Type enumType) where TEnum : struct, System.Enum
         {
-            var defNames = getEnumValues<TEnum>(enumType).ToDictionary(kp => kp.ToString(), kp => kp, System.StringComparer.Ordinal);
+            var defNames = getEnumValues<TEnum>(enumType).Distinct().ToDictionary(kp => kp.ToString(), kp => kp, System.StringComparer.Ordinal);
             return enumType.GetFields().Where(fi => fi.FieldType.IsEnum).SelectWhereOut<FieldInfo, (FieldInfo, TEnum)>((FieldInfo finfo, out (FieldInfo, TEnum) fmeta) =>
             {
                 var found = defNames.TryGetValue(finfo.Name, out var fval);
