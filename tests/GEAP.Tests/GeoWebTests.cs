@@ -42,5 +42,16 @@ namespace GEAP.Tests
                          matrix["GSE90010_series_matrix.txt.gz"]);
             Assert.Equal(new[] { "GSE90021_RAW.tar", "filelist.txt" }, raw.Keys.OrderBy(k => k, StringComparer.Ordinal));
         }
+
+        [Fact]
+        public void AFileTheServerDoesNotHaveIsNotTakenAsDownloaded()
+        {
+            // as the series pre-analysis downloads the files it listed
+            string link = GeoWeb.GetFtpDirectoryLinkFromID("GSE90010", false) + "GSE90010_missing.txt.gz";
+            string target = Path.Combine(Path.GetTempPath(), "GSE90010_missing.txt.gz");
+
+            var error = Assert.Throws<AggregateException>(() => WebOperations.ParallelDownloads(new[] { (link, target, 0L) }, null));
+            Assert.IsType<WebException>(error.InnerException);
+        }
     }
 }

@@ -33,19 +33,21 @@ namespace GEAP.StaticMethods.Extensions
                 {
                     Biobase.GeoWeb.ConfigureProxy(client);
                     var multiNotifier = ProgressArgs as IMultiDownloadProgressNotifier;
+                    Exception downloadError = null;
                     if (multiNotifier != null)
                     {
                         client.DownloadProgressChanged += (sender, e) =>
                         {
-                            ProgressArgs.CancelToken.ThrowIfCancellationRequested();
+                            if (ProgressArgs.CancelToken.IsCancellationRequested) return;
                             if (FileSize > 0) multiNotifier.ReportDownloadProgress(Link, 100.0 * e.BytesReceived / FileSize);
                             else if (e.TotalBytesToReceive != 0) multiNotifier.ReportDownloadProgress(Link, 100.0 * e.BytesReceived / e.TotalBytesToReceive);
                         };
 
                         client.DownloadFileCompleted += (sender, e) =>
                         {
+                            downloadError = e.Cancelled ? null : e.Error;
                             lock (e.UserState) System.Threading.Monitor.Pulse(e.UserState);
-                            multiNotifier.ReportDownloadProgress(Link, 100.0);
+                            if (downloadError == null) multiNotifier.ReportDownloadProgress(Link, 100.0);
                             multiNotifier.FinalizeDownload(Link);
                         };
                     }
@@ -54,7 +56,7 @@ namespace GEAP.StaticMethods.Extensions
                         client.DownloadProgressChanged += (sender, e) =>
                         {
                             if (ProgressArgs != null) {
-                                ProgressArgs.CancelToken.ThrowIfCancellationRequested();
+                                if (ProgressArgs.CancelToken.IsCancellationRequested) return;
                                 if (FileSize > 0) ProgressArgs?.ReportDownloadProgress(100.0 * e.BytesReceived / FileSize);
                                 else if (e.TotalBytesToReceive != 0) ProgressArgs?.ReportDownloadProgress(100.0 * e.BytesReceived / e.TotalBytesToReceive);
                             }
@@ -62,6 +64,7 @@ namespace GEAP.StaticMethods.Extensions
 
                         client.DownloadFileCompleted += (sender, e) =>
                         {
+                            downloadError = e.Cancelled ? null : e.Error;
                             lock (e.UserState) System.Threading.Monitor.Pulse(e.UserState);
                             ProgressArgs?.FinalizeDownload();
                         };
@@ -75,6 +78,7 @@ namespace GEAP.StaticMethods.Extensions
                     {
                         client.DownloadFileAsync(new System.Uri(Link), TargetPath, syncObject);
                         Monitor.Wait(syncObject);
+                        if (downloadError != null) throw downloadError;
                     }
                 }
             });
