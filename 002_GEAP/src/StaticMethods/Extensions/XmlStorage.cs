@@ -26,9 +26,11 @@ namespace GEAP.StaticMethods.Extensions
 
             foreach (var prop in props)
             {
+                var value = prop.GetValue(TargetClass);
+                if (value == null) continue;
                 using (var ms = new MemoryStream())
                 {
-                    (new BinaryFormatter()).Serialize(ms, prop.GetValue(TargetClass));
+                    (new BinaryFormatter()).Serialize(ms, value);
                     ms.Flush();
                     ms.Position = 0;
                     rootNode.Add(new XElement("Property",
