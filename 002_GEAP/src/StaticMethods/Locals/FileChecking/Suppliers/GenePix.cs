@@ -75,7 +75,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                 channelCount = Regex.Matches(wavs, "(\\d\\d+)").Count;
             }
 
-            foreach (string l in lines.Skip(3 + headLinesCount).Take(100)
+            foreach (string l in lines.Skip(groupOfAttributesLineNum + 1).Take(100)
                 .Select(l => l.Split('\t')[idCol].Trim(new char[] { '"' })))
             {
                 inputFile.ProbeIdListNames.Add(l);
