@@ -125,6 +125,8 @@ namespace GEAP.Tests
             Assert.Equal(new[] { "C1", "C2", "T1", "T2" }, RCommands.GetSampleNames(session.R_ESet_Name));
             // ILMN_1000001 is 4 times higher in T1, T2: 2 on the log2 scale.
             Assert.InRange(change(session, "ILMN_1000001", "C1", "C2", "T1", "T2"), 1.6, 2.4);
+            // The manifest's annotation goes with it.
+            Assert.Equal("GENE1", RCommands.GetStringArray($"with({session.R_PlatformMatrix_Name}, Symbol[Probe_Id == 'ILMN_1000001'])", 1).Single());
         }
 
         /// <summary>

@@ -237,7 +237,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
         {
             foreach(var file in files)
             {
-                if (loadPars.IsLoadRequired(file)) continue;
+                if (!loadPars.IsLoadRequired(file)) continue;
                 using (var bgxdf = RCommands.CreateTempVar("bgxdf"))
                 using(loadPars.CodeBuilder.LockAutoAppend())
                 {
