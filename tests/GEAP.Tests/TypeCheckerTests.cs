@@ -67,6 +67,14 @@ namespace GEAP.Tests
 
 				Assert.Equal(ValidationStatus.Validated, run(check, matching));
 				Assert.Equal(ValidationStatus.None, run(check, other)); // FileTypeManager takes a file when CheckStatus != 0
+
+				// The blocks after an exit in the loop's body do not run: validate each line before the title line.
+				test.ThenBlocks.Remove(validate);
+				loop.DoBlocks.Add(validate);
+				File.WriteAllBytes(checkPath, data.Compile());
+				var titleFirst = Path.Combine(dir, "title_first.txt");
+				File.WriteAllLines(titleFirst, new[] { "!Series_title\t\"A study\"" });
+				Assert.Equal(ValidationStatus.None, run(TypeCheck.CreateFromFile(checkPath), titleFirst));
 			}
 			finally
 			{

@@ -63,9 +63,10 @@ namespace GEAP.TypeChecker
                     System.IO.FileAccess.Read, System.IO.FileShare.Read,0x1000,System.IO.FileOptions.SequentialScan))
                 using (var sr = new System.IO.StreamReader(fileStream))
                 {
-                    while (!sr.EndOfStream && sr.Read(buffer, 0, length) > 0)
+                    int read;
+                    while (!sr.EndOfStream && (read = sr.Read(buffer, 0, length)) > 0)
                     {
-                        var chars = new string(buffer);
+                        var chars = new string(buffer, 0, read);
                         outString.SetValue(chars);
                         var temp = blocks.RunBlocksAsLoop();
                         if (temp == MethodResponse.ExitLoop) break;
@@ -2403,6 +2404,8 @@ namespace GEAP.TypeChecker
                         response = MethodResponse.Cancel;
                         break;
                     }
+                    if (response == MethodResponse.ExitLoop || response == MethodResponse.ContinueLoop || response == MethodResponse.Cancel)
+                        break;
                 }
 
                 _blocks[0].Parent.LoopDegree--;
