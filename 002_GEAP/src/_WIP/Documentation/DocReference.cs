@@ -1,6 +1,7 @@
 using GeapCommon.Extensions;
 using System.ComponentModel;
 using System.Linq;
+using System.Net;
 using System.Text;
 
 namespace GEAP.Classes.Base.Documentation
@@ -32,14 +33,14 @@ namespace GEAP.Classes.Base.Documentation
             string[] excludedPronouns = { "the", "de", "da" };
             var authors = Authors.Trim().Split(';').Select(aut => aut.Trim()).Where(aut => !string.IsNullOrEmpty(aut)).Select(aut => aut.Split(' ').Select(saut => saut.Trim()).ToList()).Select(saut => saut.LastOrDefault() + " " + new string(saut.Take(saut.Count - 1).Exclude(excludedPronouns).Select(ssaut => ssaut.FirstOrDefault()).ToArray()).TrimEnd()).ToList();
             if(authors.Any())
-                sb.Append($"{string.Join(", ", authors)} ({Year}). ");
+                sb.Append($"{WebUtility.HtmlEncode(string.Join(", ", authors))} ({Year}). ");
             if (!t.IsNullSpaceQuoteTab())
-                sb.Append(t + ". ");
+                sb.Append(WebUtility.HtmlEncode(t) + ". ");
             if (!p.IsNullSpaceQuoteTab())
-                sb.Append("<i>" + p + "</i>. ");
+                sb.Append("<i>" + WebUtility.HtmlEncode(p) + "</i>. ");
             if (!Url.IsNullOrEmpty())
             {
-                sb.Append(" <span class=\"doc-ref-url\">[<a title=\"" + t + "\" target=\"_blank\" href=\"" + Url + "\">LINK</a>]</span>");
+                sb.Append(" <span class=\"doc-ref-url\">[<a title=\"" + WebUtility.HtmlEncode(t) + "\" target=\"_blank\" href=\"" + WebUtility.HtmlEncode(Url) + "\">LINK</a>]</span>");
             }
             return sb.ToString();
         }
