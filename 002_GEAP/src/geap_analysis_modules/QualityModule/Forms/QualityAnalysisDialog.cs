@@ -98,6 +98,7 @@ namespace GEAP.Forms.Dialog
             if (lsbQMetricsInclude.Items.Count < 2)
             {
                 MessageBox.Show(text: LanguageManaging.Eng("É necessário incluir, no mínimo, duas amostras para a análise.", "At least two samples are needed in this analysis"), caption: LanguageManaging.Eng("Amostras Insuficientes", "Insufficient samples"), buttons: MessageBoxButtons.OK, icon: MessageBoxIcon.Exclamation);
+                this.DialogResult = DialogResult.None;
                 return;
             }
         }
