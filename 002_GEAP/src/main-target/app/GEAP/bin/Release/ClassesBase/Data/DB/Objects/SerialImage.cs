@@ -148,6 +148,7 @@ namespace GEAP.Classes.Base.Data.DB.Serializables
                     g.DrawImageUnscaled(Image, Point.Empty);
                     bmp.Save(outputFile, format);
                 }
+                return true;
             }
 
             return false;
