@@ -147,8 +147,8 @@ namespace GEAP.Classes.Base.Charts
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 
             // Calculate displaced strings 
-            float midX = type == PlotType.Volcano ? 0 : (xMax - xMin) / 2;
-            float midY = (yMax - yMin) / 2;
+            float midX = type == PlotType.Volcano ? 0 : (xMax + xMin) / 2;
+            float midY = (yMax + yMin) / 2;
             Font sysFont = SystemFonts.SmallCaptionFont;
             int labelOffset = 13 + sysFont.Height / 2 + 2;
             // Calculate where to write them: we'll rotate only the Y
