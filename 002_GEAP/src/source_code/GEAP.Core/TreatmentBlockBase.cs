@@ -55,7 +55,7 @@ namespace GEAP
             List<ScriptBlock> scripts = new List<ScriptBlock>();
             foreach (var sScript in element.Element("Scripts").Elements("Script"))
                 scripts.Add(new ScriptBlock(sScript.Attribute("Text").Value,
-                    float.Parse(sScript.Attribute("Weight").Value)));
+                    float.Parse(sScript.Attribute("Weight").Value, System.Globalization.CultureInfo.InvariantCulture)));
 
             return new TreatmentBlock(id, name, image, fields, scripts);
         }
