@@ -20,7 +20,7 @@ namespace ZenlaTra.Collections
 						currentGroup = new List<T>();
 						lastGroupIndex++;
 					}
-					else if (includeMatch)
+					if (includeMatch)
 						currentGroup.Add(s);
 				}
 				else
@@ -47,7 +47,7 @@ namespace ZenlaTra.Collections
 				var k = keySelector(s);
 				if (haveLast)
 				{
-					if (!k.Equals(last))
+					if (!EqualityComparer<TKey>.Default.Equals(k, last))
 					{
 						yield return new GroupOfAdjacent<TSource, TKey>(list, last);
 						list = new List<TSource> { s };
