@@ -35,7 +35,7 @@ namespace GEAP.Tests
         [Fact]
         public void ACustomTableBecomesAnExpressionSetTreatedWithLimma()
         {
-            // As PreAnalysisCustom reads its value and attribute files ("#" lines ignored) and loads them (single channel, no background).
+            // As PreAnalysisCustom reads its value and attribute files ("#" lines ignored) and loads them (single channel, no background, scale normalisation).
             var table = new DataFrame();
             table.AppendData(File.ReadLines(Path.Combine(_data, "custom_values.txt")), new[] { "\t" }, false, true, true, false);
             table.AppendData(File.ReadLines(Path.Combine(_data, "custom_attributes.txt")).Where(l => !l.StartsWith("#")),
@@ -44,7 +44,7 @@ namespace GEAP.Tests
             RCommands.SetRObject(table.ToRDataFrame(), session.R_ESet_Name);
             RCommands.DataFrameToESet(session.R_ESet_Name, session.R_ESet_Name);
             RCommands.AssignPlatformData(session.R_PlatformMatrix_Name, session.R_ESet_Name);
-            using (var dialog = TreatmentLimmaSingle.CreateDialogForMatrix())
+            using (var dialog = TreatmentLimmaSingle.CreateDialogForMatrix("none", "scale", "saddle", "fast"))
                 runLoading(args => RCommands.TreatLimma(args, session.R_ESet_Name, session.R_ESet_Name, dialog.BgCorrection,
                                                         dialog.NormExpMethod, 0, dialog.NormMethod, dialog.CyLoessMethod));
 
@@ -98,6 +98,21 @@ namespace GEAP.Tests
         }
 
         [Fact]
+        public void AGenePixFileWhoseHeaderCountIsWrongIsCorrectedAndLoaded()
+        {
+            // As a spreadsheet saves a GPR file: every line padded with tabs, and a header count (10) that is not the 8 lines it has.
+            var lines = File.ReadAllLines(Path.Combine(_data, "genepix_array1.gpr"));
+            int columns = lines[10].Split('\t').Length;
+            lines[1] = "10\t17";
+            string file = Path.Combine(Path.GetTempPath(), "genepix_padded.gpr");
+            File.WriteAllLines(file, lines.Select(l => l + new string('\t', columns - l.Split('\t').Length)));
+
+            var session = loadFiles(new[] { file }, limmaDialog(dialog => ((TreatmentLimmaDual)dialog).OptionMA = "A"));
+
+            Assert.InRange(value($"mean(Biobase::exprs({session.R_ESet_Name})['G_01', ])"), 9, 11);
+        }
+
+        [Fact]
         public void AnIlluminaMatrixWithItsManifestIsNormalisedAndLogTransformed()
         {
             var session = loadFiles(new[] { "illumina_matrix.txt", "illumina_manifest.txt" }, (pars, files) =>
@@ -110,6 +125,8 @@ namespace GEAP.Tests
             Assert.Equal(new[] { "C1", "C2", "T1", "T2" }, RCommands.GetSampleNames(session.R_ESet_Name));
             // ILMN_1000001 is 4 times higher in T1, T2: 2 on the log2 scale.
             Assert.InRange(change(session, "ILMN_1000001", "C1", "C2", "T1", "T2"), 1.6, 2.4);
+            // The manifest's annotation goes with it.
+            Assert.Equal("GENE1", RCommands.GetStringArray($"with({session.R_PlatformMatrix_Name}, Symbol[Probe_Id == 'ILMN_1000001'])", 1).Single());
         }
 
         /// <summary>

@@ -721,7 +721,7 @@ namespace GEAP.Data
                     var smpId = from kv in arrayId
                         select new
                         {
-                            Smp = session.Data.Samples.FirstOrDefault(smp => smp.ID.StartsWith($"GSM{kv.Key}")),
+                            Smp = session.Data.Samples.FirstOrDefault(smp => Regex.IsMatch(smp.ID, $"^GSM{kv.Key}(?![0-9])")),
                             ArrayID = kv.Value
                         } into smp
                         where smp.Smp != null
@@ -870,7 +870,7 @@ namespace GEAP.Data
 
             long arrayId = DBInsOrReplace(TB_ARRAYS, colArrayId, colTitle, colGeoType, colGeoId, colDateSub, colDateUp, colOrg, colCompl,
                     colDesc, colInfos);
-            addToArrayEntries(arrayId, 0, title, datesub, dateup, orgs, compl, desc, entryType, session.PlatformID);
+            addToArrayEntries(arrayId, customTable ? 0 : int.Parse(geoIdVal), title, datesub, dateup, orgs, compl, desc, entryType, session.PlatformID);
             return arrayId;
         }
 
