@@ -15,7 +15,7 @@ using Xunit;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// Differential expression (issue 18) on data/diffexp/GSE99000_series_matrix.txt: 3 time points x 3 samples;
+    /// Differential expression on data/diffexp/GSE99000_series_matrix.txt: 3 time points x 3 samples;
     /// 120 probes; day 0 -> day 1: P001-P004 up, P005-P008 down; day 1 -> day 2: P009-P012 up, P013-P016 down (2 log2 units each).
     /// Comparisons are built and run as the comparison pages build and run them.
     /// </summary>

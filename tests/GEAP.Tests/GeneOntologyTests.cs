@@ -14,7 +14,7 @@ using Xunit;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// Gene Ontology enrichment (issue 19) with a custom annotation, as GOResultsCollection.Analyze runs it: the GAF
+    /// Gene Ontology enrichment with a custom annotation, as GOResultsCollection.Analyze runs it: the GAF
     /// read by RCommands.GAF2GeneList, then GOResult.GetResults on the genes of a comparison.
     /// </summary>
     public class GeneOntologyTests : IClassFixture<RCommandsConsole>

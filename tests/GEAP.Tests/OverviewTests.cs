@@ -23,7 +23,7 @@ using Xunit;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// The Analysis overview's jobs (issue 15) on a session holding GSE90010's series matrix, loaded as the GEO
+    /// The Analysis overview's jobs on a session holding GSE90010's series matrix, loaded as the GEO
     /// supplier loads it: the matrix read into a temporary ExpressionSet that FileLoadPars appends to the session.
     /// </summary>
     public class OverviewTests : IClassFixture<RCommandsConsole>

@@ -20,7 +20,7 @@ using Xunit;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// The series and samples pre-analyses (issues 13, 14) as their pages run them on Load, from GEAP started as
+    /// The series and samples pre-analyses as their pages run them on Load, from GEAP started as
     /// Program.Main starts it, against the GEO stand-in (stubs/geo-server, its data folder reused): each ends with an
     /// ExpressionSet in R whose values are those of the input. The dialogs that follow are answered as by a user
     /// pressing OK/Start (see <see cref="confirmDialogs"/>).

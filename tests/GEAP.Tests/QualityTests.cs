@@ -11,7 +11,7 @@ using Xunit;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// Array quality metrics (issue 17) as the Overview page runs them: RCommands.QMetricsAnalyze on the session's
+    /// Array quality metrics as the Overview page runs them: RCommands.QMetricsAnalyze on the session's
     /// expression set (or on the columns of its matrix when samples are left out) gives QualityResults.
     /// </summary>
     public class QualityTests : IClassFixture<RCommandsConsole>

@@ -20,7 +20,7 @@ using Affy = GEAP.Enums.Affymetrix;
 namespace GEAP.Tests
 {
     /// <summary>
-    /// The ways into an analysis from files (issue 14): a custom table, and raw files loaded as local files. Each runs in
+    /// The ways into an analysis from files: a custom table, and raw files loaded as local files. Each runs in
     /// a started GEAP as its page runs it: a new session, the input files checked in a LoadingWindow, the options the
     /// treatment dialog hands on, then the session's own loading (FileTypeManager and the supplier, then R).
     /// </summary>
