@@ -81,7 +81,7 @@ namespace GEAP {
 
 		#region Constructors
 		#region Public
-		public MainWindow(Forms.Credits.SplashScreen splashScreen, bool disploseSplashAfter = true) {
+		public MainWindow(Forms.Credits.SplashScreen splashScreen, bool disposeSplashAfter = true) {
 			if (DesignMode) { InitializeComponent(); return; };
 			string status = LanguageManaging.Eng("AntesDeCarregar","BeforeLoadBug");
 			try {
@@ -149,7 +149,7 @@ namespace GEAP {
                 
 				
 			} finally {
-				if (disploseSplashAfter) splashScreen?.Dispose();
+				if (disposeSplashAfter) splashScreen?.Dispose();
 			}
 		}
 
@@ -160,10 +160,10 @@ namespace GEAP {
 		#endregion
 		#region Private
 		private void checkStartingPackages(Form topMostForm) {
-			var haves = RCommands.GetRPackages();
-			var misses = InternalOptions.AllowedAssays.RequiredRPackages.Except(haves).ToArray();
-			if (misses.Any()) {
-				var s = string.Join(", ", misses);
+			var installed = RCommands.GetRPackages();
+			var missing = InternalOptions.AllowedAssays.RequiredRPackages.Except(installed).ToArray();
+			if (missing.Any()) {
+				var s = string.Join(", ", missing);
 				topMostForm.TopMost = false;
 				LocalMethods.ShowGenericWarning(
 					LanguageManaging.Eng("Na instalação atual do R, estão faltando os seguintes pacotes:\n" +

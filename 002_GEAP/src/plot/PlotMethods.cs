@@ -78,7 +78,7 @@ namespace GEAP.Classes.Base.Charts
             g.TextRenderingHint = (System.Drawing.Text.TextRenderingHint) 
                 ZenlaTra.Math.Math.Clamp(Settings.Default.GraphicsTextRenderingHint, 0, 5);
 
-            Rectangle aux = area.ExpandAllSides(PLOTAREAOFFSET);
+            Rectangle axesFrame = area.ExpandAllSides(PLOTAREAOFFSET);
             Rectangle xBorder = area.ExpandAllSides(0, 0, PLOTAREAOFFSET, 0);
             Rectangle yBorder = area.ExpandAllSides(0, 0, 0, PLOTAREAOFFSET);
 
@@ -87,19 +87,19 @@ namespace GEAP.Classes.Base.Charts
 
 
             // X AXIS: CENTER: Just a line
-            g.DrawLine(blackPen, aux.BottomLeft(), aux.BottomRight());
+            g.DrawLine(blackPen, axesFrame.BottomLeft(), axesFrame.BottomRight());
 
             // Y AXIS: Either a line
-            Point yAxisImProBody = aux.TopLeft();
+            Point yAxisTip = axesFrame.TopLeft();
             if (type == PlotType.Volcano)
             {
-                g.DrawLine(blackPen, aux.BottomCenter(), aux.TopCenter());
+                g.DrawLine(blackPen, axesFrame.BottomCenter(), axesFrame.TopCenter());
                 yBorder = area.ExpandAllSides(0, 0, 0, -area.Width / 2);
-                yAxisImProBody = aux.TopCenter();
+                yAxisTip = axesFrame.TopCenter();
             }
             else
             {
-                g.DrawLine(blackPen, aux.BottomLeft(), aux.TopLeft());
+                g.DrawLine(blackPen, axesFrame.BottomLeft(), axesFrame.TopLeft());
             }
 
             if (type == PlotType.HeatMap) { return; }
@@ -117,11 +117,11 @@ namespace GEAP.Classes.Base.Charts
             }
 
             // Draw a much larger tick in the right: this composes the arrow head.
-            g.DrawLine(blackPen, aux.BottomRight(), aux.BottomRight().GetOffset(-TICKSIZE, -TICKSIZE));
-            g.DrawLine(blackPen, aux.BottomRight(), aux.BottomRight().GetOffset(-TICKSIZE, TICKSIZE));
+            g.DrawLine(blackPen, axesFrame.BottomRight(), axesFrame.BottomRight().GetOffset(-TICKSIZE, -TICKSIZE));
+            g.DrawLine(blackPen, axesFrame.BottomRight(), axesFrame.BottomRight().GetOffset(-TICKSIZE, TICKSIZE));
             // Same for Y -> except to left and up.
-            g.DrawLine(blackPen, yAxisImProBody, yAxisImProBody.GetOffset(-TICKSIZE, TICKSIZE));
-            g.DrawLine(blackPen, yAxisImProBody, yAxisImProBody.GetOffset(TICKSIZE, TICKSIZE));
+            g.DrawLine(blackPen, yAxisTip, yAxisTip.GetOffset(-TICKSIZE, TICKSIZE));
+            g.DrawLine(blackPen, yAxisTip, yAxisTip.GetOffset(TICKSIZE, TICKSIZE));
         }
 
         /// <summary>

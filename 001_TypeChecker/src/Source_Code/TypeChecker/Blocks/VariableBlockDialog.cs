@@ -165,11 +165,11 @@ namespace TypeCheckerCore
 
 		private void refreshVarList()
 		{
-			var aux = this.OnGetVariableList();
+			var variables = this.OnGetVariableList();
 			cmbVar.Items.Clear();
-			if (rbVar.Enabled = cmbVar.Enabled = aux.Length > 0)
+			if (rbVar.Enabled = cmbVar.Enabled = variables.Length > 0)
 			{
-				cmbVar.Items.AddRange(aux);
+				cmbVar.Items.AddRange(variables);
 				this.cmbVar_SelectedIndexChanged(null, null);
 			}
 			else if (rbVar.Checked) bOK.Enabled = false;

@@ -140,12 +140,12 @@ namespace GEAP.Pages.Comparisons
             int u = result.CurrentUnderexpressedCount;
             int t = o + u;
 
-            var sLinear = chart.AddSlice(o, Color.FromArgb(0xC0, 0, 0), makeLegend("Valores Super-Expressos", "Overexpressed Values", o));
-            sLinear.TextColor = Color.FromArgb(0xFF, 0xDC, 0xDC);
-            sLinear.BorderColor = Color.FromArgb(0x40, 0, 0);
+            var overSlice = chart.AddSlice(o, Color.FromArgb(0xC0, 0, 0), makeLegend("Valores Super-Expressos", "Overexpressed Values", o));
+            overSlice.TextColor = Color.FromArgb(0xFF, 0xDC, 0xDC);
+            overSlice.BorderColor = Color.FromArgb(0x40, 0, 0);
 
-            var sLog = chart.AddSlice(u, Color.FromArgb(0, 0, 0xC0), makeLegend("Valores Sub-Expressos", "Under-expressed Values", u));
-            sLog.BorderColor = Color.Navy;
+            var underSlice = chart.AddSlice(u, Color.FromArgb(0, 0, 0xC0), makeLegend("Valores Sub-Expressos", "Under-expressed Values", u));
+            underSlice.BorderColor = Color.Navy;
 
             int n = result.ProbeCount - t;
 
@@ -163,8 +163,8 @@ namespace GEAP.Pages.Comparisons
                 
             }
 
-            var t_ = chart.AddLegend(makeLegend("Nº total de sondas", "Total probe count", result.ProbeCount), Color.White);
-            t_.TextColor = Color.FromArgb(0x20, 0x20, 0x20);
+            var totalLegend = chart.AddLegend(makeLegend("Nº total de sondas", "Total probe count", result.ProbeCount), Color.White);
+            totalLegend.TextColor = Color.FromArgb(0x20, 0x20, 0x20);
 
             chart.EndUpdate();
         }
@@ -186,8 +186,8 @@ namespace GEAP.Pages.Comparisons
 
             chart.BeginUpdate();
 
-            var s1 = chart.AddSeries(LanguageManaging.Eng("Valores Super-expressos", "Overexpressed Values"), Color.FromArgb(0xC0, 0, 0), compResults.Select(res => res.CurrentOverexpressedCount).ToArray());
-            s1.TextColor = Color.FromArgb(0xFF, 0xDC, 0xDC);
+            var overSeries = chart.AddSeries(LanguageManaging.Eng("Valores Super-expressos", "Overexpressed Values"), Color.FromArgb(0xC0, 0, 0), compResults.Select(res => res.CurrentOverexpressedCount).ToArray());
+            overSeries.TextColor = Color.FromArgb(0xFF, 0xDC, 0xDC);
 
             var s2 = chart.AddSeries(LanguageManaging.Eng("Valores Sub-expressos", "Under-expressed Values"), Color.FromArgb(0, 0, 0xC0), compResults.Select(res => res.CurrentUnderexpressedCount).ToArray());
 

@@ -191,8 +191,8 @@ namespace GEAP.Pages.Comparisons
 
 			var compResults = new List<ComparisonResult>();
 
-			bool chbsUsage = lsbProbeCols.Enabled && _currentSession.HasPlatformMatrix && lsbProbeCols.CheckedItems.Count > 0;
-			var probeCols = chbsUsage ? lsbProbeCols.CheckedItems.Cast<string>().ToList() : null;
+			bool useProbeCols = lsbProbeCols.Enabled && _currentSession.HasPlatformMatrix && lsbProbeCols.CheckedItems.Count > 0;
+			var probeCols = useProbeCols ? lsbProbeCols.CheckedItems.Cast<string>().ToList() : null;
 			int compCount = comps.Count;
 			int currComp = 1;
 
@@ -208,7 +208,7 @@ namespace GEAP.Pages.Comparisons
 					return DialogResult.OK;
 				}, false, 100.0);
 
-			if (chbsUsage)
+			if (useProbeCols)
 				ld.AddWork(ComparisonMethods.GetPlatformColumnsAppendMethod(compResults, _currentSession, probeCols), false, 50.0);
 
 			if (ld.ShowDialog() == DialogResult.OK)

@@ -125,19 +125,19 @@ namespace GEAP.Pages.PreAnalysis
 			bool isDualCh;
 			bool hasBg;
 			IReadOnlyList<string> smpF, smpB, smpCh1, smpCh2;
-			using (var codd = new ChannelSelectDialog(_sourceData.ValueColNames))
+			using (var channelDialog = new ChannelSelectDialog(_sourceData.ValueColNames))
 			{
-				if (codd.ShowDialog() != DialogResult.OK)
+				if (channelDialog.ShowDialog() != DialogResult.OK)
 				{
 					e.Cancel = true;
 					return;
 				}
-				smpF = codd.SamplesForeground.ToList();
-				smpB = codd.SamplesBackground.ToList();
-				smpCh1 = codd.SamplesChannel1.ToList();
-				smpCh2 = codd.SamplesChannel2.ToList();
-				isDualCh = codd.IsDualChannel;
-				hasBg = codd.HasBackground;
+				smpF = channelDialog.SamplesForeground.ToList();
+				smpB = channelDialog.SamplesBackground.ToList();
+				smpCh1 = channelDialog.SamplesChannel1.ToList();
+				smpCh2 = channelDialog.SamplesChannel2.ToList();
+				isDualCh = channelDialog.IsDualChannel;
+				hasBg = channelDialog.HasBackground;
 			}
 			TreatmentLimmaSingle dialog;
 			if (!isDualCh)
@@ -187,19 +187,19 @@ namespace GEAP.Pages.PreAnalysis
 
 					if (isDualCh)
 					{
-						string vrF = RCommands.AsRVector(smpF.Intersect(smpCh2));
-						string vrB = RCommands.AsRVector(smpF.Intersect(smpCh1));
+						string redFg = RCommands.AsRVector(smpF.Intersect(smpCh2));
+						string greenFg = RCommands.AsRVector(smpF.Intersect(smpCh1));
 						var args = new List<RArg>
 						{
-							RArg.Call("R", $"{valDataName}[,{vrF},drop=FALSE]"),
-							RArg.Call("G", $"{valDataName}[,{vrB},drop=FALSE]"),
+							RArg.Call("R", $"{valDataName}[,{redFg},drop=FALSE]"),
+							RArg.Call("G", $"{valDataName}[,{greenFg},drop=FALSE]"),
 						};
 						if (hasBg)
 						{
-							string vrBB = RCommands.AsRVector(smpB.Intersect(smpCh2));
-							string vrBG = RCommands.AsRVector(smpB.Intersect(smpCh1));
-							args.Add(RArg.Call("Rb", $"{valDataName}[,{vrBB},drop=FALSE]"));
-							args.Add(RArg.Call("Gb", $"{valDataName}[,{vrBG},drop=FALSE]"));
+							string redBg = RCommands.AsRVector(smpB.Intersect(smpCh2));
+							string greenBg = RCommands.AsRVector(smpB.Intersect(smpCh1));
+							args.Add(RArg.Call("Rb", $"{valDataName}[,{redBg},drop=FALSE]"));
+							args.Add(RArg.Call("Gb", $"{valDataName}[,{greenBg},drop=FALSE]"));
 						}
 						if (pa != 0)
 						{

@@ -324,25 +324,25 @@ namespace GEAP.Pages.Results
                 return;
 
             //Selecting identification
-            var Ldg = ProjectDialogMode.NewAnalysis;
+            var dialogMode = ProjectDialogMode.NewAnalysis;
             var occNames = project.Sessions.Values.Select(s => s.SessionName).ToArray();
             var analysis = "Session".RenameNextIfExists(occNames, StringComparison.Ordinal, 2, false, "");
-            var newAnlyse = "Analysis";
-            string ltrans = Eng("sessão", "session");
+            var analysisName = "Analysis";
+            string entryKind = Eng("sessão", "session");
             if (!session.IsSaved)
             {
-                Ldg |= ProjectDialogMode.NewSession;
+                dialogMode |= ProjectDialogMode.NewSession;
             }
             else
             {
-                ltrans = Eng("análise", "analysis");
+                entryKind = Eng("análise", "analysis");
                 occNames = session.DiffExpResults.Values.Select(r => r.Title).ToArray();
                 analysis = "Analysis".RenameNextIfExists(occNames, StringComparison.Ordinal, 2, false, "");
             }
 
             while (!session.IsSaved || _comparisonResults.DiffExpID == 0L)
             {
-                using (NewProjectDialog dlg = new NewProjectDialog(Ldg, true))
+                using (NewProjectDialog dlg = new NewProjectDialog(dialogMode, true))
                 {
                     if (session.IsSaved)
                         dlg.AnalysisName = analysis;
@@ -352,14 +352,14 @@ namespace GEAP.Pages.Results
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         analysis = session.IsSaved ? dlg.AnalysisName : dlg.SessionName;
-                        newAnlyse = dlg.AnalysisName;
+                        analysisName = dlg.AnalysisName;
                         if (occNames.Contains(analysis, StringComparer.Ordinal))
                         {
                             var result = MessageBox.Show(
                                 Eng(
-                                    $"Já existe uma {ltrans} com o nome '{analysis}' dentro do projeto atual. \nDeseja sobreescrever o registro da {ltrans} referente?",
-                                    $"A specific {ltrans} named '{analysis}' already exists in the current project. \nOverwrite this {ltrans}?"),
-                                Eng($"Sobreescrever {ltrans}", $"Overwrite {ltrans}"),
+                                    $"Já existe uma {entryKind} com o nome '{analysis}' dentro do projeto atual. \nDeseja sobreescrever o registro da {entryKind} referente?",
+                                    $"A specific {entryKind} named '{analysis}' already exists in the current project. \nOverwrite this {entryKind}?"),
+                                Eng($"Sobreescrever {entryKind}", $"Overwrite {entryKind}"),
                                 MessageBoxButtons.YesNoCancel,
                                 MessageBoxIcon.Exclamation,
                                 MessageBoxDefaultButton.Button2);
@@ -380,7 +380,7 @@ namespace GEAP.Pages.Results
             }
 
             string[][] sumTable = GetSummaryTable();
-            WaitWindow.DoAsync(() => _comparisonResults.SaveComparisonResults(newAnlyse, sumTable, OverviewChart, ParentPageControl.CurrentProjects, session));
+            WaitWindow.DoAsync(() => _comparisonResults.SaveComparisonResults(analysisName, sumTable, OverviewChart, ParentPageControl.CurrentProjects, session));
         }
 
         private void bSaveInNewProject_Click(object sender, EventArgs e)

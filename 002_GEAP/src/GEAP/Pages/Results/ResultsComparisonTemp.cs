@@ -107,7 +107,7 @@ namespace GEAP.Pages.Results
         private protected override void OnFullTableClosed(DiffExpResultsDialog form)
         {
             base.OnFullTableClosed(form);
-            bool noAnalysis = !int.TryParse(_comparisonResults?.SummaryTable?.FirstOrDefault()?.LastOrDefault(), out int iDontCare);
+            bool noAnalysis = !int.TryParse(_comparisonResults?.SummaryTable?.FirstOrDefault()?.LastOrDefault(), out _);
             FillGrid(dgResultsSummary, noAnalysis);
             RefreshStackedChart(OverviewChart, EventArgs.Empty);
         }

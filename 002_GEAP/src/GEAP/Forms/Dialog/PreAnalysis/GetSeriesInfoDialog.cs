@@ -140,11 +140,11 @@ namespace GEAP.Forms.Dialog.PreAnalysis {
                 using (WebClient client = new GeoWebClient()) {
                     Biobase.GeoWeb.ConfigureProxy(client);
                     System.Uri uriNcbiCode = new System.Uri(Properties.Settings.Default.GeoHttpAddress + "/sites/GDSbrowser?acc=" + gdsCode);
-                    string needleCode = client.DownloadString(uriNcbiCode);
+                    string gdsPage = client.DownloadString(uriNcbiCode);
                     string ExpSeriesPattern = "href\\=\\\"\\/geo\\/query\\/acc\\.cgi\\?acc\\=(?<code>GSE\\d+?)\\\"";
-                    var haystackMatch = new Regex(ExpSeriesPattern).Match(needleCode);
-                    if (haystackMatch.Success) {
-                        return haystackMatch.Groups["code"].Value;
+                    var seriesMatch = new Regex(ExpSeriesPattern).Match(gdsPage);
+                    if (seriesMatch.Success) {
+                        return seriesMatch.Groups["code"].Value;
                     }
                     else {
                         throw new ArgumentException(LanguageManaging.Eng("Não foi encontrado um GSE para este GDS",
