@@ -113,7 +113,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
             int arrayAddressIdColumn = 0;
             int colsCount = 1;
             int probesRead = 0;
-            if (!int.TryParse(lines.Take(50).FirstOrDefault(l => l.StartsWith("Number of Probes\t"))?.Split('\t').Last() ?? "", out var probesTotat))
+            if (!int.TryParse(lines.Take(50).FirstOrDefault(l => l.StartsWith("Number of Probes\t"))?.Split('\t').Last() ?? "", out var probesTotal))
                 return ValidationStatus.Misformatted;
             foreach (var line in lines.Skip(2))
             {
@@ -148,7 +148,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
                         inputFile.ProbeIdListIds.Add(spl[arrayAddressIdColumn].TrimStart('0'));
                     }
                     probesRead++;    
-                    if (probesRead >= probesTotat) break;
+                    if (probesRead >= probesTotal) break;
                 }
             }
             if (inputFile.ProbeIdListNames.Count <= 1)

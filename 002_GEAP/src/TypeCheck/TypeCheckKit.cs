@@ -33,9 +33,9 @@ namespace GEAP.TypeChecker
             {
                 while (args[0].VarValue<bool>())
                 {
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -45,9 +45,9 @@ namespace GEAP.TypeChecker
             {
                 do
                 {
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
 
                 } while (args[0].VarValue<bool>());
 
@@ -68,9 +68,9 @@ namespace GEAP.TypeChecker
                     {
                         var chars = new string(buffer, 0, read);
                         outString.SetValue(chars);
-                        var temp = blocks.RunBlocksAsLoop();
-                        if (temp == MethodResponse.ExitLoop) break;
-                        if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                        var response = blocks.RunBlocksAsLoop();
+                        if (response == MethodResponse.ExitLoop) break;
+                        if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                     }
                 }
 
@@ -85,9 +85,9 @@ namespace GEAP.TypeChecker
                 foreach (var line in lines)
                 {
                     outString.SetValue(line);
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -105,9 +105,9 @@ namespace GEAP.TypeChecker
                 {
                     counter++;
                     outString.SetValue( line );
-                    var temp = blocks.RunBlocksAsLoop();
-                    if( temp == MethodResponse.Cancel ) return MethodResponse.Cancel;
-                    if( temp == MethodResponse.ExitLoop || counter >= count ) break;
+                    var response = blocks.RunBlocksAsLoop();
+                    if( response == MethodResponse.Cancel ) return MethodResponse.Cancel;
+                    if( response == MethodResponse.ExitLoop || counter >= count ) break;
                 }
 
                 return MethodResponse.OK;
@@ -134,9 +134,9 @@ namespace GEAP.TypeChecker
                         break;
 
                     outString.SetValue(cells.ToList());
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -178,9 +178,9 @@ namespace GEAP.TypeChecker
                         break;
 
                     outNumbers.SetValue( numArray );
-                    var temp = blocks.RunBlocksAsLoop();
-                    if( temp == MethodResponse.ExitLoop ) break;
-                    if( temp == MethodResponse.Cancel ) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if( response == MethodResponse.ExitLoop ) break;
+                    if( response == MethodResponse.Cancel ) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -195,9 +195,9 @@ namespace GEAP.TypeChecker
                 for (int i = start; i <= end; i++)
                 {
                     outNumber.SetValue(i);
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -210,9 +210,9 @@ namespace GEAP.TypeChecker
 
                 for (int i = start; i <= end; i++)
                 {
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -229,9 +229,9 @@ namespace GEAP.TypeChecker
                 {
                     outString.SetValue(item);
                     outIndex.SetValue(index);
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -245,9 +245,9 @@ namespace GEAP.TypeChecker
                 foreach (var item in enumerable)
                 {
                     outString.SetValue(item);
-                    var temp = blocks.RunBlocksAsLoop();
-                    if (temp == MethodResponse.ExitLoop) break;
-                    if (temp == MethodResponse.Cancel) return MethodResponse.Cancel;
+                    var response = blocks.RunBlocksAsLoop();
+                    if (response == MethodResponse.ExitLoop) break;
+                    if (response == MethodResponse.Cancel) return MethodResponse.Cancel;
                 }
 
                 return MethodResponse.OK;
@@ -1328,8 +1328,8 @@ namespace GEAP.TypeChecker
                     case "currtimerint":
                         {
                             methodGot = (chFile, subArgs) => {
-                                var moment = subArgs[0].VarValue<int>();
-                                switch(moment)
+                                var unit = subArgs[0].VarValue<int>();
+                                switch(unit)
                                 {
                                     case 0: return (int)chFile.TimerWatch.Elapsed.TotalMilliseconds;
                                     case 1: return (int)chFile.TimerWatch.Elapsed.TotalSeconds;

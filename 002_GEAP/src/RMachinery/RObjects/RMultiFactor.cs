@@ -95,17 +95,17 @@ namespace GEAP.RMachinery.RObjects
             if (string.IsNullOrEmpty(separator))
                 return false;
 
-            bool hab = false;
+            bool canBuild = false;
             occurrences = new int[values.Count];
 
             for (int i = 0; i < values.Count; i++)
             {
                 occurrences[i] = subStringOccurCount(values[i], separator);
-                if (!hab && occurrences[i] != 0)
-                    hab = true;
+                if (!canBuild && occurrences[i] != 0)
+                    canBuild = true;
             }
 
-            return hab;
+            return canBuild;
         }
 
         // What this method does:

@@ -30,8 +30,8 @@ namespace GEAP.Classes.Base.Documentation
             StringBuilder sb = new StringBuilder();
             string t = Title.Trim(' ', '\r', '\n', '.', ',');
             string p = Publisher.Trim(' ', '\r', '\n', '.', ',');
-            string[] excludedPronouns = { "the", "de", "da" };
-            var authors = Authors.Trim().Split(';').Select(aut => aut.Trim()).Where(aut => !string.IsNullOrEmpty(aut)).Select(aut => aut.Split(' ').Select(saut => saut.Trim()).ToList()).Select(saut => saut.LastOrDefault() + " " + new string(saut.Take(saut.Count - 1).Exclude(excludedPronouns).Select(ssaut => ssaut.FirstOrDefault()).ToArray()).TrimEnd()).ToList();
+            string[] nameParticles = { "the", "de", "da" };
+            var authors = Authors.Trim().Split(';').Select(aut => aut.Trim()).Where(aut => !string.IsNullOrEmpty(aut)).Select(aut => aut.Split(' ').Select(saut => saut.Trim()).ToList()).Select(saut => saut.LastOrDefault() + " " + new string(saut.Take(saut.Count - 1).Exclude(nameParticles).Select(ssaut => ssaut.FirstOrDefault()).ToArray()).TrimEnd()).ToList();
             if(authors.Any())
                 sb.Append($"{WebUtility.HtmlEncode(string.Join(", ", authors))} ({Year}). ");
             if (!t.IsNullSpaceQuoteTab())

@@ -142,26 +142,26 @@ namespace GEAP.StaticMethods.Extensions
             DataContractSerializer serializer = getSerializer<T>(data.Length);
 
 
-            using StringReader memoryStream = new StringReader(Encoding.UTF8.GetString(data.DecompressBytes()));
-            using XmlReader reader = XmlReader.Create(memoryStream);
+            using StringReader textReader = new StringReader(Encoding.UTF8.GetString(data.DecompressBytes()));
+            using XmlReader reader = XmlReader.Create(textReader);
             return (T)serializer.ReadObject(reader);
         }
         public static byte[] SerializeContract<T>(this T obj) where T : class
         {
             DataContractSerializer serializer = getSerializer<T>(0x1000);
 
-            using StringWriter memoryStream = new StringWriter();
-            using XmlTextWriter writer = new XmlTextWriter(memoryStream);
+            using StringWriter textWriter = new StringWriter();
+            using XmlTextWriter writer = new XmlTextWriter(textWriter);
             serializer.WriteObject(writer, obj);
 
-            return Encoding.UTF8.GetBytes(memoryStream.ToString()).CompressBytes();
+            return Encoding.UTF8.GetBytes(textWriter.ToString()).CompressBytes();
         }
 
         private static DataContractSerializer getSerializer<T>(long expectedSize)
         {
-            long memAvailabe = GC.GetTotalMemory(false);
+            long memorySize = GC.GetTotalMemory(false);
             Type[] derivedTypes = getDerivedTypes();
-            return new DataContractSerializer(typeof(T), derivedTypes, (int)Math.Min(int.MaxValue, (long)expectedSize + memAvailabe + 1000000), false, true, null);
+            return new DataContractSerializer(typeof(T), derivedTypes, (int)Math.Min(int.MaxValue, (long)expectedSize + memorySize + 1000000), false, true, null);
         }
         private static Type[] _knownTypes = null;
         private static Type[] getDerivedTypes()

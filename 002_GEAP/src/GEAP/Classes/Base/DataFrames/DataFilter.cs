@@ -109,9 +109,9 @@ namespace GEAP.Classes.Base.DataFrames
 
         public bool DefaultTest(object target)
         {
-            if (target is T targetLessMaximus)
+            if (target is T typedTarget)
             {
-                return DefaultTest(targetLessMaximus);
+                return DefaultTest(typedTarget);
             }
             else
             {

@@ -328,14 +328,14 @@ namespace GEAP.Classes.Base.Documentation
 
         private IDocProvider instantiateType(HtmlNode node, Type type)
         {
-            object[] argses = selectCorrectClassArgs(type);
+            object[] ctorArgs = selectCorrectClassArgs(type);
             return (IDocProvider)(type.GetConstructor(
                                          BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                                          null,
-                                         argses.Select(arg => arg?.GetType()).ToArray(),
+                                         ctorArgs.Select(arg => arg?.GetType()).ToArray(),
                                          null) ??
                                  throw new MissingMethodException(type.FullName))
-                .Invoke(argses);
+                .Invoke(ctorArgs);
         }
 
         public void OpenHelp(DocControl dctrl) => createHelpDialogStatic(dctrl, _guiDocs);

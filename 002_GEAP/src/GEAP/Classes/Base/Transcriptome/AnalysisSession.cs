@@ -616,13 +616,13 @@ namespace GEAP.Classes.Base.Transcriptome {
         /// <param name="project">Project where this session is stored.</param>
         /// <param name="reader">Database object.</param>
         public static AnalysisSession FromRowEntry(Project project, SQLiteDataReader reader) {
-            var invitee = ((byte[])reader["session_data"]).DeserializeContract<AnalysisSession>();
-            invitee._parentProject = project;
-            invitee.SessionID = Convert.ToInt64(reader["session_id"]);
-            var query = $"SELECT difexp_id, difexp_headers FROM geap_difexp_results WHERE session_id = {invitee.SessionID}";
+            var session = ((byte[])reader["session_data"]).DeserializeContract<AnalysisSession>();
+            session._parentProject = project;
+            session.SessionID = Convert.ToInt64(reader["session_id"]);
+            var query = $"SELECT difexp_id, difexp_headers FROM geap_difexp_results WHERE session_id = {session.SessionID}";
             var entries = project.Manager.DBGetResults(query, DiffExpResultCollection.FromRowEntry);
-            invitee._diffExpResults = entries.ToDictionary(kv => kv.DiffExpID, kv => kv);
-            return invitee;
+            session._diffExpResults = entries.ToDictionary(kv => kv.DiffExpID, kv => kv);
+            return session;
         }
 
         /// <summary>
@@ -855,8 +855,8 @@ namespace GEAP.Classes.Base.Transcriptome {
         /// <param name="project">Project to save this session.</param>
         /// <returns>The identifier given by the SQLite database for this session.</returns>
         public long SaveSession(Project project) {
-            var invitee = this.SerializeContract();
-            var entriesRelate = _geoData.SerializeContract();
+            var sessionData = this.SerializeContract();
+            var expInfoData = _geoData.SerializeContract();
             _parentProject = project;
             byte[] rdataBytes;
             using (var fExchange = new TempFile(toTempPath(RFILENAME))) {
@@ -882,8 +882,8 @@ namespace GEAP.Classes.Base.Transcriptome {
                                                               ("session_title", SessionName));
             ColumnParameter idproj = new ColumnParameter("proj_id", project.ProjectID),
                             title = new ColumnParameter("session_title", SessionName),
-                            data = new ColumnParameter("session_data", invitee),
-                            entriesData = new ColumnParameter("expinfodata", entriesRelate),
+                            data = new ColumnParameter("session_data", sessionData),
+                            entriesData = new ColumnParameter("expinfodata", expInfoData),
                             rdData = new ColumnParameter("rdata", rdataBytes);
             SessionID = project.Manager.DBInsOrReplace("geap_sessions", id, idproj, title, data);
             id = new ColumnParameter("session_id", SessionID);

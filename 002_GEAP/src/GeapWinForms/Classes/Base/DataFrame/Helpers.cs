@@ -38,9 +38,9 @@ namespace GEAP.Classes.Base.DataFrames
 
             foreach (var (name, i) in baseNames.Select((name, i) => (name, i)))
             {
-                var try1 = CreateUniqueName(name, existingNamesList);
-                newNames[i] = try1;
-                existingNamesList.Add(try1);
+                var uniqueName = CreateUniqueName(name, existingNamesList);
+                newNames[i] = uniqueName;
+                existingNamesList.Add(uniqueName);
             }
             return newNames;
         }

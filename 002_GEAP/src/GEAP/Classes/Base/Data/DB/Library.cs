@@ -482,8 +482,8 @@ namespace GEAP.Classes.Base.Data.DB
                 if (type == ArrayEntryType.CustomTable)
                 {
                     paramsCol.Insert(1, new ColumnParameter("robj_name", objRealName, System.Data.DbType.String));
-                    var customArrayEntr = _arrayEntries[arrayId] as CustomTableEntryFile;
-                    if (customArrayEntr != null) customArrayEntr.RObjectName = objRealName;
+                    var customTableEntry = _arrayEntries[arrayId] as CustomTableEntryFile;
+                    if (customTableEntry != null) customTableEntry.RObjectName = objRealName;
                 }
 
                 return DBInsOrReplace(tableName, paramsCol.ToArray());
@@ -727,18 +727,18 @@ namespace GEAP.Classes.Base.Data.DB
                     session.SeriesID, session.PlatformID);
             }
 
-            var lwSmpd = existingIds.Select(kv => (smp: session.Data.Samples.FirstOrDefault(smp => Regex.IsMatch(smp.ColumnID, $"^GSM{kv.Key}(?![0-9])")), arrayId: kv.Value)).Where(smp => smp.smp != null);
+            var samplesInLibrary = existingIds.Select(kv => (smp: session.Data.Samples.FirstOrDefault(smp => Regex.IsMatch(smp.ColumnID, $"^GSM{kv.Key}(?![0-9])")), arrayId: kv.Value)).Where(smp => smp.smp != null);
 
             // Now, create local formats as R matrices so we can recover it later...
-            foreach (var smpd in lwSmpd)
+            foreach (var sampleInLibrary in samplesInLibrary)
                 using (var rSubset = RCommands.InitTempVar(
-                    $"subset(x={session.R_SeriesMatrix_Name}, select='{smpd.smp.ColumnID}')"))
+                    $"subset(x={session.R_SeriesMatrix_Name}, select='{sampleInLibrary.smp.ColumnID}')"))
                 {
                     // Formats name: only use "Author<Identifier>".
                     var formatName = saveInLibDlg.SaveSeries_FormatName.OrIfEmpty("Author" + session.SessionLocalIdentifier);
 
-                    var formatId = saveGeoFormatInfo(rSubset, smpd.arrayId, formatName, ArrayEntryType.Sample);
-                    saveMatrixFormatData(session, ArrayEntryType.Sample, rSubset, formatName, smpd.arrayId, formatId);
+                    var formatId = saveGeoFormatInfo(rSubset, sampleInLibrary.arrayId, formatName, ArrayEntryType.Sample);
+                    saveMatrixFormatData(session, ArrayEntryType.Sample, rSubset, formatName, sampleInLibrary.arrayId, formatId);
                 }
         }
 

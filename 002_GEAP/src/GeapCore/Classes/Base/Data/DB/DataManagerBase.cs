@@ -104,9 +104,9 @@ namespace GEAP.Classes.Base.Data.DB
                 cn.Open();
 
                 string colNames = string.Join(", ", parameters.OfType<ColumnParameter>().Select(p => p.ColName + " = " + p.ParName));
-                string wherEvals = string.Join(" AND ", parameters.OfType<WhereParameter>().Select(p => p.ColName + " " + p.Comparer + " " + p.ParName));
+                string whereClause = string.Join(" AND ", parameters.OfType<WhereParameter>().Select(p => p.ColName + " " + p.Comparer + " " + p.ParName));
 
-                using (var cmd = new SQLiteCommand("UPDATE " + tableName + " SET " + colNames + " WHERE " + wherEvals, cn))
+                using (var cmd = new SQLiteCommand("UPDATE " + tableName + " SET " + colNames + " WHERE " + whereClause, cn))
                 {
                     foreach (var par in parameters) { par.AddToCommand(cmd); }
                     cmd.ExecuteNonQuery();
@@ -138,13 +138,13 @@ namespace GEAP.Classes.Base.Data.DB
         {
             var expectedInfoTables = getTableInfoFields();
             var tablenames = expectedInfoTables.Select(f => (string)f.GetRawConstantValue()).ToList();
-            var idensbytable = "'" + string.Join("', '", tablenames) + "'";
-            var checkifexists = "SELECT name FROM sqlite_master WHERE type='table' AND name IN (" + idensbytable + ")";
-            var presentnames = this.DBGetResults(checkifexists, r => Convert.ToString(r["name"]));
-            var faulttables = tablenames.Except(presentnames);
-            if (faulttables.Any())
+            var quotedTableNames = "'" + string.Join("', '", tablenames) + "'";
+            var existingTablesQuery = "SELECT name FROM sqlite_master WHERE type='table' AND name IN (" + quotedTableNames + ")";
+            var presentTables = this.DBGetResults(existingTablesQuery, r => Convert.ToString(r["name"]));
+            var missingTables = tablenames.Except(presentTables);
+            if (missingTables.Any())
             {
-                if (presentnames.Any()) { throw new InvalidOperationException(LanguageManaging.Eng("Banco de dados inválido! Faltam as tabelas:\n", "Invalid database! There are missing tables:\n") + string.Join(", ", faulttables)); }
+                if (presentTables.Any()) { throw new InvalidOperationException(LanguageManaging.Eng("Banco de dados inválido! Faltam as tabelas:\n", "Invalid database! There are missing tables:\n") + string.Join(", ", missingTables)); }
                 else { throw new InvalidOperationException(LanguageManaging.Eng("Este banco de dados está sem nenhuma tabela válida!", "This database has no valid tables!")); }
             }
             return expectedInfoTables;
