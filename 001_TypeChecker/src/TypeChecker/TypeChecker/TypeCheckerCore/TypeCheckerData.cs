@@ -174,8 +174,7 @@ namespace TypeCheckerCore
 
             using (var reader = XmlReader.Create(filePath))
             {
-                TypeCheckerData data = serializer.ReadObject(reader) as TypeCheckerData;
-                return data;
+                return serializer.ReadObject(reader) as TypeCheckerData;
             }
         }
 
@@ -191,8 +190,7 @@ namespace TypeCheckerCore
             using (var strReader = new StringReader(xmlData))
             using (var reader = XmlReader.Create(strReader))
             {
-                TypeCheckerData data = serializer.ReadObject(reader) as TypeCheckerData;
-                return data;
+                return serializer.ReadObject(reader) as TypeCheckerData;
             }
         }
 

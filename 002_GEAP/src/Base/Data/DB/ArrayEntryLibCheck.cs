@@ -26,9 +26,9 @@ namespace GEAP.Classes.Base.Data.DB
             {
                 loadCustomTable(cTable, loadPars);
             }
-            if (RCommands.RVarExists(loadPars.SeriesRMatrixName) && !RCommands.RVarExists((string) loadPars.ESetRName))
+            if (RCommands.RVarExists(loadPars.SeriesRMatrixName) && !RCommands.RVarExists(loadPars.ESetRName))
             {
-                RCommands.MergeExpressionSets((RProcessToken) loadPars.ProcessArgs, (string) loadPars.ESetRName, loadPars.SeriesRMatrixName);
+                RCommands.MergeExpressionSets((RProcessToken) loadPars.ProcessArgs, loadPars.ESetRName, loadPars.SeriesRMatrixName);
             }
             return true;
         }
@@ -41,14 +41,14 @@ namespace GEAP.Classes.Base.Data.DB
         private bool loadCustomTable(CustomTableEntryFile file, FileLoadPars loadPars)
         {
             file.LoadContent(loadPars);
-            if (RCommands.RVarExists((string) loadPars.ESetRName))
+            if (RCommands.RVarExists(loadPars.ESetRName))
             {
-                RCommands.MergeExpressionSets((RProcessToken) loadPars.ProcessArgs, (string) loadPars.ESetRName,
+                RCommands.MergeExpressionSets((RProcessToken) loadPars.ProcessArgs, loadPars.ESetRName,
                     loadPars.ESetRName, file.RObjectName);
             }
             else
             {
-                RCommands.MergeExpressionSets((RProcessToken)loadPars.ProcessArgs, (string) loadPars.ESetRName, file.RObjectName
+                RCommands.MergeExpressionSets((RProcessToken)loadPars.ProcessArgs, loadPars.ESetRName, file.RObjectName
                     );
             }
             return true;

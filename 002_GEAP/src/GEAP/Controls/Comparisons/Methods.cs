@@ -189,18 +189,18 @@ namespace GEAP.Pages.Comparisons
             var overSeries = chart.AddSeries(LanguageManaging.Eng("Valores Super-expressos", "Overexpressed Values"), Color.FromArgb(0xC0, 0, 0), compResults.Select(res => res.CurrentOverexpressedCount).ToArray());
             overSeries.TextColor = Color.FromArgb(0xFF, 0xDC, 0xDC);
 
-            var s2 = chart.AddSeries(LanguageManaging.Eng("Valores Sub-expressos", "Under-expressed Values"), Color.FromArgb(0, 0, 0xC0), compResults.Select(res => res.CurrentUnderexpressedCount).ToArray());
+            chart.AddSeries(LanguageManaging.Eng("Valores Sub-expressos", "Under-expressed Values"), Color.FromArgb(0, 0, 0xC0), compResults.Select(res => res.CurrentUnderexpressedCount).ToArray());
 
             var v = compResults.Select(res => res.ProbeCount - (res.CurrentOverexpressedCount + res.CurrentUnderexpressedCount)).ToArray();
             if (showNonRelevants)
             {
                 if (v.Any(x => !x.IsZero()))
                 {
-                    var s3 = chart.AddSeries(LanguageManaging.Eng("Sem relevância estatística", "No statistical relevance"), Color.Gray, v);
+                    chart.AddSeries(LanguageManaging.Eng("Sem relevância estatística", "No statistical relevance"), Color.Gray, v);
                 }
             }
 
-            var sL = chart.AddLegend($"{LanguageManaging.Eng("Nº total de sondas", "Total probe count")}: {compResults.Max(r => r.ProbeCount)}", Color.White);
+            chart.AddLegend($"{LanguageManaging.Eng("Nº total de sondas", "Total probe count")}: {compResults.Max(r => r.ProbeCount)}", Color.White);
 
             chart.AddXLabels(compResults.Select(res => res.DisplayName).ToArray());
 

@@ -128,9 +128,7 @@ namespace GEAP.Classes.Base.Data
             if( !_info.ContainsKey( key ) )
                 return Enumerable.Empty<string>();
 
-		    var kv = _info[key].Keys;
-
-            return kv;
+            return _info[key].Keys;
 		}
 
 		public IEnumerable<(string Key, string Value)> GetInfoTable( string arrKey )

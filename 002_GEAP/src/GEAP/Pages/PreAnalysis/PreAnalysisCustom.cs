@@ -157,14 +157,10 @@ namespace GEAP.Pages.PreAnalysis
 					e.Cancel = true;
 					return;
 				}
-				string bc = dialog.BgCorrection;
-				string nem = dialog.NormExpMethod;
-				string nm = dialog.NormMethod;
-				string cm = dialog.CyLoessMethod;
-				_bgCorrect = bc;
-				_normExpMethod = nem;
-				_normMethod = nm;
-				_cyclicMethod = cm;
+				_bgCorrect = dialog.BgCorrection;
+				_normExpMethod = dialog.NormExpMethod;
+				_normMethod = dialog.NormMethod;
+				_cyclicMethod = dialog.CyLoessMethod;
 			}
 			CreateNewSession(out AnalysisSession session);
 			session.PreAnalysisType = PreAnalysisType.CustomTable;

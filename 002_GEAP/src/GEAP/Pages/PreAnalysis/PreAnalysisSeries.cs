@@ -654,8 +654,7 @@ namespace GEAP.Pages.PreAnalysis
                 frmPlatformFile.Filter = Lang.Eng("Arquivos de Plataforma", "Platform Files") + "|*.txt;*.soft|" + Lang.Eng("Todos os arquivos", "All Files") + "|*.*";
                 if (frmPlatformFile.ShowDialog() == DialogResult.OK)
                 {
-                    var filename = frmPlatformFile.FileName;
-                    _platformFile = filename;
+                    _platformFile = frmPlatformFile.FileName;
                 }
                 else
                 {

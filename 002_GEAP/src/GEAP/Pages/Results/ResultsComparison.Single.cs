@@ -45,9 +45,7 @@ namespace GEAP.Pages.Results {
                 _compResult = _comparisonResults.First();
             }
 
-            PieChart chart1 = chartResultsOverview;
-            ComparisonResult compResult = _compResult;
-            ComparisonMethods.UpdatePieChart(chart1, compResult, true, false);
+            ComparisonMethods.UpdatePieChart(chartResultsOverview, _compResult, true, false);
             
             base.InitializeResultsView();
             if (_compResult.TryGetSymbolsColumnName(out string colName)) {
@@ -90,10 +88,7 @@ namespace GEAP.Pages.Results {
         private protected override void OnFullTableClosed(DiffExpResultsDialog form) {
             base.OnFullTableClosed(form);
 
-            PieChart chart1 = chartResultsOverview;
-            ComparisonResult compResult = _compResult;
-            bool nonRelevantVisible = _nonRelVisible;
-            ComparisonMethods.UpdatePieChart(chart1, compResult, true, nonRelevantVisible);
+            ComparisonMethods.UpdatePieChart(chartResultsOverview, _compResult, true, _nonRelVisible);
         }
         #endregion
 

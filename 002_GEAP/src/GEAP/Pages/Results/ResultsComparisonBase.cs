@@ -169,8 +169,7 @@ namespace GEAP.Pages.Results
 
                 foreach (var row in tableEnum)
                 {
-                    var tableRow = row;
-                    dgv.Rows.Add(tableRow);
+                    dgv.Rows.Add(row);
                 }
             }
         }

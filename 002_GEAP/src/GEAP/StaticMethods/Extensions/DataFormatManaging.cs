@@ -161,7 +161,7 @@ namespace GEAP.StaticMethods.Extensions
         {
             long memorySize = GC.GetTotalMemory(false);
             Type[] derivedTypes = getDerivedTypes();
-            return new DataContractSerializer(typeof(T), derivedTypes, (int)Math.Min(int.MaxValue, (long)expectedSize + memorySize + 1000000), false, true, null);
+            return new DataContractSerializer(typeof(T), derivedTypes, (int)Math.Min(int.MaxValue, expectedSize + memorySize + 1000000), false, true, null);
         }
         private static Type[] _knownTypes = null;
         private static Type[] getDerivedTypes()

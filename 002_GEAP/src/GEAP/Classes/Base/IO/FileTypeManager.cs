@@ -384,7 +384,7 @@ namespace GEAP.Classes.Base.IO {
                     }
                     pars.CheckStart(nuInputFile, progRatio);
                     nuInputFile.Validate();
-                    if (nuInputFile.CheckStatus != 0) {
+                    if (nuInputFile.CheckStatus != GEAP.Enums.ValidationStatus.None) {
                         addToGroup(groups, fcheck, nuInputFile);
                         pars.CheckEnd(nuInputFile, progRatio);
                         break;
@@ -411,7 +411,7 @@ namespace GEAP.Classes.Base.IO {
                     }
                     pars.CheckStart(inputFile, progRatio);
                     inputFile.Validate();
-                    if (inputFile.CheckStatus != 0) {
+                    if (inputFile.CheckStatus != GEAP.Enums.ValidationStatus.None) {
                         addToGroup(groups, check, inputFile);
                         pars.CheckEnd(inputFile, progRatio);
                         return true;

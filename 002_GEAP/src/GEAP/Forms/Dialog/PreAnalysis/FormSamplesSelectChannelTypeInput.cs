@@ -101,9 +101,7 @@ public partial class ChannelSelectDialog : DialogFormBase, IDocProvider
 			bool samplesForeChannelsValid = _samplesBackground.Count == 0 && _samplesChannel2.Count == 0
 				|| !_samplesBackground.SequenceEqual(_samplesChannel2) && !_samplesForeground.SequenceEqual(_samplesChannel2);
 
-			bool isValid = samplesForeGroundValid && samplesBackGroundValid && samplesChannel1Valid && samplesChannel2Valid && samplesForeChannelsValid;
-
-			return isValid;
+			return samplesForeGroundValid && samplesBackGroundValid && samplesChannel1Valid && samplesChannel2Valid && samplesForeChannelsValid;
 		}
 	}
 

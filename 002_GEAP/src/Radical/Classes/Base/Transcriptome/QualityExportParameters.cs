@@ -156,11 +156,8 @@ namespace GEAP.Classes.Base.Transcriptome
 
         private void doSerXMLImage(SerialImage serialImage)
         {
-            var aux = new SizeF(serialImage.Image.Width * (float)RelativeImageSize / 100,
-                serialImage.Image.Height * (float)RelativeImageSize / 100);
-
-            var newsize = aux.ToSize();
-            ImageOptions.OutputSize = newsize;
+            ImageOptions.OutputSize = new SizeF(serialImage.Image.Width * (float)RelativeImageSize / 100,
+                serialImage.Image.Height * (float)RelativeImageSize / 100).ToSize();
         }
 
        private IEnumerable<HtmlNode> addrows(QualitySummaryRow row, bool odd, HtmlDocument doc)

@@ -288,8 +288,7 @@ namespace GEAP.Classes.Base.Data.DB
 
         private long getGEOEntry(string geoID)
         {
-            var geoPattern = _geoPattern;
-            if (geoID == null || !geoPattern.TryMatch(geoID, out var m))
+            if (geoID == null || !_geoPattern.TryMatch(geoID, out var m))
                 throw new ArgumentException("ID de sessão inválido: " + geoID);
 
             var geoType = CheckHelpers.PrefixToType(m.Groups["type"].Value);
@@ -636,13 +635,13 @@ namespace GEAP.Classes.Base.Data.DB
             if (!gsmKeys.Any()) return;
 
             // Get current existing samples in the library
-            string geoType2 = $"{2}";
+            string sampleGeoType = $"{(int)ArrayEntryType.Sample}";
 
             List<int> geoIds = gsmKeys.Select(k => int.Parse(gsmPattern.Match(k).Groups["code"].Value)).ToList();
 
             var qryStrGsmIds = string.Join(", ", geoIds);
             var qryStrArrayGsm =
-                $"SELECT array_id, geo_id FROM geap_arrays WHERE geo_type = {geoType2} AND geo_id IN ({qryStrGsmIds})";
+                $"SELECT array_id, geo_id FROM geap_arrays WHERE geo_type = {sampleGeoType} AND geo_id IN ({qryStrGsmIds})";
 
             var existingIds = DBGetResults(qryStrArrayGsm,
                 sdr => (arrayId: Convert.ToInt64(sdr["array_id"]), geoId: Convert.ToInt32(sdr["geo_id"]))).ToDictionary(
@@ -675,7 +674,7 @@ namespace GEAP.Classes.Base.Data.DB
                 geoKey = $"GSM{geoCode}";
 
                 var objArrIdP = new InsertOrReplaceParameter("array_id",
-                    TB_ARRAYS, ("geo_type", geoType2), ("geo_id", geoCode.ToString()));
+                    TB_ARRAYS, ("geo_type", sampleGeoType), ("geo_id", geoCode.ToString()));
 
                 objArrId.ColValue = geoCode;
 

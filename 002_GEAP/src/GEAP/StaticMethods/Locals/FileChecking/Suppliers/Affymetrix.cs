@@ -106,8 +106,7 @@ namespace GEAP.StaticMethods.Locals.FileChecking.Suppliers
         internal static void AddRawCELDependencies(InputFile inputFile, string platfName)
         {
             CreateRawCelDependencies(inputFile, platfName, out RPackageNameDependency cdfPkgDep, out RPackageNameDependency probePkgDep, out RPackageNameDependency pdPkgDep);
-            bool affyOligoSameTreatDepatch = Properties.Settings.Default.AffySkipOligoDownloadIfAffyPresent;
-            inputFile.Dependencies.AddAlternatives(cdfPkgDep, new FileDependency[] { pdPkgDep }).DownloadOneAlternativeOnly = affyOligoSameTreatDepatch;
+            inputFile.Dependencies.AddAlternatives(cdfPkgDep, new FileDependency[] { pdPkgDep }).DownloadOneAlternativeOnly = Properties.Settings.Default.AffySkipOligoDownloadIfAffyPresent;
             inputFile.Dependencies.Add(probePkgDep);
         }
 

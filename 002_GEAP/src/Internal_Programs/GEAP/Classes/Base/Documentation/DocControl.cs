@@ -1275,9 +1275,7 @@ namespace GEAP.Classes.Base.Documentation
 
             public override bool GetPropertiesSupported(ITypeDescriptorContext context)
             {
-                var val = base.GetPropertiesSupported(context);
-
-                return val;
+                return base.GetPropertiesSupported(context);
             }
         }
 

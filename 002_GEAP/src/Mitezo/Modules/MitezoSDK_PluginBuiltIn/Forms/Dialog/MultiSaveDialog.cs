@@ -217,9 +217,7 @@ namespace GEAP.Forms.Dialog
 
             var baseFileName = SaveEntry.CleanBaseFileName(entry.BaseName);
 
-            var filePath = Path.Combine(parentDirPath, baseFileName);
-
-            return filePath;
+            return Path.Combine(parentDirPath, baseFileName);
         }
 
         internal void AddSaveEntries(IEnumerable<ISaveEntry> entries) => addEntries(entries.ExceptNull());

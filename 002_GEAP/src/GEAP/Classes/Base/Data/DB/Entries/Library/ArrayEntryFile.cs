@@ -113,9 +113,8 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
         {
             var query = $"SELECT info_data FROM {this.InfoTableName} " +
                 $"WHERE {this.IDColumnName} = {this.EntryID}";
-            var fileBase = this.Library.DBGetValue<byte[]>(query);
 
-            return fileBase;
+            return this.Library.DBGetValue<byte[]>(query);
         }
 
         /// <summary>
