@@ -32,9 +32,10 @@ namespace GEAP.Classes.Base.DataFrames {
 
 		public DataGridViewColumnCollection Columns => dataGridView.Columns;
 
-		public IEnumerable<string> DisplayedColNames => dataGridView.Columns.Cast<DataGridViewColumn>()
-																	.Where(c => c.Visible).OrderBy(c => c.DisplayIndex)
-																	.Select(c => c.HeaderText);
+		public IEnumerable<string> DisplayedColNames => displayedColumns.Select(c => c.HeaderText);
+
+		private IEnumerable<DataGridViewColumn> displayedColumns => dataGridView.Columns.Cast<DataGridViewColumn>()
+																				.Where(c => c.Visible).OrderBy(c => c.DisplayIndex);
 		public IEnumerable<string> HiddenColNames {
 			get {
 				foreach (DataGridViewColumn c in
@@ -159,7 +160,7 @@ namespace GEAP.Classes.Base.DataFrames {
 		}
 
 		public IEnumerable<IEnumerable<string>> GetDisplayedCellValuesEnumerable() {
-			var colInds = dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Index);
+			var colInds = displayedColumns.Select(c => c.Index);
 			int rowCount = dataGridView.RowCount;
 			for (int i = 0; i < rowCount; i++) {
 				int row = i;
