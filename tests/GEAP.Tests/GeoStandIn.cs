@@ -33,7 +33,7 @@ namespace GEAP.Tests
             _server.Dispose();
         }
 
-        private static int freePort()
+        internal static int freePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

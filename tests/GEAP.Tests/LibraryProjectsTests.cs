@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using System.Text;
 using System.Windows.Forms;
 using GEAP.Classes.Base.Data.DB;
 using GEAP.Classes.Base.Data.DB.Entries.Library;
@@ -13,6 +16,7 @@ using GEAP.Classes.Base.Transcriptome;
 using GEAP.Forms.Dialog.Library;
 using GEAP.Pages.Projects;
 using GEAP.RMachinery;
+using GEAP.StaticMethods.Extensions;
 using GEAP.StaticMethods.Locals;
 using GEAP.StaticMethods.Locals.FileChecking;
 using REnvironment.Objects;
@@ -82,6 +86,29 @@ namespace GEAP.Tests
             Assert.Equal(_samples, RCommands.GetSampleNames(newSession.R_ESet_Name));
             Assert.Equal(_probes, RCommands.RowNames(newSession.R_ESet_Name, 10));
             Assert.Equal("Series GSE91001", newSession.Data.SeriesInfo["GSE91001", "!Series_title"]);
+        }
+
+        [Fact]
+        public void DeletingTheCurrentFormatOfAnEntryLeavesItNoFormatToLoad()
+        {
+            saveInLibrary(loadedSession("GSE91008"));
+            var entry = (GeoEntryFile)_geap.PageControl.CurrentLibrary.ArrayEntries.Values.Single(e => e.EntryName == "GSE91008");
+            var format = entry.CurrentFormat;
+
+            format.Delete(); // as the entry's Formats dialog deletes the selected format
+
+            Assert.Empty(entry.Formats);
+            Assert.False(entry.HasFullContent);
+            Assert.Null(entry.CurrentFormat);
+        }
+
+        [Fact]
+        public void StoredBinaryDataIsBuiltAgainOnlyFromGeapsOwnTypes()
+        {
+            var infoTypes = new Dictionary<string, FileCheck.InfoType> { ["GSE91001"] = FileCheck.InfoType.Series };
+            Assert.Equal(infoTypes, infoTypes.SerializeObject().DeserializeObject<Dictionary<string, FileCheck.InfoType>>());
+            // Data of a type that GEAP never stores, as a file that someone else made may hold.
+            Assert.Throws<SerializationException>(() => new StringBuilder("GSE91001").SerializeObject().DeserializeObject());
         }
 
         [Fact]

@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using GEAP.Classes.Base.Data;
 using GEAP.Classes.Base.IO;
 using GEAP.Classes.Base.IO.SpecialChecks;
 using GEAP.Controls.Improved;
@@ -204,6 +208,73 @@ namespace GEAP.Tests
         }
 
         private string r(string command) => string.Join("\n", _geap.RConsole.GetCommandOutputLines(command));
+
+        [Fact]
+        public void CancelStopsTheSubSeriesDownloadsOfASuperSeries()
+        {
+            // GEO answers the SuperSeries GSE90020 (two platforms) at once and holds the pages of its sub-series for 5 s.
+            string geo = Properties.Settings.Default.GeoHttpAddress, address = "http://127.0.0.1:" + GeoStandInServer.freePort();
+            int holding = 0;
+            var release = new ManualResetEventSlim();
+            var listener = new HttpListener { Prefixes = { address + "/" } };
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    var context = await listener.GetContextAsync();
+                    _ = Task.Run(() =>
+                    {
+                        try
+                        {
+                            if (!context.Request.RawUrl.Contains("GSE90020"))
+                            {
+                                Interlocked.Increment(ref holding);
+                                release.Wait(5000);
+                                Interlocked.Decrement(ref holding);
+                            }
+                            byte[] page = new WebClient().DownloadData(geo + context.Request.RawUrl);
+                            context.Response.OutputStream.Write(page, 0, page.Length);
+                            context.Response.Close();
+                        }
+                        catch (HttpListenerException) { } // the download was cancelled
+                    });
+                }
+            });
+            Properties.Settings.Default.GeoHttpAddress = address;
+            bool listShown = false;
+            int heldAtClose;
+            try
+            {
+                // The user presses Cancel while the sub-series are downloaded.
+                using (var dialog = new GetSeriesInfoDialog("GSE90020", new ExperimentData()))
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        foreach (var list in Application.OpenForms.OfType<MultiPlatformSeriesDialog>().Where(d => d.Visible).ToList())
+                        {
+                            listShown = true;
+                            list.DialogResult = DialogResult.Cancel;
+                        }
+                        if (!listShown && Volatile.Read(ref holding) > 0 && dialog.Visible)
+                            field<Button>(dialog, "bCancel").PerformClick();
+                    };
+                    timer.Start();
+                    dialog.ShowDialog();
+                    heldAtClose = Volatile.Read(ref holding);
+                }
+            }
+            finally
+            {
+                Properties.Settings.Default.GeoHttpAddress = geo;
+                release.Set();
+                listener.Stop();
+            }
+            // The dialog closed with the sub-series still held, and never listed them.
+            Assert.True(heldAtClose > 0);
+            Assert.False(listShown);
+        }
 
         private static T field<T>(object owner, string name) => (T)StartedGeap.Get(owner, name);
     }

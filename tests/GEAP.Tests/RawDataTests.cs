@@ -13,6 +13,7 @@ using GEAP.Enums;
 using GEAP.Forms.Dialog;
 using GEAP.Forms.Dialog.RawTreatment;
 using GEAP.RMachinery;
+using GEAP.StaticMethods.Locals.FileChecking;
 using GeapUI.Paging;
 using Xunit;
 using Affy = GEAP.Enums.Affymetrix;
@@ -72,6 +73,20 @@ namespace GEAP.Tests
             // PS1_at-PS3_at are 8 times higher in the treated chips; PS4_at is lower.
             Assert.InRange(change(session, "PS1_at", "ctrl1.CEL", "ctrl2.CEL", "trt1.CEL", "trt2.CEL"), 3, 5);
             Assert.True(change(session, "PS4_at", "ctrl1.CEL", "ctrl2.CEL", "trt1.CEL", "trt2.CEL") < 0);
+        }
+
+        [Fact]
+        public void ACdfPackageFolderIsCheckedAsTheAnnotationItIs()
+        {
+            string cdf = Path.Combine(_data, "tiny.cdf").Replace('\\', '/'), outDir = Path.Combine(Path.GetTempPath(), "cdf_folder");
+            Directory.CreateDirectory(outDir);
+            RCommands.GetStringArray($"rgeap::make.cdf.pkg('{cdf}', 'tinyfoldercdf', outdir = '{outDir}')", 1);
+            string folder = Path.Combine(outDir, "tinyfoldercdf");
+
+            // As a folder is checked (into the current session's input folder).
+            Assert.True(MainWindow.FileTypeManager.CheckFile(folder, new FileCheckPars(null), out var file));
+            Assert.Equal(("TINYFOLDERCDF", FileCheck.InfoType.Annotation), (file.GroupName, file.SourceCheck.GeoInfoType));
+            Assert.True(file.Validated);
         }
 
         [Fact]

@@ -251,7 +251,7 @@ namespace GEAP.IO
             }
 
             AnalysisSession session = MainWindow.CurrentSession;
-            var jointPaths = filePaths.Where(p => File.Exists(p)).ToList();
+            var jointPaths = filePaths.Where(p => File.Exists(p) || Directory.Exists(p)).ToList();
             string inputDir = session?.ToInputDir("");
 
             // Normaliza arquivos fora do diretório de análise para ele, caso não sejam o diretório temporærio.
@@ -262,14 +262,21 @@ namespace GEAP.IO
                     if (jointPaths[i].IndexOf(inputDir) == -1)
                     {
                         string newPath = Directories.SafeGetNewFilePath(session.ToInputDir(Path.GetFileName(jointPaths[i])));
+                        bool isDir = Directory.Exists(jointPaths[i]);
                         if (jointPaths[i].IndexOf(Directories.TempDir) != -1)
                         {
-                            File.Move(jointPaths[i], newPath);
+                            if (isDir)
+                                Directory.Move(jointPaths[i], newPath);
+                            else
+                                File.Move(jointPaths[i], newPath);
                         }
                         else if (!newPath.Equals(jointPaths[i], StringComparison.OrdinalIgnoreCase))
                         {
                             newPath = Directories.SafeGetNewFilePath(newPath, session.ToInputDir(""));
-                            File.Copy(jointPaths[i], newPath);
+                            if (isDir)
+                                Directories.CopyDir(jointPaths[i], newPath);
+                            else
+                                File.Copy(jointPaths[i], newPath);
                         }
                         jointPaths[i] = newPath;
                     }

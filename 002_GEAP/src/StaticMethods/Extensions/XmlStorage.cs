@@ -67,7 +67,7 @@ namespace GEAP.StaticMethods.Extensions
 
                 using (var ms = new MemoryStream())
                 {
-                    var formatter = (new BinaryFormatter());
+                    var formatter = new BinaryFormatter { Binder = new GeapDataBinder() };
 
                     ms.Write(buffer, 0, buffer.Length);
                     ms.Seek(0, System.IO.SeekOrigin.Begin);

@@ -189,7 +189,7 @@ namespace GEAP.StaticMethods.Extensions
         }
         public static object DeserializeObject(this byte[] data, bool isCompressed = true)
         {
-            BinaryFormatter formatter = new BinaryFormatter();
+            BinaryFormatter formatter = new BinaryFormatter { Binder = new GeapDataBinder() };
             using MemoryStream mem = new MemoryStream();
             byte[] newData = isCompressed ? data.DecompressBytes() : data;
             mem.Write(newData, 0, newData.Length);
@@ -245,6 +245,38 @@ namespace GEAP.StaticMethods.Extensions
     }
 
     #region Classes
+    /// <summary>
+    /// Lets a binary formatter build only the types GEAP's own data is made of: the program's classes, and the
+    /// framework's plain values, arrays and collections of them. Any other type in the data is refused.
+    /// </summary>
+    public sealed class GeapDataBinder : SerializationBinder
+    {
+        private static readonly Assembly[] _dataAssemblies =
+            { typeof(GeapDataBinder).Assembly, typeof(object).Assembly, typeof(LinkedList<>).Assembly, typeof(HashSet<>).Assembly };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName,
+                                     name => _dataAssemblies.FirstOrDefault(a => a.GetName().Name == name.Name), null);
+            if (type == null || !isDataType(type))
+                throw new SerializationException(LanguageManaging.Eng($"Tipo não permitido nos dados: {typeName}",
+                                                                      $"Type not allowed in the data: {typeName}"));
+            return type;
+        }
+
+        private static bool isDataType(Type type)
+        {
+            if (type.HasElementType)
+                return isDataType(type.GetElementType());
+            if (type.IsGenericType && !type.GetGenericArguments().All(isDataType))
+                return false;
+            return type.Assembly == typeof(GeapDataBinder).Assembly
+                || type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(object)
+                || type.IsValueType && type.Namespace == "System"
+                || type.Namespace == "System.Collections.Generic" || type.Namespace == "System.Collections";
+        }
+    }
+
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = false, Inherited = false)]
     public class FileFilterAttribute : Attribute
     {

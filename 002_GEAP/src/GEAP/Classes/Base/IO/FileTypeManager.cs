@@ -350,7 +350,7 @@ namespace GEAP.Classes.Base.IO {
                 throw new ArgumentNullException(nameof(pars), GeapSDK.Language.LanguageManaging.Eng("FileCheckPars não pode ser nulo", "FileCheckPars cannot be null"));
             }
             Transcriptome.AnalysisSession session = pars.Session;
-            var originalPaths = filePaths.Where(File.Exists).Select(p => StaticMethods.Locals.Directories.AdjustPath(p, false)).ToList();
+            var originalPaths = filePaths.Where(p => File.Exists(p) || Directory.Exists(p)).Select(p => StaticMethods.Locals.Directories.AdjustPath(p, false)).ToList();
             string tempDir = StaticMethods.Locals.Directories.AdjustPath(pars.TempDirectory, false);
             if (session != null) {
                 string localTemp = StaticMethods.Locals.Directories.AdjustPath(StaticMethods.Locals.Directories.TempDir, false);
@@ -361,11 +361,20 @@ namespace GEAP.Classes.Base.IO {
                         if (parentDir != null && !Directory.Exists(parentDir)) {
                             Directory.CreateDirectory(parentDir);
                         }
+                        bool isDir = Directory.Exists(originalPaths[i]);
                         if (originalPaths[i].IndexOf(localTemp, StringComparison.OrdinalIgnoreCase) != -1) {
-                            File.Move(originalPaths[i], filePath);
+                            if (isDir) {
+                                Directory.Move(originalPaths[i], filePath);
+                            } else {
+                                File.Move(originalPaths[i], filePath);
+                            }
                         } else if (!filePath.Equals(originalPaths[i], StringComparison.OrdinalIgnoreCase)) {
                             filePath = StaticMethods.Locals.Directories.SafeGetNewFilePath(filePath, session.ToInputDir(""));
-                            File.Copy(originalPaths[i], filePath);
+                            if (isDir) {
+                                StaticMethods.Locals.Directories.CopyDir(originalPaths[i], filePath);
+                            } else {
+                                File.Copy(originalPaths[i], filePath);
+                            }
                         }
                         originalPaths[i] = filePath;
                     }

@@ -76,7 +76,7 @@ namespace GEAP.Forms.Dialog.PreAnalysis {
         private async void getGeoInfo() {
             DialogResult innerResult = DialogResult.None;
             while (innerResult == DialogResult.None || innerResult == DialogResult.Ignore) {
-                if (innerResult == DialogResult.Ignore && !selectUseCase())
+                if (innerResult == DialogResult.Ignore && !await selectUseCase())
                     break;
                 using (_cancelTokenSource = new CancellationTokenSource()) {
                     _cancelToken = _cancelTokenSource.Token;
@@ -197,40 +197,49 @@ namespace GEAP.Forms.Dialog.PreAnalysis {
             return true;
         }
 
-        private bool useCaseSuperSeries() {
-            using (MultiPlatformSeriesDialog mpsd = new MultiPlatformSeriesDialog()) {
+        private async Task<bool> useCaseSuperSeries() {
+            using (MultiPlatformSeriesDialog mpsd = new MultiPlatformSeriesDialog())
+            using (_cancelTokenSource = new CancellationTokenSource()) {
+                _cancelToken = _cancelTokenSource.Token;
                 Dictionary<string, List<string>> subSeriesInfos = new Dictionary<string, List<string>>();
                 object ssLock = new object();
-                Parallel.ForEach(_subSeries,
-                                         new ParallelOptions() { MaxDegreeOfParallelism = (int)Properties.Settings.Default.MaxSimultaneousDownloads.Clamp(1, int.MaxValue) },
-                                         sr => {
-                    Biobase.GeoWeb.DoWebConnection(() => {
-                        HttpWebRequest webRequest = WebRequest.CreateHttp(Biobase.GeoWeb.GetBriefHttpDirectoryLinkFromID(sr));
-                        Biobase.GeoWeb.ConfigureProxy(webRequest);
-                        webRequest.Timeout = Biobase.GeoWeb.ConnectTimeout;
-                        List<string> srInfo = webRequest.ReadWebText(null, "!Series");
-                        lock (ssLock) {
-                            subSeriesInfos[sr] = srInfo;
-                        }
-                        string[] geoCode = srInfo.First(inf => inf.StartsWith("!Series_geo_accession")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
-                        string[] platform = srInfo.First(inf => inf.StartsWith("!Series_" +
-                                                  "platform_id")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
-                        string[] title = srInfo.First(inf => inf.StartsWith("!Series_title")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
-                        string[] organism = srInfo.First(inf => inf.StartsWith("!Series_platform_organism")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
-                        string[] type = srInfo.First(inf => inf.StartsWith("!Series_type")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
-                        string[] newRow = new[]
-                        {
-                            geoCode.Length == 2 ? geoCode[1] : "",
-                            platform.Length == 2 ? platform[1] : "",
-                            title.Length == 2 ? title[1] : "",
-                            organism.Length == 2 ? organism[1] : "",
-                            type.Length == 2 ? type[1] : ""
-                        };
-                        lock (ssLock) {
-                            mpsd.AddSeriesRow(newRow);
-                        }
-                    });
-                });
+                // the sub-series are downloaded off the UI thread, so that the dialog repaints and Cancel stops them
+                try {
+                    await Task.Run(() => Parallel.ForEach(_subSeries,
+                                             new ParallelOptions() { MaxDegreeOfParallelism = (int)Properties.Settings.Default.MaxSimultaneousDownloads.Clamp(1, int.MaxValue), CancellationToken = _cancelToken },
+                                             sr => {
+                        Biobase.GeoWeb.DoWebConnection(() => {
+                            HttpWebRequest webRequest = WebRequest.CreateHttp(Biobase.GeoWeb.GetBriefHttpDirectoryLinkFromID(sr));
+                            _cancelToken.Register(webRequest.Abort);
+                            Biobase.GeoWeb.ConfigureProxy(webRequest);
+                            webRequest.Timeout = Biobase.GeoWeb.ConnectTimeout;
+                            List<string> srInfo = webRequest.ReadWebText(null, "!Series");
+                            lock (ssLock) {
+                                subSeriesInfos[sr] = srInfo;
+                            }
+                            string[] geoCode = srInfo.First(inf => inf.StartsWith("!Series_geo_accession")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] platform = srInfo.First(inf => inf.StartsWith("!Series_" +
+                                                      "platform_id")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] title = srInfo.First(inf => inf.StartsWith("!Series_title")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] organism = srInfo.First(inf => inf.StartsWith("!Series_platform_organism")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] type = srInfo.First(inf => inf.StartsWith("!Series_type")).Split(new[] { " = " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] newRow = new[]
+                            {
+                                geoCode.Length == 2 ? geoCode[1] : "",
+                                platform.Length == 2 ? platform[1] : "",
+                                title.Length == 2 ? title[1] : "",
+                                organism.Length == 2 ? organism[1] : "",
+                                type.Length == 2 ? type[1] : ""
+                            };
+                            lock (ssLock) {
+                                mpsd.AddSeriesRow(newRow);
+                            }
+                        });
+                    }));
+                }
+                catch (Exception) when (_cancelToken.IsCancellationRequested) {
+                    return false;
+                }
                 if (mpsd.ShowDialog() == DialogResult.OK) {
                     SeriesID = mpsd.SelectedSeries;
                     PlatformID = mpsd.SelectedPlatform;
@@ -240,10 +249,10 @@ namespace GEAP.Forms.Dialog.PreAnalysis {
             }
             return false;
         }
-        private bool selectUseCase() {
+        private async Task<bool> selectUseCase() {
             switch (_currentUseCase) {
                 case UseCases.SuperSeries:
-                    return useCaseSuperSeries();
+                    return await useCaseSuperSeries();
                 case UseCases.SingleSample:
                     Biobase.Warnings.SingleSample();
                     break;

@@ -20,7 +20,9 @@ namespace GEAP.Data.DB.LibEntries
 
         public override void Delete()
         {
-            Parent.Formats.Remove(ArrayID);
+            Parent.Formats.Remove(EntryID);
+            if (Parent.CurrentFormat == this)
+                Parent.CurrentFormat = null;
             base.Delete();
         }
 

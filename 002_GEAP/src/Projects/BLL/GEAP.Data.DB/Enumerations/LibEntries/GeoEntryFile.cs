@@ -36,6 +36,8 @@ namespace GEAP.Data.DB.LibEntries
                     RObjectName = _currentFormat.RObjectName;
                     ProbeIdListNames = _currentFormat.ProbeIdListNames;
                 }
+                else if (value == null)
+                    _currentFormat = null; // its format was deleted: the first format left becomes the current one
             }
         }
 

@@ -42,6 +42,10 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
         public override void Delete()
         {
             Parent.Formats.Remove(this.EntryID);
+            if (Parent.CurrentFormat == this)
+            {
+                Parent.CurrentFormat = null;
+            }
             base.Delete();
         }
 

@@ -57,12 +57,18 @@ namespace GEAP.Classes.Base.Data.DB.Entries.Library
             }
             set
             {
-                if(value == null || !Formats.ContainsValue(value))
+                if(value != null && !Formats.ContainsValue(value))
                 {
                     return;
                 }
 
                 _currentFormat = value;
+                if(value == null)
+                {
+                    // the selection is cleared (its format was deleted): the first format left becomes the current one
+                    return;
+                }
+
                 RObjectName = _currentFormat.RObjectName;
                 ProbeIdListNames = _currentFormat.ProbeIdListNames;
             }
