@@ -251,7 +251,7 @@ namespace GEAP.IO
             }
 
             AnalysisSession session = MainWindow.CurrentSession;
-            var jointPaths = filePaths.Where(p => File.Exists(p) || Directory.Exists(p)).ToList();
+            var jointPaths = filePaths.Where(Directories.PathExists).ToList();
             string inputDir = session?.ToInputDir("");
 
             // Normaliza arquivos fora do diretório de análise para ele, caso não sejam o diretório temporærio.
@@ -262,7 +262,7 @@ namespace GEAP.IO
                     if (jointPaths[i].IndexOf(inputDir) == -1)
                     {
                         string newPath = Directories.SafeGetNewFilePath(session.ToInputDir(Path.GetFileName(jointPaths[i])));
-                        bool isDir = Directory.Exists(jointPaths[i]);
+                        bool isDir = Directories.IsDirectory(jointPaths[i]);
                         if (jointPaths[i].IndexOf(Directories.TempDir) != -1)
                         {
                             if (isDir)

@@ -350,7 +350,7 @@ namespace GEAP.Classes.Base.IO {
                 throw new ArgumentNullException(nameof(pars), GeapSDK.Language.LanguageManaging.Eng("FileCheckPars não pode ser nulo", "FileCheckPars cannot be null"));
             }
             Transcriptome.AnalysisSession session = pars.Session;
-            var originalPaths = filePaths.Where(p => File.Exists(p) || Directory.Exists(p)).Select(p => StaticMethods.Locals.Directories.AdjustPath(p, false)).ToList();
+            var originalPaths = filePaths.Where(StaticMethods.Locals.Directories.PathExists).Select(p => StaticMethods.Locals.Directories.AdjustPath(p, false)).ToList();
             string tempDir = StaticMethods.Locals.Directories.AdjustPath(pars.TempDirectory, false);
             if (session != null) {
                 string localTemp = StaticMethods.Locals.Directories.AdjustPath(StaticMethods.Locals.Directories.TempDir, false);
@@ -361,7 +361,7 @@ namespace GEAP.Classes.Base.IO {
                         if (parentDir != null && !Directory.Exists(parentDir)) {
                             Directory.CreateDirectory(parentDir);
                         }
-                        bool isDir = Directory.Exists(originalPaths[i]);
+                        bool isDir = StaticMethods.Locals.Directories.IsDirectory(originalPaths[i]);
                         if (originalPaths[i].IndexOf(localTemp, StringComparison.OrdinalIgnoreCase) != -1) {
                             if (isDir) {
                                 Directory.Move(originalPaths[i], filePath);
